@@ -1,0 +1,457 @@
+namespace QMS {
+    using System;
+    using System.ServiceModel;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    public partial class QMS1Client : System.ServiceModel.ClientBase<QMS.IQMS1>, QMS.IQMS1 {
+        
+        public QMS1Client(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(binding, remoteAddress) {
+        }
+        
+        public System.Threading.Tasks.Task RestartQVSAsync(System.Guid qvsID) {
+            return base.Channel.RestartQVSAsync(qvsID);
+        }
+        
+        public System.Threading.Tasks.Task<QVSNeedRestartResponse1> QVSNeedRestartAsync(QVSNeedRestartRequest1 request) {
+            return base.Channel.QVSNeedRestartAsync(request);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentMetaData> GetDocumentMetaDataAsync(QMS.DocumentNode userDocument, QMS.DocumentMetaDataScope scope) {
+            return base.Channel.GetDocumentMetaDataAsync(userDocument, scope);
+        }
+        
+        public System.Threading.Tasks.Task SaveDocumentMetaDataAsync(QMS.DocumentMetaData documentMetaData) {
+            return base.Channel.SaveDocumentMetaDataAsync(documentMetaData);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.CALConfiguration> GetCALConfigurationAsync(System.Guid qvsID, QMS.CALConfigurationScope scope) {
+            return base.Channel.GetCALConfigurationAsync(qvsID, scope);
+        }
+        
+        public System.Threading.Tasks.Task SaveCALConfigurationAsync(QMS.CALConfiguration calConfiguration) {
+            return base.Channel.SaveCALConfigurationAsync(calConfiguration);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.UserCALs> GetCALInfoForUserAsync(System.Guid qvsID, string user) {
+            return base.Channel.GetCALInfoForUserAsync(qvsID, user);
+        }
+        
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, string>> GetQVSPerformanceDataAsync(System.Guid qvsID, QMS.QueryTarget target) {
+            return base.Channel.GetQVSPerformanceDataAsync(qvsID, target);
+        }
+        
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, string>> GetQVSUtilizationDataAsync(System.Guid qvsID, QMS.QueryTarget target) {
+            return base.Channel.GetQVSUtilizationDataAsync(qvsID, target);
+        }
+        
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, int>> GetQVSDocumentsPerUserAsync(System.Guid qvsID, QMS.QueryTarget target) {
+            return base.Channel.GetQVSDocumentsPerUserAsync(qvsID, target);
+        }
+        
+        public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<string, string[]>> GetQVSDocumentsAndUsersAsync(System.Guid qvsID, QMS.QueryTarget target) {
+            return base.Channel.GetQVSDocumentsAndUsersAsync(qvsID, target);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.ServerObjectMetaData[]> GetServerObjectMetaDataForUserAsync(System.Guid qvsID, string user) {
+            return base.Channel.GetServerObjectMetaDataForUserAsync(qvsID, user);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.ServerObject[]> GetServerObjectsAsync(System.Guid qvsID, string documentName) {
+            return base.Channel.GetServerObjectsAsync(qvsID, documentName);
+        }
+        
+        public System.Threading.Tasks.Task DeleteServerObjectAsync(System.Guid qvsID, string documentName, string id) {
+            return base.Channel.DeleteServerObjectAsync(qvsID, documentName, id);
+        }
+        
+        public System.Threading.Tasks.Task TakeServerObjectAsync(System.Guid qvsID, string documentName, string id, string owner) {
+            return base.Channel.TakeServerObjectAsync(qvsID, documentName, id, owner);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DirectoryServiceObject[]> LookupNamesAsync(System.Guid dscID, string[] names) {
+            return base.Channel.LookupNamesAsync(dscID, names);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DSResource[]> GetDSResourcesAsync(System.Guid dscID) {
+            return base.Channel.GetDSResourcesAsync(dscID);
+        }
+        
+        public System.Threading.Tasks.Task<string[]> ResolveUserGroupsAsync(System.Guid dscID, string user) {
+            return base.Channel.ResolveUserGroupsAsync(dscID, user);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DSProvider[]> GetAvailableDSProvidersAsync(System.Guid dscID) {
+            return base.Channel.GetAvailableDSProvidersAsync(dscID);
+        }
+        
+        public System.Threading.Tasks.Task<string[]> GetAvailableDirectoriesAsync(System.Guid dscID, string type) {
+            return base.Channel.GetAvailableDirectoriesAsync(dscID, type);
+        }
+        
+        public System.Threading.Tasks.Task SetQVWSAuthenticationAsync(System.Guid qvwsID, QMS.QVWSAuthentication authenticationType) {
+            return base.Channel.SetQVWSAuthenticationAsync(qvwsID, authenticationType);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.QVWSAuthentication> GetQVWSAuthenticationAsync(System.Guid qvwsID) {
+            return base.Channel.GetQVWSAuthenticationAsync(qvwsID);
+        }
+        
+        public System.Threading.Tasks.Task<System.Uri> SelectServerAsync(System.Guid qvwsID, string document) {
+            return base.Channel.SelectServerAsync(qvwsID, document);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.ServiceInfo[]> RemoteGetServicesAsync(System.Guid remoteQmsId, QMS.ServiceTypes serviceTypes) {
+            return base.Channel.RemoteGetServicesAsync(remoteQmsId, serviceTypes);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentFolder[]> RemoteGetSourceDocumentFoldersAsync(System.Guid remoteQmsId, System.Guid remoteQdsId, QMS.DocumentFolderScope scope) {
+            return base.Channel.RemoteGetSourceDocumentFoldersAsync(remoteQmsId, remoteQdsId, scope);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentNode[]> RemoteGetSourceDocumentNodesAsync(System.Guid remoteQmsId, System.Guid remoteQdsId, System.Guid folderId, string relativePath) {
+            return base.Channel.RemoteGetSourceDocumentNodesAsync(remoteQmsId, remoteQdsId, folderId, relativePath);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskInfo[]> RemoteGetTaskListForDocIDAsync(System.Guid remoteQmsId, System.Guid documentId) {
+            return base.Channel.RemoteGetTaskListForDocIDAsync(remoteQmsId, documentId);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskInfo[]> RemoteGetTasksAsync(System.Guid remoteQmsId, System.Guid remoteQdsId) {
+            return base.Channel.RemoteGetTasksAsync(remoteQmsId, remoteQdsId);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentTask> RemoteGetDocumentTaskAsync(System.Guid remoteQmsId, System.Guid taskId, QMS.DocumentTaskScope scope) {
+            return base.Channel.RemoteGetDocumentTaskAsync(remoteQmsId, taskId, scope);
+        }
+        
+        public System.Threading.Tasks.Task ImportDocumentTaskAsync(System.Guid remoteQmsId, System.Guid remoteDocumentTaskId, System.Guid destinationQdsId, QMS.DocumentNode destinationDocument) {
+            return base.Channel.ImportDocumentTaskAsync(remoteQmsId, remoteDocumentTaskId, destinationQdsId, destinationDocument);
+        }
+        
+        public System.Threading.Tasks.Task ImportAllDocumentTasksForQdsAsync(System.Guid remoteQmsId, System.Guid remoteQdsId, System.Guid destinationQdsId) {
+            return base.Channel.ImportAllDocumentTasksForQdsAsync(remoteQmsId, remoteQdsId, destinationQdsId);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.ExtensionUploadHandle> InitiateUploadExtensionObjectAsync(System.Guid qvsId) {
+            return base.Channel.InitiateUploadExtensionObjectAsync(qvsId);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.ExtensionUploadHandle> WriteExtensionObjectAsync(QMS.ExtensionUploadHandle handle, byte[] chunk) {
+            return base.Channel.WriteExtensionObjectAsync(handle, chunk);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.QVSMessage[]> CloseAndInstallExtensionObjectAsync(QMS.ExtensionUploadHandle handle) {
+            return base.Channel.CloseAndInstallExtensionObjectAsync(handle);
+        }
+        
+        public System.Threading.Tasks.Task<string> SaveLicenseAsync(QMS.License license, System.Guid serviceID) {
+            return base.Channel.SaveLicenseAsync(license, serviceID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.License> GetLicenseAsync(QMS.LicenseType licenseType, System.Guid serviceID) {
+            return base.Channel.GetLicenseAsync(licenseType, serviceID);
+        }
+        
+        public System.Threading.Tasks.Task ClearLicenseAsync(QMS.LicenseType licenseType, System.Guid serviceID) {
+            return base.Channel.ClearLicenseAsync(licenseType, serviceID);
+        }
+        
+        public System.Threading.Tasks.Task UpdateLicenseAsync(QMS.LicenseType licenseType, System.Guid serviceID) {
+            return base.Channel.UpdateLicenseAsync(licenseType, serviceID);
+        }
+        
+        public System.Threading.Tasks.Task ValidateLicenseAsync(QMS.License license) {
+            return base.Channel.ValidateLicenseAsync(license);
+        }
+        
+        public System.Threading.Tasks.Task<bool> ServiceHasValidLicenseAsync(QMS.LicenseType licenseType, System.Guid serviceID) {
+            return base.Channel.ServiceHasValidLicenseAsync(licenseType, serviceID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.QVSSettings> GetQVSSettingsAsync(System.Guid qvsID, QMS.QVSSettingsScope scope) {
+            return base.Channel.GetQVSSettingsAsync(qvsID, scope);
+        }
+        
+        public System.Threading.Tasks.Task SaveQVSSettingsAsync(QMS.QVSSettings qvsSettings) {
+            return base.Channel.SaveQVSSettingsAsync(qvsSettings);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.ServiceInfo[]> GetServicesAsync(QMS.ServiceTypes serviceTypes) {
+            return base.Channel.GetServicesAsync(serviceTypes);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.ServiceInfo[]> GetReloadEngineServicesAsync() {
+            return base.Channel.GetReloadEngineServicesAsync();
+        }
+        
+        public System.Threading.Tasks.Task ClearQVSCacheAsync(QMS.QVSCacheObjects objects) {
+            return base.Channel.ClearQVSCacheAsync(objects);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.QDSSettings> GetQDSSettingsAsync(System.Guid qdsID, QMS.QDSSettingsScope scope) {
+            return base.Channel.GetQDSSettingsAsync(qdsID, scope);
+        }
+        
+        public System.Threading.Tasks.Task<string> SaveQDSSettingsAsync(QMS.QDSSettings qdsSettings) {
+            return base.Channel.SaveQDSSettingsAsync(qdsSettings);
+        }
+        
+        public System.Threading.Tasks.Task SendDistributionServiceWorkorderAsync(System.Guid qdsID) {
+            return base.Channel.SendDistributionServiceWorkorderAsync(qdsID);
+        }
+        
+        public System.Threading.Tasks.Task<bool> IsPublisherQDSAsync(System.Guid qdsID) {
+            return base.Channel.IsPublisherQDSAsync(qdsID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentFolder> GetDocumentFolderAsync(System.Guid id, QMS.DocumentFolderScope scope) {
+            return base.Channel.GetDocumentFolderAsync(id, scope);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentFolder[]> GetUserDocumentFoldersAsync(System.Guid qvsID, QMS.DocumentFolderScope scope) {
+            return base.Channel.GetUserDocumentFoldersAsync(qvsID, scope);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentFolder[]> GetSourceDocumentFoldersAsync(System.Guid qdsID, QMS.DocumentFolderScope scope) {
+            return base.Channel.GetSourceDocumentFoldersAsync(qdsID, scope);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentNode[]> GetSourceDocumentsAsync(System.Guid qdsID) {
+            return base.Channel.GetSourceDocumentsAsync(qdsID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentNode[]> GetSourceDocumentNodesAsync(System.Guid qdsID, System.Guid folderID, string relativePath) {
+            return base.Channel.GetSourceDocumentNodesAsync(qdsID, folderID, relativePath);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentNode[]> GetUserDocumentsAsync(System.Guid qvsID) {
+            return base.Channel.GetUserDocumentsAsync(qvsID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentNode[]> GetUserDocumentNodesAsync(System.Guid qvsID, System.Guid folderID, string relativePath) {
+            return base.Channel.GetUserDocumentNodesAsync(qvsID, folderID, relativePath);
+        }
+        
+        public System.Threading.Tasks.Task SaveDocumentTaskAsync(QMS.DocumentTask documentTask) {
+            return base.Channel.SaveDocumentTaskAsync(documentTask);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskInfo[]> GetTasksAsync(System.Guid qdsID) {
+            return base.Channel.GetTasksAsync(qdsID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskInfo> GetTaskAsync(System.Guid taskID) {
+            return base.Channel.GetTaskAsync(taskID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskInfo> FindTaskAsync(System.Guid qdsId, QMS.TaskType taskType, string name) {
+            return base.Channel.FindTaskAsync(qdsId, taskType, name);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskInfo[]> FindEDXAsync(string name) {
+            return base.Channel.FindEDXAsync(name);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskInfo[]> GetTasksForDocumentAsync(System.Guid documentID) {
+            return base.Channel.GetTasksForDocumentAsync(documentID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.DocumentTask> GetDocumentTaskAsync(System.Guid documentTaskID, QMS.DocumentTaskScope scope) {
+            return base.Channel.GetDocumentTaskAsync(documentTaskID, scope);
+        }
+        
+        public System.Threading.Tasks.Task<bool> DeleteTaskAsync(System.Guid taskID, QMS.TaskType taskType) {
+            return base.Channel.DeleteTaskAsync(taskID, taskType);
+        }
+        
+        public System.Threading.Tasks.Task RunTaskAsync(System.Guid taskID) {
+            return base.Channel.RunTaskAsync(taskID);
+        }
+        
+        public System.Threading.Tasks.Task AbortTaskAsync(System.Guid taskID) {
+            return base.Channel.AbortTaskAsync(taskID);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.Category[]> GetCategoriesAsync(QMS.CategoriesScope scope) {
+            return base.Channel.GetCategoriesAsync(scope);
+        }
+        
+        public System.Threading.Tasks.Task<string> GetAlertTextAsync() {
+            return base.Channel.GetAlertTextAsync();
+        }
+        
+        public System.Threading.Tasks.Task<QMS.ServiceStatus[]> GetServiceStatusesAsync(System.Guid[] serviceIDs) {
+            return base.Channel.GetServiceStatusesAsync(serviceIDs);
+        }
+        
+        public System.Threading.Tasks.Task PingAsync() {
+            return base.Channel.PingAsync();
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskStatusNode[]> GetTaskStatusNodesAsync(QMS.TaskStatusNodeRequest[] taskStatusNodeRequests, QMS.TaskStatusFilter filter, QMS.TaskStatusScope scope) {
+            return base.Channel.GetTaskStatusNodesAsync(taskStatusNodeRequests, filter, scope);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskStatus[]> GetTaskStatusesAsync(QMS.TaskStatusFilter filter, QMS.TaskStatusScope scope) {
+            return base.Channel.GetTaskStatusesAsync(filter, scope);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TaskStatus> GetTaskStatusAsync(System.Guid taskID, QMS.TaskStatusScope scope) {
+            return base.Channel.GetTaskStatusAsync(taskID, scope);
+        }
+        
+        public System.Threading.Tasks.Task<string> GetTimeLimitedServiceKeyAsync() {
+            return base.Channel.GetTimeLimitedServiceKeyAsync();
+        }
+        
+        public System.Threading.Tasks.Task<QMS.SectionAccessTable[]> GetSectionAccessTablesAsync(QMS.SectionAccessScope scope) {
+            return base.Channel.GetSectionAccessTablesAsync(scope);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.SectionAccessTable> GetSectionAccessTableAsync(System.Guid tableId, QMS.SectionAccessScope scope) {
+            return base.Channel.GetSectionAccessTableAsync(tableId, scope);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.SectionAccessTable> GetSectionAccessTableByNameAsync(string tableName, QMS.SectionAccessScope scope) {
+            return base.Channel.GetSectionAccessTableByNameAsync(tableName, scope);
+        }
+        
+        public System.Threading.Tasks.Task SaveSectionAccessTableAsync(QMS.SectionAccessTable table) {
+            return base.Channel.SaveSectionAccessTableAsync(table);
+        }
+        
+        public System.Threading.Tasks.Task DeleteSectionAccessTableAsync(System.Guid tableId) {
+            return base.Channel.DeleteSectionAccessTableAsync(tableId);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.TriggerEDXTaskResult> TriggerEDXTaskAsync(System.Guid qdsID, string taskNameOrID, string password, string variableName, string[] variableValues) {
+            return base.Channel.TriggerEDXTaskAsync(qdsID, taskNameOrID, password, variableName, variableValues);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.EDXStatus> GetEDXTaskStatusAsync(System.Guid qdsID, System.Guid executionID) {
+            return base.Channel.GetEDXTaskStatusAsync(qdsID, executionID);
+        }
+        
+        public System.Threading.Tasks.Task RestartQDSAsync(System.Guid qdsID) {
+            return base.Channel.RestartQDSAsync(qdsID);
+        }
+        
+        public System.Threading.Tasks.Task<QDSNeedRestartResponse1> QDSNeedRestartAsync(QDSNeedRestartRequest1 request) {
+            return base.Channel.QDSNeedRestartAsync(request);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.QDSDocumentSession> CreateSessionAsync(QMS.QDSDocumentSessionConfiguration configuration) {
+            return base.Channel.CreateSessionAsync(configuration);
+        }
+        
+        public System.Threading.Tasks.Task CloseSessionAsync(QMS.QDSDocumentSession session) {
+            return base.Channel.CloseSessionAsync(session);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.FieldContent[]> AddSelectionsAsync(QMS.QDSDocumentSession session, QMS.FieldContent[] fieldContents, bool lockSelection, bool toggleSelect, bool returnSelectedList) {
+            return base.Channel.AddSelectionsAsync(session, fieldContents, lockSelection, toggleSelect, returnSelectedList);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.FieldContent[]> GetFieldContentListAsync(QMS.QDSDocumentSession session, string forFieldName, QMS.FieldContentType fieldContentType, int index, int length) {
+            return base.Channel.GetFieldContentListAsync(session, forFieldName, fieldContentType, index, length);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.Field[]> GetFieldListAsync(QMS.QDSDocumentSession session) {
+            return base.Channel.GetFieldListAsync(session);
+        }
+        
+        public System.Threading.Tasks.Task<string[]> GetDocumentBookmarkNamesAsync(QMS.QDSDocumentSession session) {
+            return base.Channel.GetDocumentBookmarkNamesAsync(session);
+        }
+        
+        public System.Threading.Tasks.Task ClearSelectionsAsync(QMS.QDSDocumentSession session, string fieldName, QMS.DocumentClearOptions clearOptions) {
+            return base.Channel.ClearSelectionsAsync(session, fieldName, clearOptions);
+        }
+        
+        public System.Threading.Tasks.Task<QMS.Report[]> GetReportsAsync(QMS.QDSDocumentSession session) {
+            return base.Channel.GetReportsAsync(session);
+        }
+        
+        public virtual System.Threading.Tasks.Task OpenAsync() {
+            return System.Threading.Tasks.Task.Factory.FromAsync(((System.ServiceModel.ICommunicationObject)(this)).BeginOpen(null, null), new System.Action<System.IAsyncResult>(((System.ServiceModel.ICommunicationObject)(this)).EndOpen));
+        }
+        
+        public virtual System.Threading.Tasks.Task CloseAsync() {
+            return System.Threading.Tasks.Task.Factory.FromAsync(((System.ServiceModel.ICommunicationObject)(this)).BeginClose(null, null), new System.Action<System.IAsyncResult>(((System.ServiceModel.ICommunicationObject)(this)).EndClose));
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="QVSNeedRestart", WrapperNamespace="http://ws.qliktech.com/QMS/12/2/", IsWrapped=true)]
+    public partial class QVSNeedRestartRequest2 {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.qliktech.com/QMS/12/2/", Order=0)]
+        public System.Guid qvsID;
+        
+        public QVSNeedRestartRequest2() {
+        }
+        
+        public QVSNeedRestartRequest2(System.Guid qvsID) {
+            this.qvsID = qvsID;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="QVSNeedRestartResponse", WrapperNamespace="http://ws.qliktech.com/QMS/12/2/", IsWrapped=true)]
+    public partial class QVSNeedRestartResponse2 {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.qliktech.com/QMS/12/2/", Order=0)]
+        public bool QVSNeedRestartResult;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.qliktech.com/QMS/12/2/", Order=1)]
+        public string reason;
+        
+        public QVSNeedRestartResponse2() {
+        }
+        
+        public QVSNeedRestartResponse2(bool QVSNeedRestartResult, string reason) {
+            this.QVSNeedRestartResult = QVSNeedRestartResult;
+            this.reason = reason;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="QDSNeedRestart", WrapperNamespace="http://ws.qliktech.com/QMS/12/2/", IsWrapped=true)]
+    public partial class QDSNeedRestartRequest2 {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.qliktech.com/QMS/12/2/", Order=0)]
+        public System.Guid qdsID;
+        
+        public QDSNeedRestartRequest2() {
+        }
+        
+        public QDSNeedRestartRequest2(System.Guid qdsID) {
+            this.qdsID = qdsID;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.3")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="QDSNeedRestartResponse", WrapperNamespace="http://ws.qliktech.com/QMS/12/2/", IsWrapped=true)]
+    public partial class QDSNeedRestartResponse2 {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.qliktech.com/QMS/12/2/", Order=0)]
+        public bool QDSNeedRestartResult;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://ws.qliktech.com/QMS/12/2/", Order=1)]
+        public string reason;
+        
+        public QDSNeedRestartResponse2() {
+        }
+        
+        public QDSNeedRestartResponse2(bool QDSNeedRestartResult, string reason) {
+            this.QDSNeedRestartResult = QDSNeedRestartResult;
+            this.reason = reason;
+        }
+    }
+}
