@@ -1,4 +1,4 @@
-namespace QmsApi {
+namespace QMS {
     using System.Runtime.Serialization;
     using System;
 
