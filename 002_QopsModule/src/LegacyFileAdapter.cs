@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
-using QmsApi.QRS;
-using QmsApi.QRS.Entities;
 using QopsModule.Helpers;
 
 namespace QopsModule

@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using QmsApi;
 using QopsModule.Dtos;
 using QopsModule.Dtos.QlikSense;
-using QopsModule.Enums;
 using QopsModule.Helpers;
 using Qlik.Engine;
 using Qlik.Sense.Client;

@@ -8,7 +8,7 @@ namespace QopsModule
     /// Filter parsed from a text expression; each of the four fields holds "*" when unset, so the
     /// all-"*" state means no filter at all.
     /// </summary>
-    public class QlikSensePrepareFilter
+    public class AppFilter
     {
         /// <summary>
         /// if Empty->show all Apps
@@ -24,11 +24,11 @@ namespace QopsModule
         /// Unknown keys are ignored; a value without a key is taken as an Id. Later entries
         /// override earlier ones for the same key, and every field still unset stays "*".
         /// </summary>
-        public static QlikSensePrepareFilter FromString(string x)
+        public static AppFilter FromString(string x)
         {
 
             var values = QlikViewPrepareFilter.SplitValues(x).ToArray();
-            var retVal = new QlikSensePrepareFilter { Name = "*", Id = "*", Owner = "*", Stream = "*" };
+            var retVal = new AppFilter { Name = "*", Id = "*", Owner = "*", Stream = "*" };
             foreach (var value in values)
             {
                 var data = QlikViewPrepareFilter.GetKeyValueFromFilter(value);
@@ -78,7 +78,7 @@ namespace QopsModule
         /// regardless of case. An empty value or one without exactly one "=" sorts by Name
         /// ascending.
         /// </summary>
-        public static IEnumerable<QlikSensePrepareFilter> Sort(IEnumerable<QlikSensePrepareFilter> list, string sortValue, Helpers.Logger logger)
+        public static IEnumerable<AppFilter> Sort(IEnumerable<AppFilter> list, string sortValue, Helpers.Logger logger)
         {
             if (string.IsNullOrEmpty(sortValue))
             {
@@ -166,6 +166,14 @@ namespace QopsModule
         public override string ToString()
         {
             return $"Name={Name},Id={Id},Owner={Owner},Stream={Stream}";
+        }
+
+        /// <summary>
+        /// ToString for cloud apps, where the stream is a space.
+        /// </summary>
+        public string ToStringSaas()
+        {
+            return $"Name={Name},Id={Id},Owner={Owner},Space={Stream}";
         }
     }
 }

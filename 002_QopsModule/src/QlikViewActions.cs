@@ -1,5 +1,4 @@
 using QopsModule.Helpers;
-using QopsModuleCommands;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -9,10 +9,7 @@ using System.Text.RegularExpressions;
 using Qlik.Sense.Client;
 using Qlik.Engine;
 using QopsModule.Dtos;
-using QopsModule.Exceptions;
 using QopsModule.Helpers;
-using QopsModule.Serializer;
-using QopsModule.Serializer.QsDocs;
 using Qlik.Sense.Client.Visualizations;
 
 namespace QopsModule

@@ -438,7 +438,7 @@ namespace QopsModule
             }
             else
             {
-                currentConfig.Mode = (mode == "QlikCloud" ? QOpsMode.QlikCloud : QOpsMode.QlikSense);
+                currentConfig.Mode = (mode == "QlikCloud" ? QOpsMode.QlikSaaS : QOpsMode.QlikSense);
 
                 Logger.LogInformation("");
                 Logger.LogInformation("4) Enter QlikSense server URL. For example: https://domain.com:4747/");

@@ -18,7 +18,7 @@ using System.Threading.Tasks;
 
 namespace QopsModule
 {
-    public class QopsModuleCommands
+    public partial class QopsModuleCommands
     {
         public const string LICENSE_PRODUCT = "QOps";
 
@@ -275,7 +275,7 @@ namespace QopsModule
                     // config placeholders by ConvertHashtable.
                     var output = actions.BuildDocuments(_includeBookmarks | localConfig.IncludeBookmarks, _allbookmarks
                         , RootDir, _useLocalExtensions, reduce, _reload, _useBuildDiffs | localConfig.UseBuildDiffs
-                        , filter, _skipCustomProperties, ConvertHashtable(localConfig.Placeholders, Placeholders), _inplace, Monitor: false, false, Sort, SetOwner);
+                        , filter, _skipCustomProperties, ConvertHashtable(localConfig.Placeholders, Placeholders), _inplace, false, false, Sort, SetOwner);
 
                     // An empty result writes a single null, so the pipeline always receives
                     // exactly one object.

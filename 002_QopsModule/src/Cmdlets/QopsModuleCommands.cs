@@ -1,12 +1,14 @@
-namespace QopsModule.Cmdlets
+namespace QopsModule
 {
 	using System;
+	using QopsModule.Helpers;
+	using QopsModule.Helpers.License;
 	using System.IO;
 	using Newtonsoft.Json;
 	using Qlik.Sense.Client;
 	using Qlik.Sense.JsonRpc;
 
-	public class QopsModuleCommands
+	public partial class QopsModuleCommands
 	{
 		public QopsModuleCommands()
 		{

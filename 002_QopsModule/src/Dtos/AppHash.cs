@@ -7,6 +7,8 @@ namespace QopsModule.Dtos
     /// </summary>
     public class AppHash
     {
+        public string Hash { get; set; }
+        public IEnumerable<string> UntrackedFiles { get; set; }
         public IEnumerable<QopsModule.Helpers.QsContentLibraryEntry> ContentLibraries { get; set; }
         public IEnumerable<QopsModule.Helpers.QsContentLibraryEntry> SharedContent { get; set; }
         public IEnumerable<KeyValuePair<string, string>> DocumentProperties { get; set; }

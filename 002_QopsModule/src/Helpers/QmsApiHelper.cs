@@ -1,4 +1,4 @@
-using QlikViewMigration.MacroLib;
+using QMS;
 using QmsApi;
 using System;
 using System.Linq;

@@ -1,5 +1,3 @@
-using QlikViewMigration.MacroLib;
-using QRS.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;

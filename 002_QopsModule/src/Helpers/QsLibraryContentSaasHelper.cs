@@ -1,5 +1,4 @@
 using Qlik.Engine;
-using QlikViewMigration.MacroLib;
 using System;
 using System.Collections.Generic;
 

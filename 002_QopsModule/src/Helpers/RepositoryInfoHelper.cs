@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Newtonsoft.Json;
-using QlikViewMigration.MacroLib;
 using TaskStatus = System.Threading.Tasks.TaskStatus;
 
 namespace QopsModule.Helpers;

@@ -24,6 +24,7 @@ namespace QopsModule.Helpers
         public string ownerId { get; set; }
         public bool published { get; set; }
         public string publishTime { get; set; }
+        public string spaceId { get; set; }
         public string thumbnail { get; set; }
     }
 
@@ -43,7 +44,7 @@ namespace QopsModule.Helpers
 
     public class GetExtensionsResponse
     {
-        public SaasExtension[] data { get; set; }
+        public QlikSaasExtension[] data { get; set; }
     }
 
     public class Links
@@ -106,7 +107,7 @@ namespace QopsModule.Helpers
     /// One entry of the items list; the timestamps are nullable so items without them still
     /// deserialize.
     /// </summary>
-    public class SaasApp
+    public class QlikSaasItem
     {
         public string[] actions { get; set; }
         public object[] collectionIds { get; set; }
@@ -133,7 +134,7 @@ namespace QopsModule.Helpers
         public string updaterId { get; set; }
     }
 
-    public class SaasAppInfo
+    public class QlikSaasApp
     {
         public Attributes attributes { get; set; }
     }
@@ -143,7 +144,7 @@ namespace QopsModule.Helpers
     /// DateTime.MinValue and a JSON null fails. updateAt is spelled as it stands, so it only binds
     /// a JSON field of that exact name apart from case.
     /// </summary>
-    public class SaasExtension
+    public class QlikSaasExtension
     {
         public string author { get; set; }
         public Bundle bundle { get; set; }
@@ -179,15 +180,15 @@ namespace QopsModule.Helpers
     /// Sets the extension type tag "QopsCloud" at construction so cloud extensions can be told
     /// apart from other QlikSenseExtension instances.
     /// </summary>
-    public class SaasExtensionWithFile : QlikSenseExtension
+    public class QlikSaasExtensionWithFile : QlikSenseExtension
     {
-        public SaasExtensionWithFile()
+        public QlikSaasExtensionWithFile()
         {
             this.qopsExtensionType = "QopsCloud";
         }
 
         public string Id { get; set; }
-        public SaasExtension Extension { get; set; }
+        public QlikSaasExtension Extension { get; set; }
         /// <summary>
         /// The stream is held, not opened here; whoever sets it is responsible for disposing it.
         /// </summary>
@@ -209,7 +210,7 @@ namespace QopsModule.Helpers
         /// <summary>
         /// A page of items; links carries the self link returned with it.
         /// </summary>
-        public SaasApp[] data { get; set; } 
+        public QlikSaasItem[] data { get; set; } 
         public Links links { get; set; }
     }
 
