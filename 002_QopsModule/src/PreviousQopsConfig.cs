@@ -1,5 +1,9 @@
 namespace QopsModule
 {
+    /// <summary>
+    /// The old repository file, which held the server settings too: every property is read.
+    /// </summary>
+    [Newtonsoft.Json.JsonObject(Newtonsoft.Json.MemberSerialization.OptOut)]
     public class PreviousQopsConfig : QopsConfig
     {
         public PreviousQopsConfig()

@@ -19,9 +19,38 @@ namespace QopsModule
         public string Path { get; set; }
         [JsonProperty(PropertyName = "include", Required = Required.Default)]
         public List<string> Include { get; set; } = new List<string>();
+        [JsonIgnore]
+        public string Id { get; set; }
         public string RootPath { get; set; }
         public bool NoData { get; set; }
         public bool SkipCustomProperties { get; set; }
+
+        /// <summary>
+        /// Parses "name=pattern,id=pattern"; a value without a key is the name, an unset field is
+        /// "*".
+        /// </summary>
+        public static QlikSensePrepareExtensionFilter FromString(string x)
+        {
+            var retVal = new QlikSensePrepareExtensionFilter { Name = "*", Id = "*" };
+            foreach (var value in QlikViewPrepareFilter.SplitValues(x))
+            {
+                var data = QlikViewPrepareFilter.GetKeyValueFromFilter(value);
+                if (data.Item1?.ToLower() == "id")
+                {
+                    retVal.Id = data.Item2;
+                }
+                else if (data.Item1 == null || data.Item1.ToLower() == "name")
+                {
+                    retVal.Name = data.Item2;
+                }
+            }
+            return retVal;
+        }
+
+        public override string ToString()
+        {
+            return $"Name={Name},Id={Id}";
+        }
 
         [JsonIgnore]
         [Obsolete]

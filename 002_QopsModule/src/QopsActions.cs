@@ -229,7 +229,7 @@ namespace QopsModule
             throw new NotImplementedException();
         }
 
-        internal List<(string, SenseAppInfo)> GetAppsWithDirectories(string[] Filter, string rootDir, IEnumerable<SenseAppInfo> appsData, string appSubfolders)
+        internal List<(string prjPath, SenseAppInfo senseAppInfo)> GetAppsWithDirectories(string[] Filter, string rootDir, IEnumerable<SenseAppInfo> appsData, string appSubfolders)
         {
 
             // Each filter string becomes one AppFilter. Results are collected per filter, so an

@@ -4158,7 +4158,7 @@ namespace QopsModule
                         // service calls after it depend on that key.
                         qms_channel.SetServiceKey(qms_servicekey);
 
-                        var qvscheductorServices = qms_channel.GetServicesAsync(ServiceTypes.QlikViewScheduler).Result;
+                        var qvscheductorServices = qms_channel.GetServicesAsync(ServiceTypes.QlikViewDistributionService).Result;
 
                         // Only the first scheduler service is used. FirstOrDefault returns null
                         // when none is registered, and that null is logged.

@@ -336,6 +336,8 @@ namespace Qlik.Engine
 
         internal IApp App { get; }
         internal NxInfo Info { get; }
+
+        public GenericDimensionProperties Properties => throw Later.Engine();
     }
 
     public class GenericMeasure
@@ -348,6 +350,8 @@ namespace Qlik.Engine
 
         internal IApp App { get; }
         internal NxInfo Info { get; }
+
+        public GenericMeasureProperties Properties => throw Later.Engine();
     }
 
     /// <summary>

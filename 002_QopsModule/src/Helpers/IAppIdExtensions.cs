@@ -71,6 +71,14 @@ public static class IAppIdExtensions
         };        
     }        
 
+    /// <summary>
+    /// The apps of the tenant, which the cloud helper lists.
+    /// </summary>
+    public static System.Collections.Generic.IEnumerable<IAppIdentifier> GetAppIdentifiers(this QcsLocation location, QlikSaasHelper qlikSaasHelper)
+    {
+        return qlikSaasHelper.GetAppIdentifiers();
+    }
+
     private static string ExtractStreamFromId(IAppIdentifier appId)
     {
         // A missing stream entry gives "" rather than null.

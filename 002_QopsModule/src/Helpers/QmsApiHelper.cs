@@ -101,7 +101,7 @@ namespace QopsModule.Helpers
                     Logger.LogInformation("Checking the task...");
 
                     // Check the status of the task.
-                    QmsApi.TaskStatus taskStatus = qmsClient.GetTaskStatusAsync(taskId, TaskStatusScope.All).Result;
+                    QMS.TaskStatus taskStatus = qmsClient.GetTaskStatusAsync(taskId, TaskStatusScope.All).Result;
 
                     // If task exists and it's either simply completed or disabled, unrunnable or failed; the check is finished
                     // (of course, the task has to exist - hence task != null, which is the first condition).

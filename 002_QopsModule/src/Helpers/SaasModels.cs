@@ -160,7 +160,7 @@ namespace QopsModule.Helpers
         public string id { get; set; }
         public string keywords { get; set; }
         public string license { get; set; }
-        public string name { get; set; }
+        public string Name { get; set; }
         public string preview { get; set; }
         public string qextFilename { get; set; }
         public string qextVersion { get; set; }

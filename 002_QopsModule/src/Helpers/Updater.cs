@@ -69,6 +69,28 @@ namespace QopsModule.Helpers
     /// </summary>
     public class Updater
     {
+        /// <summary>
+        /// One entry of the repository's contents listing.
+        /// </summary>
+        public class FileInfo
+        {
+            [JsonProperty("name")]
+            public string Filename { get; set; }
+            [JsonProperty("type")]
+            public string Type { get; set; }
+            [JsonProperty("sha")]
+            public string Sha { get; set; }
+        }
+
+        /// <summary>
+        /// A downloaded module folder and where the update tool moves it.
+        /// </summary>
+        public class MoveInfo
+        {
+            public string From { get; set; }
+            public string To { get; set; }
+        }
+
         private const string LastUpdateEnvVariable = "QopsLastDailyUpdate";
 
         /// <summary>
