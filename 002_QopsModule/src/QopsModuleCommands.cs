@@ -2984,20 +2984,18 @@ namespace QopsModule
                     {
                         GlobalEOLStyle = localConfig.GlobalEOLStyle;
                     }
-                    // '&&' binds tighter than '||'. The last term is therefore (SenseAuthMode set
-                    // and GlobalEOLStyle null), while every other listed setting triggers the
-                    // fallback on its own.
-                    if (SenseUser != null || SenseURL != null || SenseCertificate != null || SenseCertificatePassword != null || Mode != null || QopsProxyOauthUrl != null
-                        || (SenseAuthMode != null && GlobalEOLStyle == null))
+                    // A profile setting without a global line ending style, given or stored,
+                    // gets the fallback.
+                    if ((SenseUser != null || SenseURL != null || SenseCertificate != null || SenseCertificatePassword != null || Mode != null || QopsProxyOauthUrl != null
+                        || SenseAuthMode != null) && GlobalEOLStyle == null)
                     {
                         // Global line endings fall back from the repository style to git's setting
                         // to the system default, taking the first non-null one.
                         GlobalEOLStyle = EOLStyle ?? QopsConfigurator.GetGitEOLStyle() ?? QopsConfigurator.GetSystemEOLStyle();
                     }
-                    // The same grouping applies here: IncludeBookmarks triggers the fallback only
-                    // when EOLStyle is null.
-                    if (Filter != null || ExtensionsFilter != null || Ignore != null || Reduce != null || AppSubfolders != null || UseBuildDiffs != null
-                        || SkipExtensions != null || (IncludeBookmarks != null && EOLStyle == null))
+                    // Likewise a repository setting without a repository line ending style.
+                    if ((Filter != null || ExtensionsFilter != null || Ignore != null || Reduce != null || AppSubfolders != null || UseBuildDiffs != null
+                        || SkipExtensions != null || IncludeBookmarks != null) && EOLStyle == null)
                     {
                         // Repository line endings fall back the other way: global style, then git,
                         // then system.

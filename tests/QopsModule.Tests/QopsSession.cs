@@ -1,0 +1,130 @@
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.Globalization;
+using System.Management.Automation;
+using System.Management.Automation.Host;
+using System.Management.Automation.Runspaces;
+using System.Security;
+using System.Text;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace QopsModule.Tests;
+
+/// <summary>
+/// A PowerShell runspace with the module imported, HOME and the working folder (a git repository)
+/// in a new temporary folder, and a host that records what the cmdlets print and answers their
+/// prompts.
+/// </summary>
+public sealed class QopsSession : IDisposable
+{
+    private readonly Runspace _runspace;
+
+    public QopsSession(params Type[] testCmdlets)
+    {
+        Root = Directory.CreateTempSubdirectory("qops-test-").FullName;
+        Home = Path.Combine(Root, "home");
+        Repo = Path.Combine(Root, "repo");
+        Directory.CreateDirectory(Repo);
+        Directory.CreateDirectory(ConfigFolder);
+        // The daily update check counts as done today, so no test goes to the update server.
+        File.WriteAllText(Path.Combine(ConfigFolder, "LastUpdate.txt"), DateTime.Now.ToFileTime().ToString());
+        Environment.SetEnvironmentVariable("HOME", Home);
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", null);
+        Environment.SetEnvironmentVariable("QopsProfile", null);
+        Git(Repo, "init -q");
+
+        var state = InitialSessionState.CreateDefault2();
+        state.ImportPSModule(typeof(QopsCmdlet).Assembly.Location);
+        foreach (var type in testCmdlets)
+        {
+            var attribute = (CmdletAttribute)Attribute.GetCustomAttribute(type, typeof(CmdletAttribute));
+            state.Commands.Add(new SessionStateCmdletEntry(attribute.VerbName + "-" + attribute.NounName, type, null));
+        }
+        _runspace = RunspaceFactory.CreateRunspace(Host, state);
+        _runspace.Open();
+        Cd(Repo);
+    }
+
+    public string Root { get; }
+    public string Home { get; }
+    public string Repo { get; }
+    public string ConfigFolder => Path.Combine(Home, "qopsconfig");
+    public RecordingHost Host { get; } = new RecordingHost();
+
+    public void Cd(string path) => _runspace.SessionStateProxy.Path.SetLocation(path);
+
+    /// <summary>
+    /// Runs a script; answers are what the user types at the host's prompts, in order.
+    /// </summary>
+    public RunResult Run(string script, params string[] answers)
+    {
+        Host.UI.Answers = new Queue<string>(answers);
+        Host.UI.Text.Clear();
+        using var ps = PowerShell.Create();
+        ps.Runspace = _runspace;
+        ps.AddScript(script);
+        var objects = ps.Invoke();
+        return new RunResult(objects, ps.Streams.Error.Select(x => x.ToString()).ToList(), Host.UI.Text.ToString());
+    }
+
+    public static string Git(string folder, string arguments)
+    {
+        var startInfo = new ProcessStartInfo("git", arguments) { WorkingDirectory = folder, RedirectStandardOutput = true, RedirectStandardError = true };
+        using var process = Process.Start(startInfo);
+        var output = process.StandardOutput.ReadToEnd();
+        process.WaitForExit();
+        return output;
+    }
+
+    public void Dispose()
+    {
+        _runspace.Dispose();
+        Directory.Delete(Root, true);
+    }
+}
+
+public record RunResult(Collection<PSObject> Objects, List<string> Errors, string Text)
+{
+    public object Single => Assert.Single(Objects).BaseObject;
+}
+
+public class RecordingHost : PSHost
+{
+    private readonly Guid _id = Guid.NewGuid();
+
+    public override RecordingUserInterface UI { get; } = new RecordingUserInterface();
+    public override string Name => "QopsTests";
+    public override Version Version => new Version(1, 0);
+    public override Guid InstanceId => _id;
+    public override CultureInfo CurrentCulture => CultureInfo.InvariantCulture;
+    public override CultureInfo CurrentUICulture => CultureInfo.InvariantCulture;
+    public override void SetShouldExit(int exitCode) { }
+    public override void EnterNestedPrompt() => throw new NotSupportedException();
+    public override void ExitNestedPrompt() => throw new NotSupportedException();
+    public override void NotifyBeginApplication() { }
+    public override void NotifyEndApplication() { }
+}
+
+public class RecordingUserInterface : PSHostUserInterface
+{
+    public StringBuilder Text { get; } = new StringBuilder();
+    public Queue<string> Answers { get; set; } = new Queue<string>();
+
+    public override PSHostRawUserInterface RawUI => null;
+    public override string ReadLine() => Answers.Dequeue();
+    public override SecureString ReadLineAsSecureString() => throw new NotSupportedException();
+    public override void Write(string value) => Text.Append(value);
+    public override void Write(ConsoleColor foregroundColor, ConsoleColor backgroundColor, string value) => Text.Append(value);
+    public override void WriteLine(string value) => Text.AppendLine(value);
+    public override void WriteErrorLine(string value) => Text.AppendLine(value);
+    public override void WriteDebugLine(string message) => Text.AppendLine(message);
+    public override void WriteProgress(long sourceId, ProgressRecord record) { }
+    public override void WriteVerboseLine(string message) => Text.AppendLine(message);
+    public override void WriteWarningLine(string message) => Text.AppendLine(message);
+    public override Dictionary<string, PSObject> Prompt(string caption, string message, Collection<FieldDescription> descriptions) => throw new NotSupportedException();
+    public override PSCredential PromptForCredential(string caption, string message, string userName, string targetName) => throw new NotSupportedException();
+    public override PSCredential PromptForCredential(string caption, string message, string userName, string targetName, PSCredentialTypes allowedCredentialTypes, PSCredentialUIOptions options) => throw new NotSupportedException();
+    public override int PromptForChoice(string caption, string message, Collection<ChoiceDescription> choices, int defaultChoice) => throw new NotSupportedException();
+}
