@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Language;
-using System.Management.Automation.Runspaces;
 
 namespace QopsModule
 {
@@ -20,8 +19,11 @@ namespace QopsModule
                 RedirectStandardOutput = true,
                 UseShellExecute = false,
                 CreateNoWindow = true,
-                WorkingDirectory = Runspace.DefaultRunspace.SessionStateProxy.Path.CurrentFileSystemLocation.Path
             };
+            using (var ps = PowerShell.Create(RunspaceMode.CurrentRunspace))
+            {
+                startInfo.WorkingDirectory = ps.AddCommand("Get-Location").Invoke<PathInfo>()[0].ProviderPath;
+            }
             using (var process = Process.Start(startInfo))
             {
                 var branches = process.StandardOutput.ReadToEnd().Split('\n').Select(x => x.Trim()).Where(x => x != "").ToList();

@@ -204,4 +204,16 @@ public class ConfigTests
         session.Run("QOps-SetConfig -Filter 'a*'");
         Assert.Equal((int)EOLStyle.LF, (int)Repository(session)["EOLStyle"]);
     }
+
+    [Fact]
+    public void BranchParameters_CompleteWithTheRepositoryBranches()
+    {
+        using var session = new QopsSession();
+        QopsSession.Git(session.Repo, "-c user.name=t -c user.email=t@example.com commit -q --allow-empty -m init");
+        QopsSession.Git(session.Repo, "branch feature/one");
+
+        var result = session.Run("(TabExpansion2 'QOps-Commit -Branch feat').CompletionMatches.CompletionText");
+
+        Assert.Equal("feature/one", result.Single);
+    }
 }

@@ -62,13 +62,21 @@ public class LicenceTests
         Assert.Contains("Already activated maximum amount of parallel licenses", result.Text);
     }
 
-    [Fact]
-    public void Deactivate_Additional_IsRefusedByTheLicenceServer()
+    [Theory]
+    [InlineData("QOps-Deactivate")]
+    [InlineData("QOps-Deactivate -Additional")]
+    public void Deactivate_IsRefusedByTheLicenceServer(string command)
     {
         using var session = new QopsSession();
         session.Run($"QOps-SetLicense {Key}");
+        CustomMachineProfile.LicenseId = 1;
+        WriteLicense(session, 1, CustomMachineProfile.GetHardwareId());
 
-        Assert.Contains("The licence server refused Deactivate", session.Run("QOps-Deactivate -Additional").Text);
+        var text = session.Run(command).Text;
+
+        Assert.Contains("The licence server refused Deactivate", text);
+        Assert.DoesNotContain("License is deactivated", text);
+        Assert.True(File.Exists(Path.Combine(LicenseHelper.GetLicenseFolder(1), "license.lic")));
     }
 
     [Fact]
