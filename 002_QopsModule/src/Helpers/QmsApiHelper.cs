@@ -32,6 +32,7 @@ namespace QopsModule.Helpers
         public async Task ReloadTaskAsync(string name)
         {
             var qmsClient = new QMSClient(QMSClient.EndpointConfiguration.BasicHttpBinding_IQMS, ServiceUrl);
+            qmsClient.Endpoint.EndpointBehaviors.Add(new ServiceKeyEndpointBehaviour());
 
             // The service key has to be set before any further call, since every later request
             // carries it; without it the server refuses the calls.
