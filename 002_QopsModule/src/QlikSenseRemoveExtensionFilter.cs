@@ -7,7 +7,7 @@ namespace QopsModule
     /// <summary>
     /// Names the extensions to remove from the server.
     /// </summary>
-    public class QlikSenseRemoveExtensionFilter : ExtesionFilter
+    public class QlikSenseRemoveExtensionFilter : ExtesionFilter, IQlikSenseBaseOutputNoId
     {
         public static new QlikSenseRemoveExtensionFilter FromString(string x)
         {
@@ -19,8 +19,7 @@ namespace QopsModule
         /// </summary>
         public static IEnumerable<QlikSenseRemoveExtensionFilter> Sort(IEnumerable<QlikSenseRemoveExtensionFilter> list, string sortValue, Logger logger)
         {
-            var named = list.Select(x => new QlikSenseBaseOutputNoId { Name = x.Name }).ToList();
-            return QlikSenseBaseOutputNoId.Sort(named, sortValue, logger).Select(x => list.First(f => f.Name == x.Name)).ToList();
+            return QlikSenseBaseOutputNoId.Sort(list, sortValue, logger).Cast<QlikSenseRemoveExtensionFilter>().ToList();
         }
     }
 }

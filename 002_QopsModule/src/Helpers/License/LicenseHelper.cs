@@ -18,6 +18,9 @@ namespace QopsModule.Helpers.License
         /// </summary>
         public const string PUBLIC_KEY = "";
 
+        /// <summary>
+        /// How many slots (parallel licences) one machine may activate with -Additional.
+        /// </summary>
         public const int MAX_LICENSE_ID = 5;
 
         public static string Key { get; set; }

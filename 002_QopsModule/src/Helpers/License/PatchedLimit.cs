@@ -38,6 +38,14 @@ namespace QopsModule.Helpers.License
             return Node?[name]?.InnerText;
         }
 
+        /// <summary>
+        /// A missing or unreadable date is the earliest date, so it has always passed.
+        /// </summary>
+        protected DateTime DateValue(string name)
+        {
+            return DateTime.TryParse(Value(name), out var date) ? date : DateTime.MinValue;
+        }
+
         protected bool Fail(string reason)
         {
             License.InvalidReason = reason;
@@ -54,7 +62,7 @@ namespace QopsModule.Helpers.License
         {
         }
 
-        public DateTime EndDate => DateTime.Parse(Value("EndDate") ?? DateTime.MinValue.ToString("o"));
+        public DateTime EndDate => DateValue("EndDate");
 
         public override bool Validate(Type type, object instance)
         {
@@ -122,7 +130,7 @@ namespace QopsModule.Helpers.License
 
         public string TrackingType => Value("TrackingType");
 
-        public DateTime EndDate => DateTime.Parse(Value("EndDate") ?? DateTime.MinValue.ToString("o"));
+        public DateTime EndDate => DateValue("EndDate");
 
         public int Duration => int.Parse(Value("Duration") ?? "0");
 
