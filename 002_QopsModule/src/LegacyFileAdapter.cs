@@ -22,20 +22,20 @@ namespace QopsModule
 
         public static LegacyFileAdapter Create(string prjPath, Logger loger)
         {
-            prjPath = prjPath.Replace("/", @"\");
-            if (!prjPath.EndsWith(@"\"))
+            prjPath = prjPath.Replace("\\", "/");
+            if (!prjPath.EndsWith("/"))
             {
-                prjPath += @"\";
+                prjPath += "/";
             }
             return new LegacyFileAdapter(prjPath, loger, false);
         }
 
         public static QSAppProperties ReadAppJson(string prjPath, Logger logger, bool skipLocal = false)
         {
-            prjPath = prjPath.Replace("/", @"\");
-            if (!prjPath.EndsWith(@"\"))
+            prjPath = prjPath.Replace("\\", "/");
+            if (!prjPath.EndsWith("/"))
             {
-                prjPath += @"\";
+                prjPath += "/";
             }
             if (!Directory.Exists(prjPath))
             {
@@ -54,10 +54,10 @@ namespace QopsModule
         public static void SaveLocalProperties(QSApp app, string prjPath, Logger logger)
         {
             logger.LogInformation("Saving App.local.json");
-            prjPath = prjPath.Replace("/", @"\");
-            if (!prjPath.EndsWith(@"\"))
+            prjPath = prjPath.Replace("\\", "/");
+            if (!prjPath.EndsWith("/"))
             {
-                prjPath += @"\";
+                prjPath += "/";
             }
             if (!Directory.Exists(prjPath))
             {
@@ -133,7 +133,7 @@ namespace QopsModule
 
         public virtual IEnumerable<QsDimesion> LoadDimensions()
         {
-            string path = _rootPath + @"Dimensions\";
+            string path = _rootPath + "Dimensions/";
             List<QsDimesion> dims = new List<QsDimesion>();
             if (Directory.Exists(path))
             {
@@ -148,7 +148,7 @@ namespace QopsModule
                         QsDimesion dim = JsonConvert.DeserializeObject<QsDimesion>(json,
                             new GenericObjectPropertiesJsonConverter());
                         //Get prop json
-                        string dataFile = file.Replace(".json", "-data.json");
+                        string dataFile = file.Replace(".json", "-Data.json");
                         if (!File.Exists(dataFile))
                         {
                             Logger.LogInformation("Cant get data of dimension " + dim.Name);
@@ -166,7 +166,7 @@ namespace QopsModule
 
         public virtual IEnumerable<QopsExtension> LoadExtensions(bool workWithApp, string server)
         {
-            string path = _rootPath + @"Extensions\";
+            string path = _rootPath + "Extensions/";
             List<QrsExtensionFull> dims = new List<QrsExtensionFull>();
             if (Directory.Exists(path))
             {
@@ -179,7 +179,7 @@ namespace QopsModule
                     }
                     else
                     {
-                        file = path + extensionFolder.Split('\\').Last() + ".json";
+                        file = path + Path.GetFileName(extensionFolder) + ".json";
                         if (!File.Exists(file))
                         {
                             file = null;
@@ -193,7 +193,7 @@ namespace QopsModule
                     var extension = JsonConvert.DeserializeObject<QrsExtensionFull>(File.ReadAllText(file));
                     //Get refs for ext
                     List<Reference> refsToUpload = new List<Reference>(100);
-                    var extFolder = EnsureInsideFolder(path, extensionFolder.TrimEnd('\\') + "\\" + extension.Name + "\\");
+                    var extFolder = EnsureInsideFolder(path, extensionFolder.TrimEnd('/') + "/" + (workWithApp ? extension.Name + "/" : ""));
                     foreach (var extensionFileLocation in Directory.GetFiles(extFolder, "*", SearchOption.AllDirectories))
                     {
                         var externalReference =
@@ -211,7 +211,7 @@ namespace QopsModule
 
         public IQsLibraryContentHelper LoadLibraryContents()
         {
-            string path = _rootPath + @"LibraryContent\";
+            string path = _rootPath + "LibraryContent/";
             List<QsContentLibraryEntry> entries = new List<QsContentLibraryEntry>();
             var availableContentHelper = new QsLibraryContentFileHelper(entries, this);
             if (!Directory.Exists(path))
@@ -243,6 +243,7 @@ namespace QopsModule
                 }
 
                 properties = JsonConvert.DeserializeObject<QSAppProperties>(File.ReadAllText(path));
+                properties.prjPath = prjPath;
             }
 
             return properties;
@@ -250,7 +251,7 @@ namespace QopsModule
 
         public virtual IEnumerable<QsMasterObject> LoadMasterObjects()
         {
-            string path = _rootPath + @"MasterObjects\";
+            string path = _rootPath + "MasterObjects/";
             List<QsMasterObject> dims = new List<QsMasterObject>();
             if (Directory.Exists(path))
             {
@@ -263,7 +264,7 @@ namespace QopsModule
                         string json = File.ReadAllText(file);
                         QsMasterObject dim = JsonConvert.DeserializeObject<QsMasterObject>(json);
                         //Get prop json
-                        string dataFile = file.Replace(".json", "-data.json");
+                        string dataFile = file.Replace(".json", "-Data.json");
                         if (!File.Exists(dataFile))
                         {
                             Logger.LogInformation("Cant get data of measure " + dim.Name);
@@ -281,7 +282,7 @@ namespace QopsModule
 
         public virtual IEnumerable<QsMeasure> LoadMeasures()
         {
-            string path = _rootPath + @"Measures\";
+            string path = _rootPath + "Measures/";
             List<QsMeasure> dims = new List<QsMeasure>();
             if (Directory.Exists(path))
             {
@@ -294,7 +295,7 @@ namespace QopsModule
                         string json = File.ReadAllText(file);
                         QsMeasure dim = JsonConvert.DeserializeObject<QsMeasure>(json);
                         //Get prop json
-                        string dataFile = file.Replace(".json", "-data.json");
+                        string dataFile = file.Replace(".json", "-Data.json");
                         if (!File.Exists(dataFile))
                         {
                             Logger.LogInformation("Cant get data of measure " + dim.Name);
@@ -314,20 +315,21 @@ namespace QopsModule
         {
             string path = _rootPath + @"App.json";
             QSAppProperties properties = JsonConvert.DeserializeObject<QSAppProperties>(File.ReadAllText(path));
+            properties.prjPath = prjPath;
             return properties;
         }
 
         public Stream LoadQlikSenseLibraryContent(string name, string location)
         {
-            var path = _rootPath + @"LibraryContent\";
-            var fullPath = EnsureInsideFolder(path, Path.Combine(path, location, name.Replace("/", @"\").Trim('\\')));
+            var path = _rootPath + "LibraryContent/";
+            var fullPath = EnsureInsideFolder(path, Path.Combine(path, location, name.Replace("\\", "/").Trim('/')));
             Logger.LogInformation(fullPath);
             return !File.Exists(fullPath) ? null : File.OpenRead(fullPath);
         }
 
         public IEnumerable<QsSelection> LoadSelections()
         {
-            var path = _rootPath + @"Selections\";
+            var path = _rootPath + "Selections/";
             Directory.CreateDirectory(path);
             var selectionPath = Path.Combine(path, "selections.json");
             if (!File.Exists(selectionPath)) return Array.Empty<QsSelection>();
@@ -337,7 +339,7 @@ namespace QopsModule
 
         public virtual IEnumerable<QSSheetAndWidgets> LoadSheets()
         {
-            string path = _rootPath + @"Sheets\";
+            string path = _rootPath + "Sheets/";
 
             List<QSSheetAndWidgets> sheets = new List<QSSheetAndWidgets>();
 
@@ -356,7 +358,7 @@ namespace QopsModule
                         QSSheetAndWidgets sheet = JsonConvert.DeserializeObject<QSSheetAndWidgets>(json);
 
                         //Load props
-                        string sheetPath = path + sheet.Sheet.Id + @"\";
+                        string sheetPath = path + sheet.Sheet.Id + "/";
                         string propsPath = sheetPath + "Properties.json";
                         string propsData = File.ReadAllText(propsPath);
                         var sheetProps = new QsSheetProperties()
@@ -367,7 +369,7 @@ namespace QopsModule
                         };
                         sheet.SheetProperties = sheetProps;
                         //Load widgets
-                        string widgetPath = sheetPath + @"Widgets\";
+                        string widgetPath = sheetPath + "Widgets/";
                         var widgets = LoadQsWidget(widgetPath, Logger);
                         sheet.Widgets = widgets;
                         sheets.Add(sheet);
@@ -381,7 +383,7 @@ namespace QopsModule
 
         public IEnumerable<QsSnapshot> LoadSnapshots()
         {
-            string path = _rootPath + @"Snapshots\";
+            string path = _rootPath + "Snapshots/";
             List<QsSnapshot> dims = new List<QsSnapshot>();
             if (Directory.Exists(path))
             {
@@ -403,7 +405,7 @@ namespace QopsModule
 
         public virtual IEnumerable<QsStory> LoadStories()
         {
-            string path = _rootPath + @"Stories\";
+            string path = _rootPath + "Stories/";
             List<QsStory> dims = new List<QsStory>();
             if (Directory.Exists(path))
             {
@@ -426,7 +428,7 @@ namespace QopsModule
 
         public virtual IEnumerable<QSVariable> LoadVariables()
         {
-            string path = _rootPath + @"Variables\";
+            string path = _rootPath + "Variables/";
             List<QSVariable> variableList = new List<QSVariable>();
             if (Directory.Exists(path))
             {
@@ -511,7 +513,7 @@ namespace QopsModule
 
         public virtual void SaveDimensions(IEnumerable<QsDimesion> dimesions)
         {
-            var path = _rootPath + @"Dimensions\";
+            var path = _rootPath + "Dimensions/";
             Directory.CreateDirectory(path);
             foreach (var dimesion in dimesions)
             {
@@ -527,7 +529,7 @@ namespace QopsModule
 
         public virtual List<ExtensionResult> SaveExtensions(IEnumerable<QopsExtension> extensions, bool workWithApp, string server, HookHelper hookHelper = null)
         {
-            string path = _rootPath + @"Extensions\";
+            string path = _rootPath + "Extensions/";
             Directory.CreateDirectory(path);
             List<ExtensionResult> results = new List<ExtensionResult>();
             foreach (var _ext in extensions)
@@ -537,7 +539,7 @@ namespace QopsModule
                 string foldersPath;
                 if (workWithApp)
                 {
-                    foldersPath = path + ext.Name + "\\";
+                    foldersPath = path + ext.Name + "/";
                 }
                 else
                 {
@@ -547,9 +549,9 @@ namespace QopsModule
                 Directory.CreateDirectory(foldersPath);
                 foreach (var extFile in ext.references)
                 {
-                    var localfilePath = extFile.externalPath.Replace("/extensions/", "").Replace("/", "\\");
-                    localfilePath = foldersPath + localfilePath.Substring(0, localfilePath.LastIndexOf("\\")) + "\\";
-                    var fileName = extFile.externalPath.Replace("/extensions/", "").Replace("/", "\\");
+                    var localfilePath = extFile.externalPath.Replace("/extensions/", "");
+                    localfilePath = foldersPath + localfilePath.Substring(0, localfilePath.LastIndexOf("/")) + "/";
+                    var fileName = extFile.externalPath.Replace("/extensions/", "");
                     EnsureInsideFolder(foldersPath, localfilePath);
                     EnsureInsideFolder(foldersPath, Path.Combine(foldersPath, fileName));
                     try
@@ -590,12 +592,12 @@ namespace QopsModule
 
         public void SaveLibraryContent(IQsLibraryContentHelper libraryContent)
         {
-            var path = _rootPath + @"LibraryContent\";
+            var path = _rootPath + "LibraryContent/";
             Directory.CreateDirectory(path);
             var entries = libraryContent.GetContentLibraryEntries();
             foreach (var el in entries)
             {
-                var fullPath = EnsureInsideFolder(path, Path.Combine(path, el.Location, el.Name.Replace("/", @"\").Trim('\\')));
+                var fullPath = EnsureInsideFolder(path, Path.Combine(path, el.Location, el.Name.Replace("\\", "/").Trim('/')));
                 Directory.CreateDirectory(Path.GetDirectoryName(fullPath));
                 using (var file = File.Create(fullPath))
                 {
@@ -619,7 +621,7 @@ namespace QopsModule
         }
         public virtual void SaveMasterObjects(IEnumerable<QsMasterObject> qsMasterObjects)
         {
-            var path = _rootPath + @"MasterObjects\";
+            var path = _rootPath + "MasterObjects/";
             Directory.CreateDirectory(path);
             foreach (var dimesion in qsMasterObjects)
             {
@@ -635,7 +637,7 @@ namespace QopsModule
 
         public virtual void SaveMeasures(IEnumerable<QsMeasure> measures)
         {
-            var path = _rootPath + @"Measures\";
+            var path = _rootPath + "Measures/";
             Directory.CreateDirectory(path);
             foreach (var dimesion in measures)
             {
@@ -658,7 +660,7 @@ namespace QopsModule
 
         public virtual void SaveSelections(IEnumerable<QsSelection> selections)
         {
-            var path = _rootPath + @"Selections\";
+            var path = _rootPath + "Selections/";
             Directory.CreateDirectory(path);
             var selectionPath = Path.Combine(path, "selections.json");
             File.WriteAllText(selectionPath, JsonConvert.SerializeObject(selections.OrderBy(x => x.Field), Formatting.Indented));
@@ -666,20 +668,20 @@ namespace QopsModule
 
         public virtual void SaveSheets(IEnumerable<QSSheetAndWidgets> sheets)
         {
-            string path = _rootPath + @"Sheets\";
+            string path = _rootPath + "Sheets/";
             Directory.CreateDirectory(path);
             foreach (QSSheetAndWidgets sheet in sheets)
             {
                 if (sheet != null && sheet.Sheet != null && sheet.Widgets != null)
                 {
 
-                    var folder = path + sheet.Sheet.Id + @"\";
+                    var folder = path + sheet.Sheet.Id + "/";
                     Directory.CreateDirectory(folder);
                     //save props
                     string propsPath = folder + "Properties.json";
                     File.WriteAllText(propsPath, sheet.SheetProperties.PropertiesJson);
                     //save widgets
-                    string widgetsPath = folder + "Widgets" + @"\";
+                    string widgetsPath = folder + "Widgets" + "/";
                     Directory.CreateDirectory(widgetsPath);
                     foreach (QSWidget qsWidget in sheet.Widgets)
                     {
@@ -697,7 +699,7 @@ namespace QopsModule
 
         public virtual void SaveSnapshots(IEnumerable<QsSnapshot> snapshots)
         {
-            var path = _rootPath + @"Snapshots\";
+            var path = _rootPath + "Snapshots/";
             Directory.CreateDirectory(path);
             foreach (var snapshot in snapshots)
             {
@@ -710,7 +712,7 @@ namespace QopsModule
 
         public virtual void SaveStories(IEnumerable<QsStory> stories)
         {
-            var path = _rootPath + @"Stories\";
+            var path = _rootPath + "Stories/";
             Directory.CreateDirectory(path);
             foreach (var dimesion in stories)
             {
@@ -723,7 +725,7 @@ namespace QopsModule
 
         public virtual void SaveVariables(IEnumerable<QSVariable> variables)
         {
-            string path = _rootPath + @"Variables\";
+            string path = _rootPath + "Variables/";
             Directory.CreateDirectory(path);
             foreach (QSVariable var in variables)
             {
@@ -737,11 +739,11 @@ namespace QopsModule
         {
             string pathToScrpit = path + "Script.qvs"; //File
             string pathToAppJson = path + "App.json"; //File
-            string varFolder = path + @"Variables\";
-            string sheetsFolder = path + @"Sheets\"; //widgets (Data - JSON, not Data - csv)
-            string dimFolder = path + @"Dimensions\";
-            string measuresFolder = path + @"Measures\";
-            string extsFolder = path + @"Extensions\";
+            string varFolder = path + "Variables/";
+            string sheetsFolder = path + "Sheets/"; //widgets (Data - JSON, not Data - csv)
+            string dimFolder = path + "Dimensions/";
+            string measuresFolder = path + "Measures/";
+            string extsFolder = path + "Extensions/";
 
             CreateFoldersIfNotExists(varFolder, sheetsFolder, dimFolder, measuresFolder, extsFolder);
 
@@ -802,7 +804,7 @@ namespace QopsModule
                     string widgetJson = File.ReadAllText(file);
                     QSWidget widget = JsonConvert.DeserializeObject<QSWidget>(widgetJson);
                     //get widget props
-                    var propsJsonFile = file.Replace(".json", "-data.json");
+                    var propsJsonFile = file.Replace(".json", "-Data.json");
                     if (!File.Exists(propsJsonFile))
                     {
                         Logger.LogInformation("Cant get data of widget " + propsJsonFile);
@@ -811,7 +813,7 @@ namespace QopsModule
                     string propsJson = File.ReadAllText(propsJsonFile);
                     widget.WidgetJson = propsJson;
 
-                    var newPath = path + widget.Id + @"\";
+                    var newPath = path + widget.Id + "/";
 
                     var children = LoadQsWidget(newPath, Logger);
                     widget.Children = children;
@@ -826,7 +828,7 @@ namespace QopsModule
         {
             foreach (var widget1 in widget.Children)
             {
-                string newWWidgetFolder = path + widget.Id + @"\";
+                string newWWidgetFolder = path + widget.Id + "/";
                 if (!Directory.Exists(newWWidgetFolder))
                 {
                     Directory.CreateDirectory(newWWidgetFolder);

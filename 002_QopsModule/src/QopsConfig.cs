@@ -34,7 +34,7 @@ namespace QopsModule
         public string Reduce { get; set; }
 
         [JsonProperty]
-        public string AppSubfolders { get; set; }
+        public string AppSubfolders { get; set; } = "";
 
         [JsonProperty]
         public bool UseBuildDiffs { get; set; }

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
 using QopsModule.Dtos.QlikSense;
 using QopsModule.Helpers;
 
@@ -7,30 +10,239 @@ namespace QopsModule
 {
     /// <summary>
     /// The file adapter of the Qlik Sense and Qlik Cloud modes: the app parts LegacyFileAdapter
-    /// reads and writes, plus the repository's extensions, data connections, custom properties,
-    /// tags and reload tasks, written with the configured line endings.
+    /// reads and writes, plus generic objects and bookmarks, written with the configured line
+    /// endings; and the repository's extensions, data connections, custom properties, tags and
+    /// reload tasks.
     /// </summary>
     public class QsFileAdapter : LegacyFileAdapter
     {
+        private readonly EOLStyle? _eol;
+        private readonly bool _loadOnlyProps;
+        private readonly IEnumerable<string> _changedFiles;
+
         public QsFileAdapter(string rootPath, Logger logger, EOLStyle? eol, bool loadOnlyProps, IEnumerable<string> changedFiles)
             : base(rootPath, logger, loadOnlyProps)
         {
+            _eol = eol;
+            _loadOnlyProps = loadOnlyProps;
+            _changedFiles = changedFiles;
         }
 
         private static Exception Later()
         {
-            return new NotImplementedException("Repository files: done in the Qlik Sense issue");
+            return new NotImplementedException("Repository files: done in the Qlik Sense server entities issue");
         }
 
-        public static QsFileAdapter Create(string rootPath, Logger logger, EOLStyle? eol, bool loadOnlyProps = false, IEnumerable<string> changedFiles = null) => throw Later();
+        /// <summary>
+        /// An adapter for the folder rootPath. changedFiles lists the full paths of the files changed
+        /// since the last build; null or "*" means every part is processed.
+        /// </summary>
+        public static QsFileAdapter Create(string rootPath, Logger logger, EOLStyle? eol, bool loadOnlyProps = false, IEnumerable<string> changedFiles = null)
+        {
+            return new QsFileAdapter(LegacyFileAdapter.Create(rootPath, logger)._rootPath, logger, eol, loadOnlyProps, changedFiles);
+        }
 
-        public static string GetSafeFilename(string name) => throw Later();
-        public static IEnumerable<QopsActionResult> SetLocalApp(string originAppId, string targetAppId, string rootDir, Logger logger, string appSubfolders) => throw Later();
+        /// <summary>
+        /// The name with every character that a file name may not hold on Windows or Linux (control
+        /// characters and \ / : * ? " &lt; &gt; |) replaced by '_'.
+        /// </summary>
+        public static string GetSafeFilename(string name)
+        {
+            return new string(name.Select(c => char.IsControl(c) || "\\/:*?\"<>|".IndexOf(c) >= 0 ? '_' : c).ToArray());
+        }
 
-        public QSApp Load(bool skipCustomProperties, Dictionary<string, string> placeholders = null, bool includeBookmarks = false, bool allBookmarks = false, string host = null, bool loadExtensions = true) => throw Later();
-        public void Save(QSApp app, string host, bool verbose = true) => throw Later();
+        /// <summary>
+        /// Maps the repository app originAppId (the id in App.json of a project folder under rootDir
+        /// or its app subfolders) to the server app targetAppId: App.local.json gets that id, and
+        /// the next build goes to that app.
+        /// </summary>
+        public static IEnumerable<QopsActionResult> SetLocalApp(string originAppId, string targetAppId, string rootDir, Logger logger, string appSubfolders)
+        {
+            var folders = (appSubfolders ?? "").Split(';').Select(x => Path.Combine(rootDir, x)).Append(rootDir);
+            var results = new List<QopsActionResult>();
+            foreach (var prjPath in QopsActions.GetAllProjectDirs(folders).Distinct())
+            {
+                var properties = ReadAppJson(prjPath, logger, true);
+                if (properties.Id != originAppId)
+                {
+                    continue;
+                }
+                var local = ReadAppJson(prjPath, logger, false);
+                local.Id = targetAppId;
+                SaveLocalProperties(new QSApp { LocalProperties = local }, prjPath, logger);
+                results.Add(new QopsActionResult { Id = targetAppId, Name = properties.Name, Status = "Done" });
+            }
+            if (!results.Any())
+            {
+                logger.LogError("Can`t find app with id " + originAppId + " in the repository");
+                results.Add(new QopsActionResult { Id = originAppId, Status = "Failed" });
+            }
+            return results;
+        }
 
-        public IEnumerable<QSExtension> LoadExtensions(bool workWithApp, string host, bool loadContent) => throw Later();
+        /// <summary>
+        /// Reads the app's project folder. Placeholders (each key as written, replaced by its value)
+        /// apply to the script and the variable definitions; -SkipCustomProperties drops the stored
+        /// custom properties; bookmarks are all of them with allBookmarks, the published ones with
+        /// includeBookmarks, else none. Parts whose files are not among the changed files are not
+        /// to be processed.
+        /// </summary>
+        public QSApp Load(bool skipCustomProperties, Dictionary<string, string> placeholders = null, bool includeBookmarks = false, bool allBookmarks = false, string host = null, bool loadExtensions = true)
+        {
+            var app = base.Load(skipCustomProperties, placeholders, includeBookmarks, allBookmarks, host, loadExtensions);
+            if (skipCustomProperties)
+            {
+                foreach (var property in app.Properites.Properties)
+                {
+                    property.customProperties = Array.Empty<ExtensionCustomProperty>();
+                }
+            }
+            if (_loadOnlyProps)
+            {
+                return app;
+            }
+
+            app.GenericObjects = ReadFolder<QsGenericObject>("GenericObjects/");
+            foreach (var genericObject in app.GenericObjects)
+            {
+                genericObject.PropertiesJson = File.ReadAllText(_rootPath + "GenericObjects/" + genericObject.Id + "-Data.json");
+            }
+            app.Bookmarks = ReadFolder<QSBookmark>("Bookmarks/").Where(x => allBookmarks || (includeBookmarks && x.Published)).ToList();
+
+            foreach (var placeholder in placeholders ?? new Dictionary<string, string>())
+            {
+                app.Script = app.Script.Replace(placeholder.Key, placeholder.Value ?? "");
+                foreach (var variable in app.Variables.Where(x => x.Definition != null))
+                {
+                    variable.Definition = variable.Definition.Replace(placeholder.Key, placeholder.Value ?? "");
+                }
+            }
+
+            foreach (var x in app.Dimensions) x.ShouldProcess = Changed("Dimensions/" + x.Id);
+            foreach (var x in app.Measures) x.ShouldProcess = Changed("Measures/" + x.Id);
+            foreach (var x in app.MasterObjects) x.ShouldProcess = Changed("MasterObjects/" + x.Id);
+            foreach (var x in app.GenericObjects) x.ShouldProcess = Changed("GenericObjects/" + x.Id);
+            foreach (var x in app.Stories) x.ShouldProcess = Changed("Stories/" + x.Id);
+            foreach (var x in app.Snapshots) x.ShouldProcess = Changed("Snapshots/" + x.Id);
+            foreach (var x in app.Bookmarks) x.ShouldProcess = Changed("Bookmarks/" + x.Id);
+            foreach (var x in app.Variables) x.ShouldProcess = Changed("Variables/" + GetSafeFilename(x.Name));
+            foreach (var x in app.SheetAndWidgets) x.ShouldProcess = Changed("Sheets/" + x.Sheet.Id);
+            return app;
+        }
+
+        /// <summary>
+        /// Writes the whole project folder (LegacyFileAdapter's parts, generic objects and bookmarks)
+        /// and then gives its .json and .qvs files the adapter's line endings.
+        /// </summary>
+        public void Save(QSApp app, string host, bool verbose = true)
+        {
+            foreach (var folder in new[] { "GenericObjects", "Bookmarks" }.Select(x => _rootPath + x).Where(Directory.Exists))
+            {
+                Directory.Delete(folder, true);
+            }
+            base.Save(app, host);
+
+            Directory.CreateDirectory(_rootPath + "GenericObjects/");
+            foreach (var genericObject in app.GenericObjects ?? Array.Empty<QsGenericObject>())
+            {
+                File.WriteAllText(_rootPath + "GenericObjects/" + genericObject.Id + "-Data.json", genericObject.PropertiesJson);
+                genericObject.PropertiesJson = "./" + genericObject.Id + "-Data.json";
+                File.WriteAllText(_rootPath + "GenericObjects/" + genericObject.Id + ".json", JsonConvert.SerializeObject(genericObject, Formatting.Indented));
+            }
+            Directory.CreateDirectory(_rootPath + "Bookmarks/");
+            foreach (var bookmark in app.Bookmarks ?? Array.Empty<QSBookmark>())
+            {
+                File.WriteAllText(_rootPath + "Bookmarks/" + bookmark.Id + ".json", JsonConvert.SerializeObject(bookmark, Formatting.Indented));
+            }
+            if (verbose)
+            {
+                Logger.LogInformation(" Written generic objects and bookmarks");
+            }
+
+            if (_eol == null)
+            {
+                return;
+            }
+            foreach (var file in Directory.GetFiles(_rootPath, "*", SearchOption.AllDirectories)
+                .Where(x => (x.EndsWith(".json") || x.EndsWith(".qvs")) && !Path.GetRelativePath(_rootPath, x).StartsWith("LibraryContent")))
+            {
+                var text = File.ReadAllText(file).Replace("\r\n", "\n");
+                File.WriteAllText(file, _eol == EOLStyle.CRLF ? text.Replace("\n", "\r\n") : text);
+            }
+        }
+
+        public override void Save(QSApp app, string server)
+        {
+            Save(app, server, true);
+        }
+
+        /// <summary>
+        /// Variables are stored under their safe file names.
+        /// </summary>
+        public override void SaveVariables(IEnumerable<QSVariable> variables)
+        {
+            Directory.CreateDirectory(_rootPath + "Variables/");
+            foreach (var variable in variables)
+            {
+                File.WriteAllText(_rootPath + "Variables/" + GetSafeFilename(variable.Name) + ".json", JsonConvert.SerializeObject(variable, Formatting.Indented));
+            }
+            Logger.LogInformation(" Written vars");
+        }
+
+        /// <summary>
+        /// The extensions under Extensions/ (of the repository, or of the app with workWithApp) with
+        /// their properties for host, their local properties (Name.local.json beside Name.json) and
+        /// their files, read when loadContent is set.
+        /// </summary>
+        public IEnumerable<QSExtension> LoadExtensions(bool workWithApp, string host, bool loadContent)
+        {
+            var path = _rootPath + "Extensions/";
+            return base.LoadExtensions(workWithApp, host).Cast<QrsExtensionFull>().Select(x =>
+            {
+                var folder = workWithApp ? path + x.Name + "/" : path;
+                var local = folder + x.Name + ".local.json";
+                return new QSExtension
+                {
+                    Properties = x.ToSenseExtension(host),
+                    LocalProperties = File.Exists(local) ? JsonConvert.DeserializeObject<QlikSenseExtension>(File.ReadAllText(local)) : null,
+                    References = x.references.Select(r => folder + r.externalPath.Replace("/extensions/", "")).Select(file => new ExtensionReference
+                    {
+                        Path = file,
+                        Content = loadContent ? ReadStream(file) : null
+                    }).ToList()
+                };
+            }).ToList();
+        }
+
+        private static ExtensionStream ReadStream(string file)
+        {
+            var stream = new ExtensionStream();
+            stream.Write(File.ReadAllBytes(file));
+            stream.Position = 0;
+            return stream;
+        }
+
+        private List<T> ReadFolder<T>(string folder)
+        {
+            var path = _rootPath + folder;
+            return !Directory.Exists(path) ? new List<T>() : Directory.GetFiles(path, "*.json")
+                .Where(x => !x.EndsWith("-Data.json"))
+                .Select(x => JsonConvert.DeserializeObject<T>(File.ReadAllText(x))).ToList();
+        }
+
+        /// <summary>
+        /// Whether a part (its .json or -Data.json file, or its folder) is among the changed files.
+        /// </summary>
+        private bool Changed(string part)
+        {
+            if (_changedFiles == null || _changedFiles.Contains("*"))
+            {
+                return true;
+            }
+            var path = Path.GetFullPath(_rootPath + part);
+            return _changedFiles.Any(x => x == path + ".json" || x == path + "-Data.json" || x.StartsWith(path + Path.DirectorySeparatorChar));
+        }
+
         public IEnumerable<ExtensionResult> SetLocalExtension(string originName, string targetName, string rootDir, string host) => throw Later();
         public void RenameExtension(string oldName, string newName, string host) => throw Later();
 

@@ -1,27 +1,72 @@
-using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Newtonsoft.Json.Linq;
 using Qlik.Engine;
 
 namespace QopsModule
 {
     /// <summary>
-    /// A field selection of an app or bookmark.
+    /// A field selection of an app or bookmark: the selected values, or for a selection made by a
+    /// search (IsExpression) the search text as its one value.
     /// </summary>
     public class QsSelection : ISelection
     {
         public bool IsExpression { get; set; }
         public string Field { get; set; }
         public bool OneAndOnlyOne { get; set; }
+        /// <summary>
+        /// The field holds numbers: values that read as numbers are selected as numbers.
+        /// </summary>
+        public bool IsNumeric { get; set; }
+        public List<string> Values { get; set; } = new List<string>();
 
-        private static Exception Later()
+        /// <summary>
+        /// The selection of one field of the app's current selections.
+        /// </summary>
+        public static QsSelection Create(NxCurrentSelectionItem item)
         {
-            return new NotImplementedException("Selections: done in the Qlik Sense issue");
+            var search = item.Get<string>("qTextSearch");
+            return new QsSelection
+            {
+                Field = item.Field,
+                OneAndOnlyOne = item.Get<bool>("qOneAndOnlyOne"),
+                IsNumeric = item.Get<bool>("qIsNum"),
+                IsExpression = !string.IsNullOrEmpty(search),
+                Values = !string.IsNullOrEmpty(search)
+                    ? new List<string> { search }
+                    : (item.Get<JArray>("qSelectedFieldSelectionInfo") ?? new JArray()).Select(x => (string)x["qName"]).ToList()
+            };
         }
 
-        public static QsSelection Create(NxCurrentSelectionItem item) => throw Later();
-        public IEnumerable<FieldValue> GetValues() => throw Later();
-        public IEnumerable<string> GetStringValues() => throw Later();
-        public string GetSelectionsStringWithQuotes() => throw Later();
-        public string GetSelectionsString() => throw Later();
+        public IEnumerable<FieldValue> GetValues()
+        {
+            return Values.Select(x =>
+            {
+                var value = new FieldValue();
+                value.Set("qText", x);
+                if (IsNumeric && double.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out var number))
+                {
+                    value.Set("qIsNumeric", true);
+                    value.Set("qNumber", number);
+                }
+                return value;
+            }).ToList();
+        }
+
+        public IEnumerable<string> GetStringValues()
+        {
+            return Values;
+        }
+
+        public string GetSelectionsStringWithQuotes()
+        {
+            return string.Join(", ", Values.Select(x => "'" + x + "'"));
+        }
+
+        public string GetSelectionsString()
+        {
+            return string.Join(", ", Values);
+        }
     }
 }

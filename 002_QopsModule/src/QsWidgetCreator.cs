@@ -1,4 +1,6 @@
-using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
 using Qlik.Engine;
 using Qlik.Sense.Client;
 using QopsModule.Helpers;
@@ -12,9 +14,31 @@ namespace QopsModule
     {
         public static Logger Logger { get; set; }
 
+        /// <summary>
+        /// Creates the widget as a child of the sheet, its children below it, and adds the widget's
+        /// cell to the sheet's cells (a patch of the sheet's "cells").
+        /// </summary>
         public static void CreateWidget(ISheet sheet, QSWidget widget, IApp app, QopsMode mode)
         {
-            throw new NotImplementedException("Widgets: done in the Qlik Sense issue");
+            Create(sheet, widget, app, mode);
+
+            var cell = new SheetCell { Name = widget.Id, Row = widget.Row, Col = widget.Column, Colspan = widget.Width, Rowspan = widget.Height };
+            cell.Set("type", widget.Type);
+            var patch = new NxPatch();
+            patch.Set("qOp", "replace");
+            patch.Set("qPath", "/cells");
+            patch.Set("qValue", JsonConvert.SerializeObject((sheet.Properties.Cells ?? new SheetCell[] { }).Append(cell)));
+            sheet.ApplyPatches(new[] { patch }, false);
+        }
+
+        private static void Create(IGenericObject parent, QSWidget widget, IApp app, QopsMode mode)
+        {
+            var created = parent.CreateChild<GenericObject>(widget.ToProperties(app, mode));
+            foreach (var child in widget.Children ?? new List<QSWidget>())
+            {
+                Logger?.LogDebug("Creating child " + child.Id + " of " + widget.Id);
+                Create(created, child, app, mode);
+            }
         }
     }
 }

@@ -323,6 +323,7 @@ namespace Qlik.Engine
         internal NxInfo Info { get; }
 
         public GenericBookmarkProperties Properties => throw Later.Engine();
+        public GenericBookmarkLayout Layout => throw Later.Engine();
         public void Publish() => throw Later.Engine();
     }
 

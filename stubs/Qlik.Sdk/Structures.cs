@@ -45,6 +45,16 @@ namespace Qlik.Engine
         public NxInfo Info { get => GetStructure<NxInfo>("qInfo"); set => Set("qInfo", value); }
     }
 
+    /// <summary>
+    /// A bookmark's layout: its meta data (title, published) and, under qBookmark, the selection
+    /// state (qStateData) and patches (qPatches) it keeps; read with Get.
+    /// </summary>
+    public class GenericBookmarkLayout : AbstractStructure
+    {
+        public NxInfo Info { get => GetStructure<NxInfo>("qInfo"); set => Set("qInfo", value); }
+        public NxMeta Meta { get => GetStructure<NxMeta>("qMeta"); set => Set("qMeta", value); }
+    }
+
     public class GenericDimensionProperties : AbstractStructure
     {
     }
