@@ -1,18 +1,28 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using Qlik.Engine;
-using QopsModule.Dtos;
-using QopsModule.Dtos.QlikSense;
+using System.Linq;
+using System.Net.Http;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using QopsModule.Helpers;
 
 namespace QopsModule
 {
     /// <summary>
-    /// Client of the Qlik Sense Repository Service (QRS) REST API.
+    /// Client of the Qlik Sense Repository Service (QRS) REST API. Its areas are in the files
+    /// QrsHelper.*.cs beside this one.
     /// </summary>
-    public class QrsHelper : IDisposable, IQopsHelper
+    public partial class QrsHelper : IDisposable, IQopsHelper
     {
+        // The service refuses a request whose xrfkey query value is not the X-Qlik-Xrfkey header.
+        private readonly string _xrfkey = RandomNumberGenerator.GetString("abcdefghijklmnopqrstuvwxyz0123456789", 16);
+        private HttpClient _client;
+        private string _baseUrl;
+        private QopsConfig _config;
+
         public QrsHelper(Logger logger)
         {
             Logger = logger;
@@ -20,61 +30,110 @@ namespace QopsModule
 
         public Logger Logger { get; set; }
 
-        private static Exception Later()
+        private static Exception Later(string issue)
         {
-            return new NotImplementedException("Repository Service: done in the Qlik Sense issue");
+            return new NotImplementedException($"Repository Service: done in the issue \"{issue}\"");
         }
 
-        public void Connect(QopsConfig config, QopsCmdlet cmdlet) => throw Later();
+        /// <summary>
+        /// With certificate sign-in the service is on port 4242 of SenseUrl's host, and the client
+        /// certificate and SenseUser (as X-Qlik-User) sign in; otherwise it is reached through the
+        /// proxy at SenseUrl plus Prefix.
+        /// </summary>
+        public void Connect(QopsConfig config, QopsCmdlet cmdlet)
+        {
+            _config = config;
+            var handler = new HttpClientHandler();
+            _client = new HttpClient(handler);
+            if (config.QlikSenseAuthMode == QlikSenseAuthMode.Certificate)
+            {
+                _baseUrl = new UriBuilder(config.SenseUrl) { Port = 4242, Path = "qrs/" }.Uri.ToString();
+                var certificate = X509CertificateLoader.LoadPkcs12FromFile(config.SenseCertificate, config.SensePassword, X509KeyStorageFlags.UserKeySet);
+                handler.ClientCertificates.Add(certificate);
+                var user = config.SenseUser.Split('\\');
+                _client.DefaultRequestHeaders.Add("X-Qlik-User", $"UserDirectory={user[0]}; UserId={user[1]}");
+                // Over plain http the certificate can't be shown in TLS: it goes in the header that a
+                // TLS-terminating proxy forwards.
+                if (_baseUrl.StartsWith("http:"))
+                {
+                    _client.DefaultRequestHeaders.Add("X-Client-Cert", Convert.ToBase64String(certificate.RawData));
+                }
+            }
+            else
+            {
+                _baseUrl = config.SenseUrl.TrimEnd('/') + "/" + (string.IsNullOrEmpty(config.Prefix) ? "" : config.Prefix.Trim('/') + "/") + "qrs/";
+            }
+        }
 
         public void Dispose()
         {
+            _client?.Dispose();
         }
 
-        public Stream GetStaticContentFromUrl(string url) => throw Later();
-        public IEnumerable<QsContentLibraryEntry> GetAppHashContentEntries(AppHash appHash) => throw Later();
-        public string GetAppHashFromStream(Stream stream) => throw Later();
-        public void UploadStaticContent(string appid, QsContentLibraryEntry content) => throw Later();
-        public string GetAppHashFromQlik(string appId) => throw Later();
+        /// <summary>
+        /// Sends a request to path (relative to /qrs/, with or without a query) with the xrfkey;
+        /// a refusal throws with the service's answer.
+        /// </summary>
+        private HttpResponseMessage Send(HttpMethod method, string path, HttpContent content = null)
+        {
+            var request = new HttpRequestMessage(method, _baseUrl + path + (path.Contains('?') ? "&" : "?") + "xrfkey=" + _xrfkey) { Content = content };
+            request.Headers.Add("X-Qlik-Xrfkey", _xrfkey);
+            var response = _client.Send(request);
+            if (!response.IsSuccessStatusCode)
+            {
+                throw new Exception($"Repository Service, {method} {path}: {(int)response.StatusCode} {response.ReasonPhrase}. {new StreamReader(response.Content.ReadAsStream()).ReadToEnd()}");
+            }
+            return response;
+        }
 
-        public QopsOwner GetAppOwner(string appId) => throw Later();
-        public string GetCurrentOwner() => throw Later();
-        public void ChangeAppOwner(string appId, string owner) => throw Later();
-        public string GetSessionCookie() => throw Later();
-        public void CleanSessions() => throw Later();
+        /// <summary>
+        /// Sends body as JSON and gives the JSON answer (null for none).
+        /// </summary>
+        private JToken Request(HttpMethod method, string path, object body = null)
+        {
+            using var response = Send(method, path, body == null ? null : new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json"));
+            var text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+            return text == "" ? null : JToken.Parse(text);
+        }
 
-        public QrsAppFull GetAppFullById(string appId) => throw Later();
-        public string CopyApp(string appId, string name) => throw Later();
-        public void ReplaceApp(string appId, string targetAppId, bool removeArtefacts) => throw Later();
-        public void PutApp(string appId, IEnumerable<QlikSensePropery> properties) => throw Later();
-        public void RemoveApp(string appId) => throw Later();
-        public void ReloadApp(string appId) => throw Later();
-        public void CreateStream(string name) => throw Later();
-        public QopsActionResult UploadQVF(byte[] content, string name, bool noData) => throw Later();
-        public IEnumerable<QopsActionResult> GetAndSaveQVFFile(IEnumerable<IAppIdentifier> appIdentifiers, bool noData, string folderPath) => throw Later();
+        /// <summary>
+        /// The user record of "UserDirectory\UserId" (a doubled backslash reads the same).
+        /// </summary>
+        private JToken FindUser(string user)
+        {
+            var parts = user.Split('\\', StringSplitOptions.RemoveEmptyEntries);
+            var filter = $"userDirectory eq '{parts[0].Replace("'", "''")}' and userId eq '{parts[1].Replace("'", "''")}'";
+            return Request(HttpMethod.Get, "user?filter=" + Uri.EscapeDataString(filter)).FirstOrDefault()
+                ?? throw new Exception($"There is no user {user} in the Repository Service");
+        }
 
-        public IEnumerable<QrsExtensionInfo> GetExtensionsInfo() => throw Later();
-        public IEnumerable<QrsExtensionFull> GetExtensions(string sortFilter, bool skipCustomProperties, string[] names) => throw Later();
-        public List<ExtensionResult> CreateExtensions(IEnumerable<QSExtension> extensions, string rootDir, bool skipCustomProperties, bool publish, string sortFilter = null) => throw Later();
-        public IEnumerable<ExtensionResult> RemoveExtensions(IEnumerable<QlikSenseRemoveExtensionFilter> filters, bool force) => throw Later();
+        public QrsAppFull GetAppFullById(string appId) => Request(HttpMethod.Get, "app/" + appId).ToObject<QrsAppFull>();
 
-        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsWithId() => throw Later();
-        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsNames() => throw Later();
-        public IEnumerable<QrsDataConnectionFull> GetDataConnectionsInfo(string sortFilter, params string[] names) => throw Later();
-        public List<ExtensionResult> CreateDataConnections(IEnumerable<DataConnection> dataConnections, string sortFilter) => throw Later();
+        /// <summary>
+        /// The owner as the module names it: name is the owner's user id.
+        /// </summary>
+        public QopsOwner GetAppOwner(string appId)
+        {
+            var owner = GetAppFullById(appId).owner;
+            return new QopsOwner { name = owner.userId, userDirectory = owner.userDirectory, ownerId = owner.id };
+        }
 
-        public IEnumerable<QrsCustomProperty> GetCustomProperties() => throw Later();
-        public IEnumerable<QrsCustomPropertyFull> GetCustomPropertiesWithId() => throw Later();
-        public List<ExtensionResult> CreateCustomProperties(IEnumerable<QrsCustomProperty> customProperties) => throw Later();
+        /// <summary>
+        /// The user id of the signed-in user, as GetAppOwner names owners.
+        /// </summary>
+        public string GetCurrentOwner() => (string)FindUser(_config.SenseUser)["userId"];
 
-        public IEnumerable<QlikSenseTag> GetTagsInfo() => throw Later();
-        public IEnumerable<TagWithId> GetTagsWithId() => throw Later();
-        public List<ExtensionResult> CreateTags(IEnumerable<QlikSenseTag> tags, string sortFilter) => throw Later();
+        /// <summary>
+        /// Makes the user "UserDirectory\UserId" the app's owner.
+        /// </summary>
+        public void ChangeAppOwner(string appId, string owner)
+        {
+            var user = FindUser(owner);
+            var app = Request(HttpMethod.Get, "app/" + appId);
+            app["owner"] = new JObject { ["id"] = user["id"] };
+            Request(HttpMethod.Put, "app/" + appId, app);
+        }
 
-        public IEnumerable<QrsReloadTaskFull> GetReloadTasksFull() => throw Later();
-        public List<ExtensionResult> CreateReloadTasks(IEnumerable<ReloadTask> reloadTasks, string sortFilter) => throw Later();
-        public IEnumerable<QopsActionResult> GetTasksWithStatus(IEnumerable<QlikSenseTaskAppFilter> filters, bool wait, bool isManual) => throw Later();
-        public IEnumerable<QopsActionResult> TriggerTasks(IEnumerable<QrsReloadTaskFull> tasks) => throw Later();
-        public void PrintTaskLog(IEnumerable<string> taskIds, int lines) => throw Later();
+        public void CreateStream(string name) => Request(HttpMethod.Post, "stream", new { name });
     }
 }

@@ -1,10 +1,13 @@
 // Part of the replacement of the Qlik .NET SDK: a stand-in written from the module's callers.
-// The engine side: locations, apps and their objects. Every member that would talk to the engine
-// or a server throws for now (see Later.Engine); only what these objects know themselves is real.
+// The engine side: locations, apps and their objects. Engine calls go through Transport; members
+// whose engine work is not written yet throw (see Later.Engine).
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
+using Newtonsoft.Json.Linq;
 using Qlik.Sense.Client;
 
 namespace Qlik.Engine
@@ -25,6 +28,9 @@ namespace Qlik.Engine
     /// </summary>
     public class MethodInvocationException : Exception
     {
+        public MethodInvocationException(string message) : base(message)
+        {
+        }
     }
 
     public interface IAppIdentifier
@@ -43,6 +49,24 @@ namespace Qlik.Engine
         public NxMeta Meta { get; set; }
         public double FileSize { get; set; }
         public string LastReloadTime { get; set; }
+
+        /// <summary>
+        /// An app of the engine's doc list. The last reload time reads "MM/dd/yyyy HH:mm:ss" (UTC),
+        /// as the callers parse it.
+        /// </summary>
+        internal static AppIdentifier FromDocListEntry(JToken entry)
+        {
+            return new AppIdentifier
+            {
+                AppId = (string)entry["qDocId"],
+                AppName = (string)entry["qDocName"],
+                Meta = entry["qMeta"]?.ToObject<NxMeta>() ?? new NxMeta(),
+                FileSize = (double?)entry["qFileSize"] ?? 0,
+                LastReloadTime = DateTime.TryParse((string)entry["qLastReloadTime"], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out var time)
+                    ? time.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)
+                    : null
+            };
+        }
     }
 
     /// <summary>
@@ -90,6 +114,16 @@ namespace Qlik.Engine
         internal Uri Uri { get; }
 
         /// <summary>
+        /// The engine's route: under the location's address and its virtual proxy path.
+        /// </summary>
+        internal Uri EngineUri => new Uri(Uri.ToString().TrimEnd('/') + (string.IsNullOrEmpty(VirtualProxyPath) ? "" : "/" + VirtualProxyPath.Trim('/')) + "/engine");
+
+        /// <summary>
+        /// The headers that sign the calls in, as the As... methods set them.
+        /// </summary>
+        internal IDictionary<string, string> SignInHeaders { get; } = new Dictionary<string, string>();
+
+        /// <summary>
         /// A location for the server at uri; nothing is connected until the first call.
         /// </summary>
         public static ILocation FromUri(string uri)
@@ -99,20 +133,51 @@ namespace Qlik.Engine
 
         public IDictionary<string, string> CustomUserHeaders { get; } = new Dictionary<string, string>();
         public string VirtualProxyPath { get; set; }
-        public string SessionCookie => throw Later.Engine();
+        /// <summary>
+        /// "name=value" of the session: the one given, else the last one the server set.
+        /// </summary>
+        public string SessionCookie { get; internal set; }
 
-        public void AsDirectConnection(string userDirectory, string userId, X509Certificate2Collection certificates) => throw Later.Engine();
-        public void AsExistingSessionViaProxy(string sessionId, string cookieName) => throw Later.Engine();
-        public void AsStaticHeaderUserViaProxy(string userId, string headerName) => throw Later.Engine();
+        /// <summary>
+        /// Signs in as the user with the client certificate. Over plain http the certificate can't
+        /// be shown in TLS: it goes in the header X-Client-Cert, as a TLS-terminating proxy forwards
+        /// it.
+        /// </summary>
+        public void AsDirectConnection(string userDirectory, string userId, X509Certificate2Collection certificates)
+        {
+            SignInHeaders["X-Qlik-User"] = $"UserDirectory={userDirectory}; UserId={userId}";
+            SignInHeaders["X-Client-Cert"] = Convert.ToBase64String(certificates[0].RawData);
+        }
 
-        public bool IsAlive() => throw Later.Engine();
-        public IEnumerable<IAppIdentifier> GetAppIdentifiers() => throw Later.Engine();
-        public bool HasAppWithId(string appId) => throw Later.Engine();
-        public IAppIdentifier AppWithId(string appId) => throw Later.Engine();
-        public IAppIdentifier CreateAppWithName(string name) => throw Later.Engine();
-        public IApp App(IAppIdentifier appIdentifier, Session session = null, bool noData = false) => throw Later.Engine();
-        public IApp App(string appId, Session session = null, bool noData = false) => throw Later.Engine();
-        public IHub Hub() => throw Later.Engine();
+        public void AsExistingSessionViaProxy(string sessionId, string cookieName) => SessionCookie = cookieName + "=" + sessionId;
+        public void AsStaticHeaderUserViaProxy(string userId, string headerName) => SignInHeaders[headerName] = userId;
+
+        public bool IsAlive()
+        {
+            try
+            {
+                Transport.Call(this, "EngineVersion");
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public IEnumerable<IAppIdentifier> GetAppIdentifiers() => Transport.Call(this, "GetDocList").Select(AppIdentifier.FromDocListEntry).ToArray();
+        public bool HasAppWithId(string appId) => AppWithId(appId) != null;
+        public IAppIdentifier AppWithId(string appId) => GetAppIdentifiers().FirstOrDefault(x => x.AppId == appId);
+        public IAppIdentifier CreateAppWithName(string name) => AppWithId((string)Transport.Call(this, "CreateApp", parameters: new JObject { ["qAppName"] = name })["qAppId"]);
+        public IApp App(IAppIdentifier appIdentifier, Session session = null, bool noData = false) => App(appIdentifier.AppId, session, noData);
+
+        public IApp App(string appId, Session session = null, bool noData = false)
+        {
+            var entry = Transport.Call(this, "OpenDoc", parameters: new JObject { ["qDocName"] = appId, ["qNoData"] = noData });
+            return new App(this, new AppSession { Session = new Session { AppIdentifier = AppIdentifier.FromDocListEntry(entry) } });
+        }
+
+        public IHub Hub() => new Hub(this);
 
         public void Dispose()
         {
@@ -130,7 +195,7 @@ namespace Qlik.Engine
             return new QcsLocation(new Uri(uri));
         }
 
-        public void AsApiKey(string apiKey) => throw Later.Engine();
+        public void AsApiKey(string apiKey) => SignInHeaders["Authorization"] = "Bearer " + apiKey;
     }
 
     /// <summary>
@@ -139,6 +204,18 @@ namespace Qlik.Engine
     public interface IHub
     {
         IEnumerable<NxStreamListEntry> GetStreamList();
+    }
+
+    internal sealed class Hub : IHub
+    {
+        private readonly Location _location;
+
+        internal Hub(Location location)
+        {
+            _location = location;
+        }
+
+        public IEnumerable<NxStreamListEntry> GetStreamList() => Transport.Call(_location, "GetStreamList")["qStreamList"].Select(x => x.ToObject<NxStreamListEntry>()).ToArray();
     }
 
     /// <summary>
@@ -192,18 +269,26 @@ namespace Qlik.Engine
     }
 
     /// <summary>
-    /// An open app: its location and session; the engine calls come later.
+    /// An open app: its location and session.
     /// </summary>
     internal sealed class App : IApp
     {
-        internal App(ILocation location, AppSession session)
+        internal App(Location location, AppSession session)
         {
             Location = location;
             Session = session;
         }
 
-        internal ILocation Location { get; }
+        internal Location Location { get; }
         public AppSession Session { get; }
+
+        /// <summary>
+        /// Calls an engine method on this app, or on one of its objects.
+        /// </summary>
+        internal JToken Call(string method, JObject parameters = null, string objectId = null)
+        {
+            return Transport.Call(Location, method, Session.Session.AppIdentifier.AppId, objectId, parameters);
+        }
 
         public NxAppProperties GetAppProperties() => throw Later.Engine();
         public void SetAppProperties(NxAppProperties properties) => throw Later.Engine();
@@ -212,7 +297,7 @@ namespace Qlik.Engine
         public bool DoReload(int mode = 0, bool partial = false, bool debug = false) => throw Later.Engine();
         public void DoSave() => throw Later.Engine();
         public void SaveObjects() => throw Later.Engine();
-        public void Publish(string streamId, string name) => throw Later.Engine();
+        public void Publish(string streamId, string name) => Call("Publish", new JObject { ["qStreamId"] = streamId, ["qName"] = name });
         public IEnumerable<NxInfo> GetAllInfos() => throw Later.Engine();
 
         public GenericObject GetGenericObject(string id) => throw Later.Engine();

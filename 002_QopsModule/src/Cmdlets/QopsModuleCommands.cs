@@ -99,8 +99,8 @@ namespace QopsModule
 
 					LicenseHelper.CheckLicense(Configurator.LicenseKey ?? "");
 
-					// "*" is the value the add commands read as "no filter". It stops AddApps from
-					// appending to the list and lets AddExtensions append again.
+					// "*" is the value the add commands read as "no filter": the next AddApps
+					// starts a new list instead of appending to it.
 					config.Filter = "*";
 
 					Configurator.SaveLocalConfig(config, false);
@@ -160,9 +160,9 @@ namespace QopsModule
 					config.Filter = QopsModule.QopsModuleCommands.QopsGetApps.SavedApps;
 
 					// The check runs after the assignment, so a new filter of "*" is never joined
-					// to the old list; otherwise the old filter is kept after the new one, joined
-					// by ";".
-					if (!_noAppend && !string.IsNullOrEmpty(savedFilter) && config.Filter != "*")
+					// to the old list, nor a new one to an old "*" (no filter, as ClearFilters
+					// leaves it); otherwise the old filter is kept after the new one, joined by ";".
+					if (!_noAppend && !string.IsNullOrEmpty(savedFilter) && config.Filter != "*" && savedFilter != "*")
 					{
 						config.Filter += ";" + savedFilter;
 					}

@@ -1,0 +1,178 @@
+// Part of the stand-in for Qlik Sense Enterprise: the engine (the Qlik Associative Engine's API).
+// One route takes every call as JSON: {"method": the engine API's method name, "appId", "objectId",
+// "params": {...}} and answers {"result": ...} or {"error": {"code", "message"}}. The route is
+// /engine under the location's address, also behind a virtual proxy prefix: /{proxy}/engine.
+
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Http;
+using Newtonsoft.Json.Linq;
+
+namespace QlikServer
+{
+    /// <summary>
+    /// One engine call: who makes it, on which app and object, with which parameters.
+    /// </summary>
+    public class EngineCall
+    {
+        public QlikState State { get; set; }
+        public QlikUser User { get; set; }
+        public string AppId { get; set; }
+        public string ObjectId { get; set; }
+        public JObject Params { get; set; }
+
+        /// <summary>
+        /// The app the call names; an engine error when there is none.
+        /// </summary>
+        public QlikApp App => State.App(AppId) ?? throw new EngineException(1003, $"App not found: {AppId}");
+    }
+
+    /// <summary>
+    /// An error the engine answers with.
+    /// </summary>
+    public class EngineException : Exception
+    {
+        public EngineException(int code, string message) : base(message)
+        {
+            Code = code;
+        }
+
+        public int Code { get; }
+    }
+
+    /// <summary>
+    /// The engine's methods: each is `public static JToken MethodName(EngineCall call)` under the
+    /// engine API's name, and runs with the state locked. Later methods go in files of their own.
+    /// </summary>
+    public static partial class Engine
+    {
+        internal static async Task<IResult> Handle(HttpContext context)
+        {
+            var user = SignIn.Caller(context);
+            if (user == null)
+            {
+                return Results.Text("Not signed in.", statusCode: 401);
+            }
+            var body = JObject.Parse(await new StreamReader(context.Request.Body).ReadToEndAsync());
+            var call = new EngineCall
+            {
+                State = (QlikState)context.RequestServices.GetService(typeof(QlikState)),
+                User = user,
+                AppId = (string)body["appId"],
+                ObjectId = (string)body["objectId"],
+                Params = body["params"] as JObject ?? new JObject()
+            };
+            var name = (string)body["method"] ?? "";
+            var method = typeof(Engine).GetMethod(name, BindingFlags.Public | BindingFlags.Static, new[] { typeof(EngineCall) });
+            try
+            {
+                if (method == null || method.ReturnType != typeof(JToken))
+                {
+                    throw new EngineException(-32601, $"Method not found: {name}");
+                }
+                var run = method.CreateDelegate<Func<EngineCall, JToken>>();
+                lock (call.State)
+                {
+                    return Program.Json(new JObject { ["result"] = run(call) });
+                }
+            }
+            catch (EngineException e)
+            {
+                return Program.Json(new JObject { ["error"] = new JObject { ["code"] = e.Code, ["message"] = e.Message } });
+            }
+        }
+
+        /// <summary>
+        /// An app as the engine's doc list gives it.
+        /// </summary>
+        public static JObject DocListEntry(QlikApp app)
+        {
+            var meta = new JObject
+            {
+                ["createdDate"] = app.CreatedDate,
+                ["modifiedDate"] = app.ModifiedDate,
+                ["published"] = app.Published,
+                ["publishTime"] = app.PublishTime,
+                ["description"] = app.Description,
+                ["resourceId"] = app.Id
+            };
+            if (app.Stream != null)
+            {
+                meta["stream"] = app.Stream.ToJson();
+            }
+            return new JObject
+            {
+                ["qDocName"] = app.Name,
+                ["qDocId"] = app.Id,
+                ["qTitle"] = app.Name,
+                ["qFileSize"] = app.FileSize,
+                ["qLastReloadTime"] = app.LastReloadTime,
+                ["qThumbnail"] = new JObject { ["qUrl"] = app.Thumbnail },
+                ["qMeta"] = meta
+            };
+        }
+
+        public static JToken EngineVersion(EngineCall call)
+        {
+            return new JObject { ["qComponentVersion"] = typeof(Engine).Assembly.GetName().Version.ToString() };
+        }
+
+        public static JToken GetDocList(EngineCall call)
+        {
+            return new JArray(call.State.Apps.Select(DocListEntry));
+        }
+
+        /// <summary>
+        /// A new app of the caller's, not published, with a main script section.
+        /// </summary>
+        public static JToken CreateApp(EngineCall call)
+        {
+            var name = (string)call.Params["qAppName"];
+            if (string.IsNullOrWhiteSpace(name))
+            {
+                throw new EngineException(1006, "Application could not be created: no name");
+            }
+            var app = new QlikApp { Name = name, Owner = call.User, Script = "///$tab " + ((string)call.Params["qLocalizedScriptTabName"] ?? "Main") + "\r\n" };
+            app.Properties["qTitle"] = name;
+            call.State.Apps.Add(app);
+            return new JObject { ["qSuccess"] = true, ["qAppId"] = app.Id };
+        }
+
+        /// <summary>
+        /// Opens the app named by qDocName (its id); answers its doc list entry.
+        /// </summary>
+        public static JToken OpenDoc(EngineCall call)
+        {
+            return DocListEntry(new EngineCall { State = call.State, AppId = (string)call.Params["qDocName"] }.App);
+        }
+
+        public static JToken GetStreamList(EngineCall call)
+        {
+            return new JObject { ["qStreamList"] = new JArray(call.State.Streams.Select(x => new JObject { ["qName"] = x.Name, ["qId"] = x.Id })) };
+        }
+
+        /// <summary>
+        /// Publishes the app to the stream qStreamId, under the name qName when one is given.
+        /// </summary>
+        public static JToken Publish(EngineCall call)
+        {
+            var app = call.App;
+            var stream = call.State.Streams.FirstOrDefault(x => x.Id == (string)call.Params["qStreamId"])
+                ?? throw new EngineException(2, $"Stream not found: {call.Params["qStreamId"]}");
+            if (app.Published)
+            {
+                throw new EngineException(9001, "The app is published already");
+            }
+            app.Stream = stream;
+            app.PublishTime = app.ModifiedDate = DateTime.UtcNow;
+            if (!string.IsNullOrEmpty((string)call.Params["qName"]))
+            {
+                app.Name = (string)call.Params["qName"];
+            }
+            return new JObject();
+        }
+    }
+}

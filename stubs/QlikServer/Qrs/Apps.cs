@@ -1,0 +1,80 @@
+// Part of the stand-in for the Qlik Sense Repository Service: apps (/qrs/app).
+
+using System;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Routing;
+using Newtonsoft.Json.Linq;
+
+namespace QlikServer
+{
+    public static partial class Qrs
+    {
+        // What the service gives for a date that was never set.
+        private static readonly DateTime NoDate = new DateTime(1753, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        public static void Apps(IEndpointRouteBuilder qrs)
+        {
+            qrs.MapGet("/app/{id}", (string id, QlikState state) =>
+            {
+                lock (state)
+                {
+                    var app = state.App(id);
+                    return app == null ? NotFound("App") : Program.Json(AppRecord(app));
+                }
+            });
+
+            // Takes the name and the owner (by id) of the record given.
+            qrs.MapPut("/app/{id}", async (string id, HttpContext context, QlikState state) =>
+            {
+                var record = await Body(context);
+                lock (state)
+                {
+                    var app = state.App(id);
+                    if (app == null)
+                    {
+                        return NotFound("App");
+                    }
+                    var ownerId = (string)record.SelectToken("owner.id");
+                    if (ownerId != null)
+                    {
+                        app.Owner = state.Users.Find(x => x.Id == ownerId);
+                        if (app.Owner == null)
+                        {
+                            return Results.Text("Owner not found.", statusCode: 400);
+                        }
+                    }
+                    app.Name = (string)record["name"] ?? app.Name;
+                    app.ModifiedDate = DateTime.UtcNow;
+                    return Program.Json(AppRecord(app));
+                }
+            });
+        }
+
+        /// <summary>
+        /// An app's full record.
+        /// </summary>
+        public static JObject AppRecord(QlikApp app)
+        {
+            return new JObject
+            {
+                ["id"] = app.Id,
+                ["appId"] = "",
+                ["name"] = app.Name,
+                ["description"] = app.Description,
+                ["thumbnail"] = app.Thumbnail,
+                ["owner"] = app.Owner.ToJson(),
+                ["published"] = app.Published,
+                ["publishTime"] = app.PublishTime ?? NoDate,
+                ["stream"] = app.Stream?.ToJson(),
+                ["fileSize"] = app.FileSize,
+                ["lastReloadTime"] = app.LastReloadTime ?? NoDate,
+                ["createdDate"] = app.CreatedDate,
+                ["modifiedDate"] = app.ModifiedDate,
+                ["lastDataDistribution"] = NoDate,
+                ["tags"] = new JArray(),
+                ["customProperties"] = new JArray()
+            };
+        }
+    }
+}
