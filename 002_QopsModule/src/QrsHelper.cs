@@ -76,7 +76,7 @@ namespace QopsModule
         /// </summary>
         private HttpResponseMessage Send(HttpMethod method, string path, HttpContent content = null)
         {
-            var request = new HttpRequestMessage(method, _baseUrl + path + (path.Contains('?') ? "&" : "?") + "xrfkey=" + _xrfkey) { Content = content };
+            using var request = new HttpRequestMessage(method, _baseUrl + path + (path.Contains('?') ? "&" : "?") + "xrfkey=" + _xrfkey) { Content = content };
             request.Headers.Add("X-Qlik-Xrfkey", _xrfkey);
             var response = _client.Send(request);
             if (!response.IsSuccessStatusCode)

@@ -173,7 +173,7 @@ namespace Qlik.Engine
 
         public IApp App(string appId, Session session = null, bool noData = false)
         {
-            var entry = Transport.Call(this, "OpenDoc", parameters: new JObject { ["qDocName"] = appId, ["qNoData"] = noData });
+            var entry = Transport.Call(this, "OpenDoc", appId, parameters: new JObject { ["qDocName"] = appId, ["qNoData"] = noData });
             return new App(this, new AppSession { Session = new Session { AppIdentifier = AppIdentifier.FromDocListEntry(entry) } });
         }
 

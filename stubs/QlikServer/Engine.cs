@@ -142,11 +142,11 @@ namespace QlikServer
         }
 
         /// <summary>
-        /// Opens the app named by qDocName (its id); answers its doc list entry.
+        /// Opens the app; answers its doc list entry.
         /// </summary>
         public static JToken OpenDoc(EngineCall call)
         {
-            return DocListEntry(new EngineCall { State = call.State, AppId = (string)call.Params["qDocName"] }.App);
+            return DocListEntry(call.App);
         }
 
         public static JToken GetStreamList(EngineCall call)

@@ -93,6 +93,6 @@ namespace QlikServer
         /// <summary>
         /// The size of what the app holds: its name, properties, script and objects.
         /// </summary>
-        public long FileSize => Encoding.UTF8.GetByteCount(new JArray(Name, Properties, Script, new JArray(Objects.Values)).ToString(Formatting.None));
+        public long FileSize => Encoding.UTF8.GetByteCount(Name + Properties.ToString(Formatting.None) + Script + string.Concat(Objects.Values.Select(x => x.ToString(Formatting.None))));
     }
 }
