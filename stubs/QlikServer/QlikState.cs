@@ -1,5 +1,6 @@
 // Part of the stand-in for Qlik Sense Enterprise: what the server holds, in memory. One instance
-// per process; whoever reads or changes it locks it (lock (state)).
+// per process; whoever reads or changes it locks it (lock (state)). State of later areas goes in
+// files of their own (partial classes).
 
 using System;
 using System.Collections.Generic;
@@ -10,7 +11,7 @@ using Newtonsoft.Json.Linq;
 
 namespace QlikServer
 {
-    public class QlikState
+    public partial class QlikState
     {
         public List<QlikApp> Apps { get; } = new List<QlikApp>();
         public List<QlikStream> Streams { get; } = new List<QlikStream>();
@@ -63,7 +64,7 @@ namespace QlikServer
         }
     }
 
-    public class QlikApp
+    public partial class QlikApp
     {
         public string Id { get; } = Guid.NewGuid().ToString();
         public string Name { get; set; }
