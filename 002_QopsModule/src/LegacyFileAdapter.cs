@@ -196,8 +196,7 @@ namespace QopsModule
                     var extFolder = EnsureInsideFolder(path, extensionFolder.TrimEnd('/') + "/" + (workWithApp ? extension.Name + "/" : ""));
                     foreach (var extensionFileLocation in Directory.GetFiles(extFolder, "*", SearchOption.AllDirectories))
                     {
-                        var externalReference =
-                            JsonConvert.DeserializeObject<Reference>(File.ReadAllText(extensionFileLocation));
+                        var externalReference = new Reference { externalPath = "/extensions/" + Path.GetRelativePath(Path.GetDirectoryName(file), extensionFileLocation).Replace("\\", "/") };
                         refsToUpload.Add(externalReference);
                     }
 
@@ -570,7 +569,10 @@ namespace QopsModule
                     try
                     {
 
-                        File.WriteAllText(Path.Combine(foldersPath, fileName), JsonConvert.SerializeObject(extFile, Formatting.Indented));
+                        using (var file = File.Create(Path.Combine(foldersPath, fileName)))
+                        {
+                            extFile.Content.CopyTo(file);
+                        }
                     }
                     catch (Exception ex)
                     {

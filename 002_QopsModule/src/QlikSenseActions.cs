@@ -706,7 +706,7 @@ namespace QopsModule
             {
                 foreach (var reference in notNeededExt.References)
                 {
-                    reference.Content.DisposeAllStreams();
+                    reference.Content?.DisposeAllStreams();
                 }
             }
             return localFilteredExt;

@@ -129,10 +129,9 @@ namespace QopsModule
                 {
                     ExtensionReference result = new ExtensionReference();
                     result.Content = x.Content as ExtensionStream;
-                    // The first segment of externalPath is dropped and the rest is appended
-                    // straight onto the combined path with no separator, e.g. "a/b/c.js" becomes
-                    // ".../Name/Name" + "b/c.js".
-                    result.Path = Path.Combine(prjPath, "Extensions", Name, Name) + string.Join("/", x.externalPath.Split('/').Skip(1));
+                    // Where the app's extensions are saved: "/extensions/Name/b/c.js" is
+                    // ".../Extensions/Name/Name/b/c.js".
+                    result.Path = Path.Combine(prjPath, "Extensions", Name) + "/" + x.externalPath.Replace("/extensions/", "");
                     return result;
                 }
                 )

@@ -28,11 +28,6 @@ namespace QopsModule
             _changedFiles = changedFiles;
         }
 
-        private static Exception Later()
-        {
-            return new NotImplementedException("Repository files: done in the Qlik Sense server entities issue");
-        }
-
         /// <summary>
         /// An adapter for the folder rootPath. changedFiles lists the full paths of the files changed
         /// since the last build; null or "*" means every part is processed.
@@ -166,8 +161,7 @@ namespace QopsModule
             foreach (var file in Directory.GetFiles(_rootPath, "*", SearchOption.AllDirectories)
                 .Where(x => (x.EndsWith(".json") || x.EndsWith(".qvs")) && !Path.GetRelativePath(_rootPath, x).StartsWith("LibraryContent")))
             {
-                var text = File.ReadAllText(file).Replace("\r\n", "\n");
-                File.WriteAllText(file, _eol == EOLStyle.CRLF ? text.Replace("\n", "\r\n") : text);
+                WriteText(file, File.ReadAllText(file));
             }
         }
 
@@ -222,11 +216,14 @@ namespace QopsModule
             return stream;
         }
 
-        private List<T> ReadFolder<T>(string folder)
+        /// <summary>
+        /// The items of the folder's .json files, but those ending in skip (their data files).
+        /// </summary>
+        private List<T> ReadFolder<T>(string folder, string skip = "-Data.json")
         {
             var path = _rootPath + folder;
             return !Directory.Exists(path) ? new List<T>() : Directory.GetFiles(path, "*.json")
-                .Where(x => !x.EndsWith("-Data.json"))
+                .Where(x => skip == null || !x.EndsWith(skip))
                 .Select(x => JsonConvert.DeserializeObject<T>(File.ReadAllText(x))).ToList();
         }
 
@@ -243,16 +240,148 @@ namespace QopsModule
             return _changedFiles.Any(x => x == path + ".json" || x == path + "-Data.json" || x.StartsWith(path + Path.DirectorySeparatorChar));
         }
 
-        public IEnumerable<ExtensionResult> SetLocalExtension(string originName, string targetName, string rootDir, string host) => throw Later();
-        public void RenameExtension(string oldName, string newName, string host) => throw Later();
+        /// <summary>
+        /// Maps the repository extension originName to the server extension targetName on this
+        /// machine: Extensions/originName.local.json gets its properties under that name, and the
+        /// next build goes to it. rootDir is the adapter's root.
+        /// </summary>
+        public IEnumerable<ExtensionResult> SetLocalExtension(string originName, string targetName, string rootDir, string host)
+        {
+            var extension = LoadExtensions(false, host, false).FirstOrDefault(x => x.Properties.Name == originName);
+            if (extension == null)
+            {
+                Logger.LogError("Can`t find extension " + originName + " in the repository");
+                return new[] { new ExtensionResult { Name = originName, Status = "Failed" } };
+            }
+            var local = extension.LocalProperties ?? extension.Properties;
+            local.Name = targetName;
+            WriteText(_rootPath + "Extensions/" + originName + ".local.json", JsonConvert.SerializeObject(local, Formatting.Indented));
+            return new[] { new ExtensionResult { Name = originName, Status = "Done" } };
+        }
 
-        public IEnumerable<DataConnection> LoadDataConnections() => throw Later();
-        public List<ExtensionResult> SaveDataConnections(IEnumerable<QrsDataConnectionFull> dataConnections, HookHelper hookHelper, string host) => throw Later();
-        public IEnumerable<QrsCustomProperty> LoadCustomProperties() => throw Later();
-        public List<ExtensionResult> SaveCustomProperties(IEnumerable<QrsCustomProperty> customProperties, HookHelper hookHelper) => throw Later();
-        public IEnumerable<QlikSenseTag> LoadTags() => throw Later();
-        public List<ExtensionResult> SaveTagsFull(IEnumerable<QlikSenseTag> tags, HookHelper hookHelper) => throw Later();
-        public IEnumerable<ReloadTask> LoadReloadTasks() => throw Later();
-        public List<ExtensionResult> SaveReloadTasks(IEnumerable<QrsReloadTaskFull> reloadTasks, HookHelper hookHelper, string host) => throw Later();
+        /// <summary>
+        /// Renames the repository extension oldName to newName: its JSON and the name in it, its
+        /// local JSON, its folder, and the files in it named after it (the name of an extension is
+        /// that of its .qext file).
+        /// </summary>
+        public void RenameExtension(string oldName, string newName, string host)
+        {
+            var path = _rootPath + "Extensions/";
+            var extension = JsonConvert.DeserializeObject<QrsExtensionFull>(File.ReadAllText(path + oldName + ".json"));
+            extension.Name = newName;
+            WriteText(path + newName + ".json", JsonConvert.SerializeObject(extension, Formatting.Indented));
+            File.Delete(path + oldName + ".json");
+            if (File.Exists(path + oldName + ".local.json"))
+            {
+                File.Move(path + oldName + ".local.json", path + newName + ".local.json");
+            }
+            Directory.Move(path + oldName, path + newName);
+            foreach (var file in Directory.GetFiles(path + newName).Where(x => Path.GetFileNameWithoutExtension(x) == oldName))
+            {
+                File.Move(file, path + newName + "/" + newName + Path.GetExtension(file));
+            }
+            Logger.LogInformation("Renamed extension " + oldName + " to " + newName);
+        }
+
+        /// <summary>
+        /// Writes the extensions as LegacyFileAdapter does, each between the command's per-item
+        /// hooks, the extension's JSON with the adapter's line endings.
+        /// </summary>
+        public override List<ExtensionResult> SaveExtensions(IEnumerable<QopsExtension> extensions, bool workWithApp, string server, HookHelper hookHelper = null)
+        {
+            var results = new List<ExtensionResult>();
+            foreach (var extension in extensions)
+            {
+                var file = _rootPath + "Extensions/" + (workWithApp ? extension.Name + "/" : "") + extension.Name + ".json";
+                hookHelper?.StartBeforeScriptInLoop(extension.GetDictionary(Path.GetDirectoryName(file)));
+                results.AddRange(base.SaveExtensions(new[] { extension }, workWithApp, server));
+                WriteText(file, File.ReadAllText(file));
+                hookHelper?.StartAfterScriptInLoop(extension.GetDictionary(Path.GetDirectoryName(file), "Done"));
+            }
+            return results;
+        }
+
+        /// <summary>
+        /// The data connections of DataConnections/, each with its tags and custom properties per
+        /// server.
+        /// </summary>
+        public IEnumerable<DataConnection> LoadDataConnections() => ReadFolder<DataConnection>("DataConnections/", null);
+
+        /// <summary>
+        /// Writes each data connection to DataConnections/Name.json, its tags and custom properties
+        /// as those of host.
+        /// </summary>
+        public List<ExtensionResult> SaveDataConnections(IEnumerable<QrsDataConnectionFull> dataConnections, HookHelper hookHelper, string host)
+        {
+            return SaveEach("DataConnections/", dataConnections, hookHelper, x => x.ToQopsDataConnection(host));
+        }
+
+        public IEnumerable<QrsCustomProperty> LoadCustomProperties() => ReadFolder<QrsCustomProperty>("CustomProperties/", null);
+
+        /// <summary>
+        /// Writes each custom property definition to CustomProperties/Name.json.
+        /// </summary>
+        public List<ExtensionResult> SaveCustomProperties(IEnumerable<QrsCustomProperty> customProperties, HookHelper hookHelper)
+        {
+            return SaveEach("CustomProperties/", customProperties, hookHelper, x => x);
+        }
+
+        public IEnumerable<QlikSenseTag> LoadTags() => ReadFolder<QlikSenseTag>("Tags/", null);
+
+        /// <summary>
+        /// Writes each tag to Tags/Name.json.
+        /// </summary>
+        public List<ExtensionResult> SaveTagsFull(IEnumerable<QlikSenseTag> tags, HookHelper hookHelper)
+        {
+            return SaveEach("Tags/", tags, hookHelper, x => x);
+        }
+
+        /// <summary>
+        /// The reload tasks of ReloadTasks/, each with its app and its tags and custom properties
+        /// per server.
+        /// </summary>
+        public IEnumerable<ReloadTask> LoadReloadTasks() => ReadFolder<ReloadTask>("ReloadTasks/", null);
+
+        /// <summary>
+        /// Writes each reload task to ReloadTasks/Name.json, its tags and custom properties as those
+        /// of host.
+        /// </summary>
+        public List<ExtensionResult> SaveReloadTasks(IEnumerable<QrsReloadTaskFull> reloadTasks, HookHelper hookHelper, string host)
+        {
+            return SaveEach("ReloadTasks/", reloadTasks, hookHelper, x => x.ToQopsReloadTask(host));
+        }
+
+        /// <summary>
+        /// Writes toFile of each item to folder/(safe name).json, between the command's per-item
+        /// hooks; one result per item.
+        /// </summary>
+        private List<ExtensionResult> SaveEach<T>(string folder, IEnumerable<T> items, HookHelper hookHelper, Func<T, object> toFile) where T : QlikSenseBaseOutputNoId
+        {
+            var path = _rootPath + folder;
+            Directory.CreateDirectory(path);
+            var results = new List<ExtensionResult>();
+            foreach (var item in items)
+            {
+                hookHelper?.StartBeforeScriptInLoop(item.GetDictionary(path));
+                WriteText(path + GetSafeFilename(item.Name) + ".json", JsonConvert.SerializeObject(toFile(item), Formatting.Indented));
+                hookHelper?.StartAfterScriptInLoop(item.GetDictionary(path, "Done"));
+                results.Add(item.GetActionResult("Done"));
+            }
+            Logger.LogInformation(" Written " + folder.TrimEnd('/'));
+            return results;
+        }
+
+        /// <summary>
+        /// Writes text with the adapter's line endings; as it is without one.
+        /// </summary>
+        private void WriteText(string file, string text)
+        {
+            if (_eol != null)
+            {
+                text = text.Replace("\r\n", "\n");
+                text = _eol == EOLStyle.CRLF ? text.Replace("\n", "\r\n") : text;
+            }
+            File.WriteAllText(file, text);
+        }
     }
 }
