@@ -94,6 +94,18 @@ namespace QopsModule.Helpers
         private const string LastUpdateEnvVariable = "QopsLastDailyUpdate";
 
         /// <summary>
+        /// Base address of the raw files; the environment variable QopsUpdateRawUrl replaces the
+        /// public host (e.g. with the stand-in stubs/UpdateServer).
+        /// </summary>
+        private static string RawBaseUrl => Environment.GetEnvironmentVariable("QopsUpdateRawUrl") ?? "https://raw.githubusercontent.com";
+
+        /// <summary>
+        /// Base address of the contents listing; the environment variable QopsUpdateApiUrl replaces
+        /// the public host.
+        /// </summary>
+        private static string ApiBaseUrl => Environment.GetEnvironmentVariable("QopsUpdateApiUrl") ?? "https://api.github.com";
+
+        /// <summary>
         /// The trailing slash is kept so later string joins produce valid paths.
         /// </summary>
         public static string TempPath { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QopsTemp/");
@@ -287,7 +299,7 @@ namespace QopsModule.Helpers
                     {
                         try
                         {
-                            string url = $"https://raw.githubusercontent.com/example-org/modules/{branch}/{architectureString}/{moduleName}/{file.Filename}";
+                            string url = $"{RawBaseUrl}/example-org/modules/{branch}/{architectureString}/{moduleName}/{file.Filename}";
                             HttpClient httpClient = new HttpClient();
                             HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url);
                             request.Headers.Add("Accept", "application/vnd.github+json");
@@ -337,7 +349,7 @@ namespace QopsModule.Helpers
             string branch = beta ? "staging" : "main";
             try
             {
-                string url = $"https://raw.githubusercontent.com/example-org/modules/{branch}/{architectureString}/{module}/{module}.version";
+                string url = $"{RawBaseUrl}/example-org/modules/{branch}/{architectureString}/{module}/{module}.version";
                 Logger.LogDebug("Sending request to " + url);
                 HttpClient httpClient = new HttpClient();
                 HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url);
@@ -387,7 +399,7 @@ namespace QopsModule.Helpers
             string branch = beta ? "staging" : "main";
             try
             {
-                string url = $"https://api.github.com/repos/example-org/modules/contents/{architectureString}/{moduleName}?ref={branch}";
+                string url = $"{ApiBaseUrl}/repos/example-org/modules/contents/{architectureString}/{moduleName}?ref={branch}";
                 HttpClient httpClient = new HttpClient();
                 HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url);
                 request.Headers.Add("Accept", "application/vnd.github+json");
