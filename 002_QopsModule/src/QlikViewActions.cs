@@ -93,13 +93,13 @@ namespace QopsModule
                 if (Directory.Exists(FlattenedDir) && FlattenedDir.LastIndexOf("-prj") > FlattenedDir.Length - 6)
                 {
                     string QVWFile = FlattenedDir.Substring(0, FlattenedDir.LastIndexOf("-prj")) + ".qvw";
-                    QVWFile = QVWFile.Replace('/', '\\');
+                    QVWFile = QVWFile.Replace('/', Path.DirectorySeparatorChar);
                     Logger.LogInformation(QVWFile);
 
                     // The working copy sits beside the target with a "__temp__" prefix on the file
                     // name. For example, "C:\a\Sales.qvw" becomes "C:\a\__temp__Sales.qvw". Both
                     // files are removed first, so a build always starts from an empty document.
-                    string QVWFileTemp = QVWFile.Substring(0, QVWFile.LastIndexOf('\\') + 1) + "__temp__" + QVWFile.Substring(QVWFile.LastIndexOf('\\') + 1);
+                    string QVWFileTemp = QVWFile.Substring(0, QVWFile.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "__temp__" + QVWFile.Substring(QVWFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
 
 
@@ -197,7 +197,7 @@ namespace QopsModule
                             Directory.CreateDirectory(variablesPath);
                         }
 
-                        string FileWithoutPath = QVWFileTemp.Substring(QVWFileTemp.LastIndexOf("\\"));
+                        string FileWithoutPath = QVWFileTemp.Substring(QVWFileTemp.LastIndexOf(Path.DirectorySeparatorChar));
                         string[] variableFiles = Directory.GetFiles(variablesPath, "*");
                         Logger.LogInformation("Current folder is: " + variablesPath + " and document is " + FileWithoutPath);
 
@@ -264,8 +264,8 @@ namespace QopsModule
                         if (Directory.Exists(ReduceDir) && IsDashboard(QVWFile, ReduceList))
                         {
                             Logger.LogInformation("Started building reduced file");
-                            string OnlyName = QVWFile.Substring(QVWFile.LastIndexOf('\\') + 1);
-                            string modelFilePath = ReduceDir + "\\" + OnlyName.Replace(".qvw", ".qv_");
+                            string OnlyName = QVWFile.Substring(QVWFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
+                            string modelFilePath = ReduceDir + Path.DirectorySeparatorChar + OnlyName.Replace(".qvw", ".qv_");
 
                             doc = qv.OpenDocEx(QVWFileTemp, 0, false);
                             Logger.LogInformation("Opened document");
@@ -322,7 +322,7 @@ namespace QopsModule
                             // plus "_IMG\Thumbnail.png". For "C:\r\ab\__temp__Sales.qvw" the inner
                             // Substring gives "C:\r\a", its last separator is at index 4, and the
                             // result is "C:\r\_IMG\Thumbnail.png".
-                            string thumbnailPath = QVWFileTemp.Substring(0, QVWFileTemp.Substring(0, QVWFileTemp.LastIndexOf('\\') - 1).LastIndexOf('\\') + 1) + "_IMG\\Thumbnail.png";
+                            string thumbnailPath = QVWFileTemp.Substring(0, QVWFileTemp.Substring(0, QVWFileTemp.LastIndexOf(Path.DirectorySeparatorChar) - 1).LastIndexOf(Path.DirectorySeparatorChar) + 1) + "_IMG/Thumbnail.png";
                             Logger.LogInformation($"Checking file {thumbnailPath}");
 
                             bool thumbnailExists = false;
@@ -390,7 +390,7 @@ namespace QopsModule
 
                         // Removes the "__temp__" log files left in the parent folder of the
                         // project.
-                        var projectParentDir = new DirectoryInfo(FlattenedDir.Substring(0, FlattenedDir.LastIndexOf('\\') + 1));
+                        var projectParentDir = new DirectoryInfo(FlattenedDir.Substring(0, FlattenedDir.LastIndexOf(Path.DirectorySeparatorChar) + 1));
                         foreach (var tempLog in projectParentDir.EnumerateFiles("*__temp__*.log"))
                         {
                             tempLog.Delete();
@@ -438,7 +438,10 @@ namespace QopsModule
         public object GetQlik()
         {
             string qvProgId = "QlikTech.QlikView";
-            var qvProgType = Type.GetTypeFromProgID(qvProgId);
+            // Without COM (Type.GetTypeFromProgID gives null) the type carrying that ProgId among
+            // the loaded assemblies is taken, as the QlikView Desktop stand-in.
+            var qvProgType = Type.GetTypeFromProgID(qvProgId) ?? AppDomain.CurrentDomain.GetAssemblies().Where(x => !x.IsDynamic)
+                .SelectMany(x => x.GetExportedTypes()).FirstOrDefault(x => x.GetCustomAttribute<ProgIdAttribute>()?.Value == qvProgId);
             var qvObj = Activator.CreateInstance(qvProgType);
 
             // An instance whose process started more than a minute ago, or that already has an
@@ -489,7 +492,7 @@ namespace QopsModule
 
 
             IEnumerable<QlikViewPrepareFilter> filters = Filter.Select(x => QlikViewPrepareFilter.FromString(x));
-            string[] DirectoriesFlatten = Directory.GetFiles(RootDir, "*.qvw ", SearchOption.AllDirectories).Where(x=>filters.FirstOrDefault(f=> new WildcardPattern(f.Name, WildcardOptions.IgnoreCase).IsMatch(x))!=null).ToArray();
+            string[] DirectoriesFlatten = Directory.GetFiles(RootDir, "*.qvw", SearchOption.AllDirectories).Where(x=>filters.FirstOrDefault(f=> new WildcardPattern(f.Name, WildcardOptions.IgnoreCase).IsMatch(x))!=null).ToArray();
          
             for (var i = 0; i < DirectoriesFlatten.Length; i++)
             {
@@ -579,8 +582,8 @@ namespace QopsModule
                         {
                             Directory.CreateDirectory(ReduceDir);
                         }
-                        FlattenedFile = FlattenedFile.Replace('/', '\\');
-                        string OnlyName = FlattenedFile.Substring(FlattenedFile.LastIndexOf('\\') + 1);
+                        FlattenedFile = FlattenedFile.Replace('/', Path.DirectorySeparatorChar);
+                        string OnlyName = FlattenedFile.Substring(FlattenedFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                         // The data-free document is saved into the "-Reduce" folder. It is then
                         // renamed with a ".qv_" extension, for example
                         // "C:\a\Sales-Reduce\Sales.qv_". This is the model that BuildDocuments
@@ -589,7 +592,7 @@ namespace QopsModule
 
                         doc.SaveAs(RedFile);
 
-                        string QVDPath = RedFile.Replace("/" + OnlyName, "\\" + OnlyName.Replace(".qvw", ".qv_"));
+                        string QVDPath = RedFile.Replace("/" + OnlyName, "/" + OnlyName.Replace(".qvw", ".qv_"));
                         if (File.Exists(QVDPath))
                         {
                             File.Delete(QVDPath);
@@ -612,7 +615,7 @@ namespace QopsModule
 
                         doc.Activate();
 
-                        string FileWithoutPath = FlattenedFile.Substring(FlattenedFile.LastIndexOf("\\"));
+                        string FileWithoutPath = FlattenedFile.Substring(FlattenedFile.LastIndexOf(Path.DirectorySeparatorChar));
 
                         if (!Directory.Exists(FlattenedFile.Replace(".qvw", "_variables")))
                         {
@@ -809,7 +812,7 @@ namespace QopsModule
 
             // Project folders, variable folders, reduce folders, git files, XML, VBS and log files
             // are left out. Only built documents and other files are copied.
-            string[] excludeFiles = new string[] { "*-prj", "*-prj\\*", "*_variables", "*_variables\\*", "*-Reduce", "*-Reduce\\*", "*.git*", "*.xml", "*.vbs", "*.log" };
+            string[] excludeFiles = new string[] { "*-prj", "*-prj[\\/]*", "*_variables", "*_variables\\*", "*-Reduce", "*-Reduce[\\/]*", "*.git*", "*.xml", "*.vbs", "*.log" };
 
             string[] files = Directory.GetFiles(rootDir, "*", SearchOption.AllDirectories).Where(x => !excludeFiles.Any(f => (new WildcardPattern(f, WildcardOptions.IgnoreCase)).IsMatch(x))).ToArray();
             string[] dirs = GetAllAccessibleDirectories(rootDir,"",null).Where(x => !excludeFiles.Any(f => (new WildcardPattern(f, WildcardOptions.IgnoreCase)).IsMatch(x))).ToArray();
@@ -861,7 +864,7 @@ namespace QopsModule
             }
 
             Logger.LogInformation("");
-            var apps = GetAllAccessibleFiles(RootDir, "*.qvw ");
+            var apps = GetAllAccessibleFiles(RootDir, "*.qvw");
             var appsFiltered = apps.Where(x=>parsedFilters.Any(f => new WildcardPattern(f.Name, WildcardOptions.IgnoreCase).IsMatch(x)));
 
             foreach (var app in appsFiltered)

@@ -2419,7 +2419,7 @@ namespace QopsModule
                         else
                         {
                             output = actions.Reload(RootDir, Filter, ServiceUrl, _detached, ConvertHashtable(localConfig.Placeholders, Placeholders), Wait, printLogs, lines, Sort)
-                                .Select(x => x.GetReloadResult());
+                                ?.Select(x => x.GetReloadResult());
                         }
 
                         if (IsEmptyList(output))
@@ -4112,7 +4112,7 @@ namespace QopsModule
             /// The default endpoint assumes the service runs on this machine on port 4799.
             /// </summary>
             [Parameter(Mandatory = false)]
-            public String Host = "http://localhost:4799/QMS/Service";
+            public String Host { get; set; } = "http://localhost:4799/QMS/Service";
 
             protected override void BeginProcessing()
             {
@@ -4160,7 +4160,7 @@ namespace QopsModule
 
                         // Only the first scheduler service is used. FirstOrDefault returns null
                         // when none is registered, and that null is logged.
-                        var qvsid = qvscheductorServices.FirstOrDefault();
+                        var qvsid = qvscheductorServices.FirstOrDefault()?.ID;
 
                         Logger.LogInformation("QvsID: " + qvsid);
                     }
