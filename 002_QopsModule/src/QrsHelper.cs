@@ -43,7 +43,7 @@ namespace QopsModule
         public void Connect(QopsConfig config, QopsCmdlet cmdlet)
         {
             _config = config;
-            var handler = new HttpClientHandler();
+            var handler = new HttpClientHandler { UseCookies = false };
             _client = new HttpClient(handler);
             if (config.QlikSenseAuthMode == QlikSenseAuthMode.Certificate)
             {
@@ -78,6 +78,7 @@ namespace QopsModule
         {
             using var request = new HttpRequestMessage(method, _baseUrl + path + (path.Contains('?') ? "&" : "?") + "xrfkey=" + _xrfkey) { Content = content };
             request.Headers.Add("X-Qlik-Xrfkey", _xrfkey);
+            SignInViaProxy(request);
             var response = _client.Send(request);
             if (!response.IsSuccessStatusCode)
             {
@@ -119,9 +120,10 @@ namespace QopsModule
         }
 
         /// <summary>
-        /// The user id of the signed-in user, as GetAppOwner names owners.
+        /// The user id of the signed-in user, as GetAppOwner names owners: SenseUser's with
+        /// certificate sign-in, else the one the proxy signed in.
         /// </summary>
-        public string GetCurrentOwner() => (string)FindUser(_config.SenseUser)["userId"];
+        public string GetCurrentOwner() => (string)(_config.QlikSenseAuthMode == QlikSenseAuthMode.Certificate ? FindUser(_config.SenseUser) : Request(HttpMethod.Get, ProxyUser))["userId"];
 
         /// <summary>
         /// Makes the user "UserDirectory\UserId" the app's owner.

@@ -10,7 +10,7 @@ namespace QopsModule.Tests;
 /// </summary>
 public class SenseAppsTests
 {
-    private static RunResult Apps(QopsSession session, string filter = null, string sort = "")
+    internal static RunResult Apps(QopsSession session, string filter = null, string sort = "")
     {
         var filterValue = filter == null ? "$config.Filter" : $"'{filter}'";
         return session.Run("Invoke-BehindLicence { $c = $args[0]; $config = $c.Configurator.GetConfigOrConfigure($false, $false); " +
@@ -18,7 +18,7 @@ public class SenseAppsTests
             $"[QopsModule.Helpers.SenseAppInfo]::Sort([QopsModule.Helpers.SenseAppInfo[]]@($apps), '{sort}') }}");
     }
 
-    private static string[] Names(RunResult result) => result.Objects.Select(x => ((SenseAppInfo)x.BaseObject).Name).ToArray();
+    internal static string[] Names(RunResult result) => result.Objects.Select(x => ((SenseAppInfo)x.BaseObject).Name).ToArray();
 
     private static void AddApps(QopsSession session, bool noAppend = false)
     {

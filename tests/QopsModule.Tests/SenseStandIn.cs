@@ -6,13 +6,17 @@ namespace QopsModule.Tests;
 
 /// <summary>
 /// The Qlik Sense stand-in (stubs/QlikServer) for the tests: one per test run, on a random loopback
-/// address with the ports the code's rules use (engine 4747, Repository Service 4242). Its apps are
+/// address with the ports the code's rules use (engine 4747, Repository Service 4242, and 80: behind
+/// a JWT virtual proxy the code reaches the engine on the scheme's default port). Virtual proxies
+/// take JWTs signed with JwtKey; the QOps proxy's sign-in signs QOPS\alice in. Its apps are
 /// made as a user makes them, through the module's engine SDK and Repository Service client:
 /// QOPS\alice creates them, publishes three to two streams and gives one to QOPS\bob.
 /// </summary>
 public static class SenseStandIn
 {
     public const string Password = "secret";
+
+    public const string JwtKey = "the virtual proxy's key";
 
     private static readonly Lazy<string> _url = new Lazy<string>(Start);
 
@@ -60,7 +64,9 @@ public static class SenseStandIn
             var host = $"127.{Random.Shared.Next(1, 255)}.{Random.Shared.Next(0, 256)}.{Random.Shared.Next(2, 255)}";
             try
             {
-                QlikServer.Program.Start($"http://{host}:4747", $"http://{host}:4242");
+                var app = QlikServer.Program.Start($"http://{host}:4747", $"http://{host}:4242", $"http://{host}:80");
+                app.Configuration["JwtKey"] = JwtKey;
+                app.Configuration["ProxyUser"] = "QOPS\\alice";
                 url = $"http://{host}:4747";
             }
             catch (IOException) when (attempt < 5)

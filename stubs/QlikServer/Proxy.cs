@@ -1,0 +1,112 @@
+// Part of the stand-in for Qlik Sense Enterprise: the proxy's user route, and the QOps proxy that
+// stands in front of it with sign-in through Azure AD. Azure AD is not rebuilt: the stand-in plays
+// its OAuth 2.0 endpoints plainly (authorization code flow; /oauth2/authorize signs in the user the
+// setting ProxyUser names, "DIRECTORY\user", without a page) and issues and checks its own codes,
+// access tokens (one hour) and refresh tokens (each used once). The licence lease always refuses.
+
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Routing;
+using Microsoft.AspNetCore.WebUtilities;
+using Microsoft.Extensions.Configuration;
+using Newtonsoft.Json.Linq;
+
+namespace QlikServer
+{
+    public partial class QlikState
+    {
+        /// <summary>
+        /// The virtual proxies' sessions: the user of each session cookie value.
+        /// </summary>
+        public Dictionary<string, QlikUser> Sessions { get; } = new Dictionary<string, QlikUser>();
+
+        /// <summary>
+        /// What the OAuth sign-in issued: kind ("code", "access", "refresh"), user and expiry of each.
+        /// </summary>
+        public Dictionary<string, (string Kind, QlikUser User, DateTime Expires)> Tokens { get; } = new Dictionary<string, (string, QlikUser, DateTime)>();
+
+        public string Issue(string kind, QlikUser user, TimeSpan lifetime)
+        {
+            var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
+            lock (this)
+            {
+                Tokens[token] = (kind, user, DateTime.UtcNow + lifetime);
+            }
+            return token;
+        }
+
+        /// <summary>
+        /// The user of a token of this kind that has not expired, else null; a code or refresh
+        /// token is good for one use.
+        /// </summary>
+        public QlikUser Redeem(string kind, string token)
+        {
+            lock (this)
+            {
+                if (!Tokens.TryGetValue(token ?? "", out var issued) || issued.Kind != kind || issued.Expires < DateTime.UtcNow)
+                {
+                    return null;
+                }
+                if (kind != "access")
+                {
+                    Tokens.Remove(token);
+                }
+                return issued.User;
+            }
+        }
+    }
+
+    public static partial class Routes
+    {
+        public static void Proxy(IEndpointRouteBuilder app)
+        {
+            // The signed-in user, as the proxy tells it, also behind a virtual proxy prefix.
+            Delegate user = (HttpContext context) => SignIn.Caller(context) is QlikUser caller
+                ? Program.Json(new JObject { ["userDirectory"] = caller.UserDirectory, ["userId"] = caller.UserId })
+                : Results.Text("Not signed in.", statusCode: 401);
+            app.MapGet("/qps/user", user);
+            app.MapGet("/{proxy}/qps/user", user);
+
+            app.MapGet("/api/proxy-administration/login-link", (HttpContext context) =>
+                Program.Json(new JObject { ["success"] = true, ["message"] = $"{context.Request.Scheme}://{context.Request.Host}/oauth2/authorize?client_id=qops" }));
+
+            app.MapPost("/api/proxy-administration/lease-licence", (HttpContext context) => SignIn.Caller(context) == null
+                ? Results.Text("Not signed in.", statusCode: 401)
+                : Program.Json(new JObject { ["success"] = false, ["message"] = "No licence to lease: the licence server refused the request." }));
+
+            app.MapGet("/oauth2/authorize", (HttpContext context, QlikState state, IConfiguration configuration) =>
+            {
+                var redirect = context.Request.Query["redirect_uri"].ToString();
+                var name = (configuration["ProxyUser"] ?? "").Split('\\');
+                if (redirect == "")
+                {
+                    return Results.Text("redirect_uri is missing.", statusCode: 400);
+                }
+                return Results.Redirect(name.Length == 2
+                    ? QueryHelpers.AddQueryString(redirect, "code", state.Issue("code", state.User(name[0], name[1]), TimeSpan.FromMinutes(5)))
+                    : QueryHelpers.AddQueryString(redirect, new Dictionary<string, string> { ["error"] = "access_denied", ["error_description"] = "No user signs in: the setting ProxyUser is not DIRECTORY\\user." }));
+            });
+
+            app.MapPost("/oauth2/token", async (HttpContext context, QlikState state) =>
+            {
+                var form = await context.Request.ReadFormAsync();
+                var user = form["grant_type"] == "authorization_code" ? state.Redeem("code", form["code"])
+                    : form["grant_type"] == "refresh_token" ? state.Redeem("refresh", form["refresh_token"]) : null;
+                if (user == null)
+                {
+                    return Program.Json(new JObject { ["error"] = "invalid_grant", ["error_description"] = "The code or refresh token is unknown, used or expired." }, 400);
+                }
+                return Program.Json(new JObject
+                {
+                    ["token_type"] = "Bearer",
+                    ["expires_in"] = 3600,
+                    ["access_token"] = state.Issue("access", user, TimeSpan.FromHours(1)),
+                    ["refresh_token"] = state.Issue("refresh", user, TimeSpan.FromDays(90))
+                });
+            });
+        }
+    }
+}
