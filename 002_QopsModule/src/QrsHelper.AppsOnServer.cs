@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Net.Http;
 using Qlik.Engine;
 
 namespace QopsModule
@@ -10,7 +12,10 @@ namespace QopsModule
     {
         private const string AppsOnServer = "Qlik Sense mode, apps on the server";
 
-        public string CopyApp(string appId, string name) => throw Later(AppsOnServer);
+        /// <summary>
+        /// Copies the app under the name given; gives the copy's id.
+        /// </summary>
+        public string CopyApp(string appId, string name) => (string)Request(HttpMethod.Post, $"app/{appId}/copy?name={Uri.EscapeDataString(name)}")["id"];
         public void ReplaceApp(string appId, string targetAppId, bool removeArtefacts) => throw Later(AppsOnServer);
         public void RemoveApp(string appId) => throw Later(AppsOnServer);
         public void ReloadApp(string appId) => throw Later(AppsOnServer);

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
 using QopsModule.Dtos.QlikSense;
 
 namespace QopsModule
@@ -14,7 +17,20 @@ namespace QopsModule
         public void PutApp(string appId, IEnumerable<QlikSensePropery> properties) => throw Later(Entities);
 
         public IEnumerable<QrsExtensionInfo> GetExtensionsInfo() => throw Later(Entities);
-        public IEnumerable<QrsExtensionFull> GetExtensions(string sortFilter, bool skipCustomProperties, string[] names) => throw Later(Entities);
+        /// <summary>
+        /// The server's extensions of the names given (all with null), sorted as outputs by name,
+        /// with the references to their files; their tags and custom property values belong to
+        /// this server, and skipCustomProperties leaves the values out.
+        /// </summary>
+        public IEnumerable<QrsExtensionFull> GetExtensions(string sortFilter, bool skipCustomProperties, string[] names)
+        {
+            var extensions = Request(HttpMethod.Get, "extension/full").Where(x => names == null || names.Contains((string)x["name"])).Select(x =>
+            {
+                x["customProperties"] = new JArray(skipCustomProperties ? new JObject[0] : x["customProperties"].Select(p => new JObject { ["name"] = p.SelectToken("definition.name"), ["value"] = p["value"], ["server"] = _config.GetHost() }));
+                return x.ToObject<QrsExtensionFull>();
+            });
+            return QlikSenseBaseOutputNoId.Sort(extensions, sortFilter, Logger).Cast<QrsExtensionFull>().ToList();
+        }
         public List<ExtensionResult> CreateExtensions(IEnumerable<QSExtension> extensions, string rootDir, bool skipCustomProperties, bool publish, string sortFilter = null) => throw Later(Entities);
         public IEnumerable<ExtensionResult> RemoveExtensions(IEnumerable<QlikSenseRemoveExtensionFilter> filters, bool force) => throw Later(Entities);
 

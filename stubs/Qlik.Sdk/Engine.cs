@@ -1,28 +1,17 @@
 // Part of the replacement of the Qlik .NET SDK: a stand-in written from the module's callers.
-// The engine side: locations, apps and their objects. Engine calls go through Transport; members
-// whose engine work is not written yet throw (see Later.Engine).
+// The engine side: locations, apps and their objects. Engine calls go through Transport.
 
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json.Linq;
 using Qlik.Sense.Client;
 
 namespace Qlik.Engine
 {
-    /// <summary>
-    /// The one exception of every member whose engine or server work is not written yet.
-    /// </summary>
-    internal static class Later
-    {
-        internal static NotImplementedException Engine()
-        {
-            return new NotImplementedException("Qlik Sense engine: done in the Qlik Sense issue");
-        }
-    }
-
     /// <summary>
     /// An error the engine answered to a call.
     /// </summary>
@@ -290,47 +279,86 @@ namespace Qlik.Engine
             return Transport.Call(Location, method, Session.Session.AppIdentifier.AppId, objectId, parameters);
         }
 
-        public NxAppProperties GetAppProperties() => throw Later.Engine();
-        public void SetAppProperties(NxAppProperties properties) => throw Later.Engine();
-        public string GetScript() => throw Later.Engine();
-        public void SetScript(string script) => throw Later.Engine();
-        public bool DoReload(int mode = 0, bool partial = false, bool debug = false) => throw Later.Engine();
-        public void DoSave() => throw Later.Engine();
-        public void SaveObjects() => throw Later.Engine();
+        /// <summary>
+        /// Calls method on the object objectId of app (an open App).
+        /// </summary>
+        internal static JToken Call(IApp app, string method, string objectId, JObject parameters = null) => ((App)app).Call(method, parameters, objectId);
+
+        /// <summary>
+        /// The object info of an engine answer ({"qInfo": ...}) as a T of app.
+        /// </summary>
+        internal static T Object<T>(IApp app, JToken answer)
+        {
+            return (T)Activator.CreateInstance(typeof(T), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, new object[] { app, answer["qInfo"].ToObject<NxInfo>() }, null);
+        }
+
+        private static JObject Prop(AbstractStructure properties) => new JObject { ["qProp"] = JToken.FromObject(properties) };
+        private static JObject Id(string id) => new JObject { ["qId"] = id };
+
+        /// <summary>
+        /// A session object (a list or the current selections) whose properties hold the def.
+        /// </summary>
+        private T SessionObject<T>(string id, string defName, JObject def)
+        {
+            return Object<T>(this, Call("CreateSessionObject", new JObject { ["qProp"] = new JObject { ["qInfo"] = new JObject { ["qId"] = id, ["qType"] = id }, [defName] = def } }));
+        }
+
+        public NxAppProperties GetAppProperties() => Call("GetAppProperties")["qProp"].ToObject<NxAppProperties>();
+        public void SetAppProperties(NxAppProperties properties) => Call("SetAppProperties", Prop(properties));
+        public string GetScript() => (string)Call("GetScript")["qScript"];
+        public void SetScript(string script) => Call("SetScript", new JObject { ["qScript"] = script });
+        public bool DoReload(int mode = 0, bool partial = false, bool debug = false) => (bool)Call("DoReload", new JObject { ["qMode"] = mode, ["qPartial"] = partial, ["qDebug"] = debug })["qReturn"];
+        public void DoSave() => Call("DoSave");
+        public void SaveObjects() => Call("SaveObjects");
         public void Publish(string streamId, string name) => Call("Publish", new JObject { ["qStreamId"] = streamId, ["qName"] = name });
-        public IEnumerable<NxInfo> GetAllInfos() => throw Later.Engine();
+        public IEnumerable<NxInfo> GetAllInfos() => Call("GetAllInfos")["qInfos"].Select(x => x.ToObject<NxInfo>()).ToArray();
 
-        public GenericObject GetGenericObject(string id) => throw Later.Engine();
-        public CreateGenericObjectResult CreateGenericObject(GenericObjectProperties properties) => throw Later.Engine();
-        public void DestroyGenericObject(string id) => throw Later.Engine();
-        public GenericDimension GetGenericDimension(string id) => throw Later.Engine();
-        public void CreateGenericDimension(GenericDimensionProperties properties) => throw Later.Engine();
-        public void DestroyGenericDimension(string id) => throw Later.Engine();
-        public GenericMeasure GetGenericMeasure(string id) => throw Later.Engine();
-        public void CreateGenericMeasure(GenericMeasureProperties properties) => throw Later.Engine();
-        public void DestroyGenericMeasure(string id) => throw Later.Engine();
-        public GenericBookmark GetGenericBookmark(string id) => throw Later.Engine();
-        public void CreateGenericBookmark(GenericBookmarkProperties properties) => throw Later.Engine();
-        public void CreateBookmarkEx(GenericBookmarkProperties properties) => throw Later.Engine();
-        public void DestroyGenericBookmark(string id) => throw Later.Engine();
-        public void CreateVariableEx(VariableProperties properties) => throw Later.Engine();
-        public void DestroyVariableById(string id) => throw Later.Engine();
-        public AppField GetField(string name) => throw Later.Engine();
-        public ItemList<ContentLibraryListItem> GetContentLibraries() => throw Later.Engine();
-        public ItemList<StaticContentListItem> GetLibraryContent(string name) => throw Later.Engine();
+        public GenericObject GetGenericObject(string id) => Object<GenericObject>(this, Call("GetObject", Id(id)));
+        public CreateGenericObjectResult CreateGenericObject(GenericObjectProperties properties) => new CreateGenericObjectResult { Return = Object<GenericObject>(this, Call("CreateObject", Prop(properties))) };
+        public void DestroyGenericObject(string id) => Call("DestroyObject", Id(id));
+        public GenericDimension GetGenericDimension(string id) => Object<GenericDimension>(this, Call("GetDimension", Id(id)));
+        public void CreateGenericDimension(GenericDimensionProperties properties) => Call("CreateDimension", Prop(properties));
+        public void DestroyGenericDimension(string id) => Call("DestroyDimension", Id(id));
+        public GenericMeasure GetGenericMeasure(string id) => Object<GenericMeasure>(this, Call("GetMeasure", Id(id)));
+        public void CreateGenericMeasure(GenericMeasureProperties properties) => Call("CreateMeasure", Prop(properties));
+        public void DestroyGenericMeasure(string id) => Call("DestroyMeasure", Id(id));
+        public GenericBookmark GetGenericBookmark(string id) => Object<GenericBookmark>(this, Call("GetBookmark", Id(id)));
+        public void CreateGenericBookmark(GenericBookmarkProperties properties) => Call("CreateBookmark", Prop(properties));
+        public void CreateBookmarkEx(GenericBookmarkProperties properties) => Call("CreateBookmarkEx", Prop(properties));
+        public void DestroyGenericBookmark(string id) => Call("DestroyBookmark", Id(id));
+        public void CreateVariableEx(VariableProperties properties) => Call("CreateVariableEx", Prop(properties));
+        public void DestroyVariableById(string id) => Call("DestroyVariableById", Id(id));
+        public AppField GetField(string name) => new AppField(this, name);
+        public ItemList<ContentLibraryListItem> GetContentLibraries() => Call("GetContentLibraries")["qList"].ToObject<ItemList<ContentLibraryListItem>>();
+        public ItemList<StaticContentListItem> GetLibraryContent(string name) => Call("GetLibraryContent", new JObject { ["qName"] = name })["qList"].ToObject<ItemList<StaticContentListItem>>();
 
-        public IEnumerable<ISheet> GetSheets() => throw Later.Engine();
-        public ISheet GetSheet(string id) => throw Later.Engine();
-        public ISheet CreateSheet(string id, SheetProperties properties) => throw Later.Engine();
-        public void RemoveSheet(string id) => throw Later.Engine();
-        public DimensionList GetDimensionList() => throw Later.Engine();
-        public Dimension GetDimension(string id) => throw Later.Engine();
-        public MeasureList GetMeasureList() => throw Later.Engine();
-        public Measure GetMeasure(string id) => throw Later.Engine();
-        public MasterObjectList GetMasterObjectList() => throw Later.Engine();
-        public MasterObject GetMasterObject(string id) => throw Later.Engine();
-        public VariableList GetVariableList() => throw Later.Engine();
-        public ICurrentSelection GetCurrentSelection() => throw Later.Engine();
+        public IEnumerable<ISheet> GetSheets() => GetAllInfos().Where(x => x.Type == "sheet").Select(x => new Sheet(this, x)).ToArray();
+        public ISheet GetSheet(string id) => Object<Sheet>(this, Call("GetObject", Id(id)));
+
+        /// <summary>
+        /// A sheet with the id given, of the properties given.
+        /// </summary>
+        public ISheet CreateSheet(string id, SheetProperties properties)
+        {
+            properties.Info.Id = id;
+            properties.Info.Type = "sheet";
+            return Object<Sheet>(this, Call("CreateObject", Prop(properties)));
+        }
+
+        public void RemoveSheet(string id) => DestroyGenericObject(id);
+        public DimensionList GetDimensionList() => SessionObject<DimensionList>("DimensionList", "qDimensionListDef", new JObject { ["qType"] = "dimension" });
+        public Dimension GetDimension(string id) => Object<Dimension>(this, Call("GetDimension", Id(id)));
+        public MeasureList GetMeasureList() => SessionObject<MeasureList>("MeasureList", "qMeasureListDef", new JObject { ["qType"] = "measure" });
+        public Measure GetMeasure(string id) => Object<Measure>(this, Call("GetMeasure", Id(id)));
+        public MasterObjectList GetMasterObjectList() => SessionObject<MasterObjectList>("MasterObjectList", "qAppObjectListDef", new JObject { ["qType"] = "masterobject" });
+        public MasterObject GetMasterObject(string id) => Object<MasterObject>(this, Call("GetObject", Id(id)));
+        public VariableList GetVariableList() => SessionObject<VariableList>("VariableList", "qVariableListDef", new JObject { ["qType"] = "variable" });
+
+        public ICurrentSelection GetCurrentSelection()
+        {
+            var selections = SessionObject<GenericObject>("CurrentSelection", "qSelectionObjectDef", new JObject()).Layout.Get<NxCurrentSelectionItem[]>("qSelectionObject.qSelections");
+            return new CurrentSelection(selections);
+        }
 
         public void Dispose()
         {
@@ -369,13 +397,34 @@ namespace Qlik.Engine
         public NxInfo Info { get; }
         public string Id => Info.Id;
 
-        public GenericObjectProperties Properties => throw Later.Engine();
-        public GenericObjectLayout Layout => throw Later.Engine();
-        public IEnumerable<ChildInfo> GetChildInfos() => throw Later.Engine();
-        public GenericObject GetChild(string id) => throw Later.Engine();
-        public T CreateChild<T>(GenericObjectProperties properties) where T : GenericObject => throw Later.Engine();
-        public void ApplyPatches(IEnumerable<NxPatch> patches, bool softPatch) => throw Later.Engine();
-        public void EmbedSnapshotObject(string snapshotId) => throw Later.Engine();
+        // The properties as first read; a change through the engine (patches) reads them again.
+        private GenericObjectProperties _properties;
+
+        internal JToken Call(string method, JObject parameters = null) => Qlik.Engine.App.Call(App, method, Id, parameters);
+
+        internal T GetLayout<T>() where T : AbstractStructure => Call("GetLayout")["qLayout"].ToObject<T>();
+
+        /// <summary>
+        /// The properties, read once: a change made to them stays in them until the object
+        /// changes in the engine.
+        /// </summary>
+        public GenericObjectProperties Properties => _properties ??= Call("GetProperties")["qProp"].ToObject<GenericObjectProperties>();
+        public GenericObjectLayout Layout => GetLayout<GenericObjectLayout>();
+        public IEnumerable<ChildInfo> GetChildInfos() => Call("GetChildInfos")["qInfos"].Select(x => new ChildInfo(this, x.ToObject<NxInfo>())).ToArray();
+        public GenericObject GetChild(string id) => Qlik.Engine.App.Object<GenericObject>(App, Call("GetChild", new JObject { ["qId"] = id }));
+        public T CreateChild<T>(GenericObjectProperties properties) where T : GenericObject => Qlik.Engine.App.Object<T>(App, Call("CreateChild", new JObject { ["qProp"] = JToken.FromObject(properties) }));
+
+        public void ApplyPatches(IEnumerable<NxPatch> patches, bool softPatch)
+        {
+            Call("ApplyPatches", new JObject { ["qPatches"] = JToken.FromObject(patches), ["qSoftPatch"] = softPatch });
+            _properties = null;
+        }
+
+        public void EmbedSnapshotObject(string snapshotId)
+        {
+            Call("EmbedSnapshotObject", new JObject { ["qId"] = snapshotId });
+            _properties = null;
+        }
     }
 
     /// <summary>
@@ -393,7 +442,7 @@ namespace Qlik.Engine
         internal NxInfo Info { get; }
         public string Id => Info.Id;
 
-        public T AsObject<T>() where T : GenericObject => throw Later.Engine();
+        public T AsObject<T>() where T : GenericObject => Qlik.Engine.App.Object<T>(Parent.App, new JObject { ["qInfo"] = JToken.FromObject(Info) });
     }
 
     public class GenericBookmark
@@ -407,9 +456,9 @@ namespace Qlik.Engine
         internal IApp App { get; }
         internal NxInfo Info { get; }
 
-        public GenericBookmarkProperties Properties => throw Later.Engine();
-        public GenericBookmarkLayout Layout => throw Later.Engine();
-        public void Publish() => throw Later.Engine();
+        public GenericBookmarkProperties Properties => Qlik.Engine.App.Call(App, "GetProperties", Info.Id)["qProp"].ToObject<GenericBookmarkProperties>();
+        public GenericBookmarkLayout Layout => Qlik.Engine.App.Call(App, "GetLayout", Info.Id)["qLayout"].ToObject<GenericBookmarkLayout>();
+        public void Publish() => Qlik.Engine.App.Call(App, "Publish", Info.Id);
     }
 
     public class GenericDimension
@@ -423,7 +472,7 @@ namespace Qlik.Engine
         internal IApp App { get; }
         internal NxInfo Info { get; }
 
-        public GenericDimensionProperties Properties => throw Later.Engine();
+        public GenericDimensionProperties Properties => Qlik.Engine.App.Call(App, "GetProperties", Info.Id)["qProp"].ToObject<GenericDimensionProperties>();
     }
 
     public class GenericMeasure
@@ -437,7 +486,7 @@ namespace Qlik.Engine
         internal IApp App { get; }
         internal NxInfo Info { get; }
 
-        public GenericMeasureProperties Properties => throw Later.Engine();
+        public GenericMeasureProperties Properties => Qlik.Engine.App.Call(App, "GetProperties", Info.Id)["qProp"].ToObject<GenericMeasureProperties>();
     }
 
     /// <summary>
@@ -454,10 +503,17 @@ namespace Qlik.Engine
         internal IApp App { get; }
         internal string Name { get; }
 
-        public void Clear() => throw Later.Engine();
-        public void Select(string match, bool softLock) => throw Later.Engine();
-        public void SelectValues(IEnumerable<FieldValue> values, bool toggle, bool softLock) => throw Later.Engine();
-        public NxFieldProperties GetNxProperties() => throw Later.Engine();
-        public void SetNxProperties(NxFieldProperties properties) => throw Later.Engine();
+        private JToken Call(string method, JObject parameters = null)
+        {
+            parameters ??= new JObject();
+            parameters["qFieldName"] = Name;
+            return Qlik.Engine.App.Call(App, method, null, parameters);
+        }
+
+        public void Clear() => Call("Clear");
+        public void Select(string match, bool softLock) => Call("Select", new JObject { ["qMatch"] = match, ["qSoftLock"] = softLock });
+        public void SelectValues(IEnumerable<FieldValue> values, bool toggle, bool softLock) => Call("SelectValues", new JObject { ["qFieldValues"] = JToken.FromObject(values), ["qToggleMode"] = toggle, ["qSoftLock"] = softLock });
+        public NxFieldProperties GetNxProperties() => Call("GetNxProperties")["qProperties"].ToObject<NxFieldProperties>();
+        public void SetNxProperties(NxFieldProperties properties) => Call("SetNxProperties", new JObject { ["qProperties"] = JToken.FromObject(properties) });
     }
 }

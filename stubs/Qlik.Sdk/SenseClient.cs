@@ -1,6 +1,6 @@
 // Part of the replacement of the Qlik .NET SDK: a stand-in written from the module's callers.
 // The client side: sheets, master objects and the lists of dimensions, measures, master objects
-// and variables. Their data is real JSON; what needs the engine throws for now.
+// and variables. Their data is real JSON; they read it from the engine through their app.
 
 using System.Collections.Generic;
 using Newtonsoft.Json;
@@ -22,9 +22,9 @@ namespace Qlik.Sense.Client
         {
         }
 
-        public new SheetProperties Properties => throw Later.Engine();
-        public void Publish() => throw Later.Engine();
-        public void UnPublish() => throw Later.Engine();
+        public new SheetProperties Properties => base.Properties.As<SheetProperties>();
+        public void Publish() => Call("Publish");
+        public void UnPublish() => Call("UnPublish");
     }
 
     public class SheetProperties : GenericObjectProperties
@@ -103,7 +103,7 @@ namespace Qlik.Sense.Client
         {
         }
 
-        public new DimensionListLayout Layout => throw Later.Engine();
+        public new DimensionListLayout Layout => GetLayout<DimensionListLayout>();
         public IEnumerable<ObjectViewListContainer> Items => Layout.DimensionList.Items;
     }
 
@@ -118,7 +118,7 @@ namespace Qlik.Sense.Client
         {
         }
 
-        public new MeasureListLayout Layout => throw Later.Engine();
+        public new MeasureListLayout Layout => GetLayout<MeasureListLayout>();
         public IEnumerable<ObjectViewListContainer> Items => Layout.MeasureList.Items;
     }
 
@@ -133,7 +133,7 @@ namespace Qlik.Sense.Client
         {
         }
 
-        public new MasterObjectListLayout Layout => throw Later.Engine();
+        public new MasterObjectListLayout Layout => GetLayout<MasterObjectListLayout>();
         public IEnumerable<MasterObjectObjectViewListContainer> Items => Layout.AppObjectList.Items;
     }
 
@@ -148,7 +148,7 @@ namespace Qlik.Sense.Client
         {
         }
 
-        public new VariableListLayout Layout => throw Later.Engine();
+        public new VariableListLayout Layout => GetLayout<VariableListLayout>();
     }
 
     public class VariableListLayout : GenericObjectLayout
@@ -161,6 +161,13 @@ namespace Qlik.Sense.Client
     /// </summary>
     public interface ICurrentSelection : IEnumerable<NxCurrentSelectionItem>
     {
+    }
+
+    internal sealed class CurrentSelection : List<NxCurrentSelectionItem>, ICurrentSelection
+    {
+        internal CurrentSelection(IEnumerable<NxCurrentSelectionItem> items) : base(items ?? new NxCurrentSelectionItem[0])
+        {
+        }
     }
 }
 

@@ -142,10 +142,18 @@ namespace QlikServer
         }
 
         /// <summary>
-        /// Opens the app; answers its doc list entry.
+        /// Opens the app, with qNoData without its data; answers its doc list entry.
         /// </summary>
         public static JToken OpenDoc(EngineCall call)
         {
+            if ((bool?)call.Params["qNoData"] == true)
+            {
+                call.State.NoDataSessions.Add(call.User.Id + " " + call.App.Id);
+            }
+            else
+            {
+                call.State.NoDataSessions.Remove(call.User.Id + " " + call.App.Id);
+            }
             return DocListEntry(call.App);
         }
 
@@ -155,10 +163,21 @@ namespace QlikServer
         }
 
         /// <summary>
-        /// Publishes the app to the stream qStreamId, under the name qName when one is given.
+        /// Publishes the app to the stream qStreamId, under the name qName when one is given; its
+        /// objects become published and approved. With an objectId, publishes that object of a
+        /// published app.
         /// </summary>
         public static JToken Publish(EngineCall call)
         {
+            if (call.ObjectId != null)
+            {
+                if (!call.App.Published)
+                {
+                    throw new EngineException(9002, "Objects are published in published apps only");
+                }
+                Target(call).Published = true;
+                return new JObject();
+            }
             var app = call.App;
             var stream = call.State.Streams.FirstOrDefault(x => x.Id == (string)call.Params["qStreamId"])
                 ?? throw new EngineException(2, $"Stream not found: {call.Params["qStreamId"]}");
@@ -167,6 +186,10 @@ namespace QlikServer
                 throw new EngineException(9001, "The app is published already");
             }
             app.Stream = stream;
+            foreach (var item in app.Objects)
+            {
+                item.Published = item.Approved = true;
+            }
             app.PublishTime = app.ModifiedDate = DateTime.UtcNow;
             if (!string.IsNullOrEmpty((string)call.Params["qName"]))
             {

@@ -81,9 +81,10 @@ namespace QlikServer
         public JObject Properties { get; set; } = new JObject();
         public string Script { get; set; } = "";
         /// <summary>
-        /// The generic objects by id, each as its properties with qInfo.
+        /// What the app holds besides its properties and script (generic objects and their children,
+        /// dimensions, measures, bookmarks, variables), in the order they were made.
         /// </summary>
-        public Dictionary<string, JObject> Objects { get; } = new Dictionary<string, JObject>();
+        public List<QlikObject> Objects { get; } = new List<QlikObject>();
         public DateTime? LastReloadTime { get; set; }
         public DateTime CreatedDate { get; } = DateTime.UtcNow;
         public DateTime ModifiedDate { get; set; } = DateTime.UtcNow;
@@ -94,6 +95,6 @@ namespace QlikServer
         /// <summary>
         /// The size of what the app holds: its name, properties, script and objects.
         /// </summary>
-        public long FileSize => Encoding.UTF8.GetByteCount(Name + Properties.ToString(Formatting.None) + Script + string.Concat(Objects.Values.Select(x => x.ToString(Formatting.None))));
+        public long FileSize => Encoding.UTF8.GetByteCount(Name + Properties.ToString(Formatting.None) + Script + string.Concat(Objects.Select(x => x.Properties.ToString(Formatting.None))));
     }
 }

@@ -1,4 +1,4 @@
-// Part of the stand-in for the Qlik Sense Repository Service: apps (/qrs/app).
+// Part of the stand-in for the Qlik Sense Repository Service: apps (/qrs/app), and their copies.
 
 using System;
 using Microsoft.AspNetCore.Builder;
@@ -47,6 +47,22 @@ namespace QlikServer
                     app.Name = (string)record["name"] ?? app.Name;
                     app.ModifiedDate = DateTime.UtcNow;
                     return Program.Json(AppRecord(app));
+                }
+            });
+
+            // A copy of the app, of the caller's, under the name given (else the app's).
+            qrs.MapPost("/app/{id}/copy", (string id, string name, HttpContext context, QlikState state) =>
+            {
+                lock (state)
+                {
+                    var app = state.App(id);
+                    if (app == null)
+                    {
+                        return NotFound("App");
+                    }
+                    var copy = app.Copy(string.IsNullOrEmpty(name) ? app.Name : name, SignIn.Caller(context));
+                    state.Apps.Add(copy);
+                    return Program.Json(AppRecord(copy), 201);
                 }
             });
         }
