@@ -132,13 +132,14 @@ public sealed class SenseRoundTripTests : IDisposable
     }
 
     [Theory]
-    [InlineData(false, false, false, false, false, false, "s1", "vLimit", "", "Year", "budgetbar")]
-    [InlineData(true, false, true, true, true, true, "s1 s2", "vLimit vSource", "b1", "", "budgetbar-dev")]
-    [InlineData(false, true, false, false, false, false, "s1", "vLimit", "b1 b2", "Year", "budgetbar")]
-    public void Prepare_WritesTheProjectFolder_AsTheSwitchesChoose(bool includeBookmarks, bool allBookmarks, bool allSheets, bool allVariables, bool noData, bool maintainExtensions,
+    [InlineData(false, false, false, false, false, false, "LF", "s1", "vLimit", "", "Year", "budgetbar")]
+    [InlineData(true, false, true, true, true, true, "CRLF", "s1 s2", "vLimit vSource", "b1", "", "budgetbar-dev")]
+    [InlineData(false, true, false, false, false, false, "LF", "s1", "vLimit", "b1 b2", "Year", "budgetbar")]
+    public void Prepare_WritesTheProjectFolder_AsTheSwitchesChoose(bool includeBookmarks, bool allBookmarks, bool allSheets, bool allVariables, bool noData, bool maintainExtensions, string eol,
         string sheets, string variables, string bookmarks, string selections, string widgetType)
     {
         var appId = MakeApp(publish: true);
+        _session.Run("QOps-SetConfig -EOLStyle " + eol);
         // A repository extension whose local name is the widget's type.
         Directory.CreateDirectory(Path.Combine(_session.Repo, "Extensions", "budgetbar"));
         File.WriteAllText(Path.Combine(_session.Repo, "Extensions", "budgetbar.json"), "{\"Name\":\"budgetbar\",\"tags\":[],\"customProperties\":[]}");
@@ -154,7 +155,7 @@ public sealed class SenseRoundTripTests : IDisposable
         Assert.Equal(widgetType, JsonConvert.DeserializeObject<QSWidget>(File.ReadAllText(Path.Combine(folder, "Sheets", "s1", "Widgets", "w3.json"))).Type);
         Assert.Equal(("w1 w2 w3", "d1", "m1", "mo1", "ap1", "st1", "sn1"), (string.Join(" ", Files(folder, "Sheets/s1/Widgets")), string.Join(" ", Files(folder, "Dimensions")), string.Join(" ", Files(folder, "Measures")),
             string.Join(" ", Files(folder, "MasterObjects")), string.Join(" ", Files(folder, "GenericObjects")), string.Join(" ", Files(folder, "Stories")), string.Join(" ", Files(folder, "Snapshots"))));
-        Assert.Contains("LOAD * Inline [", File.ReadAllText(Path.Combine(folder, "Script.qvs")));
+        Assert.Contains(eol == "CRLF" ? "LOAD * Inline [\r\n" : "LOAD * Inline [\nRegion", File.ReadAllText(Path.Combine(folder, "Script.qvs")));
     }
 
     [Fact]
