@@ -141,9 +141,7 @@ namespace QopsModule
                 // project's name is created.
                 if (inplace && currentInstanceInfo != null) {
                     var appCopyId = qlikHelper.CopyApp(currentInstanceInfo.Id);
-                    nextInstance = appIdenfifiers.FirstOrDefault(x => x.AppId.IsMatch(appCopyId));
-                    // Assumes the copy appears in the identifier list fetched before CopyApp. If
-                    // it does not, `nextInstance` is null and this line throws.
+                    nextInstance = location.GetAppIdentifiers(qlikHelper).FirstOrDefault(x => x.AppId.IsMatch(appCopyId));
                     Logger.LogInformation($"Created new app: {nextInstance.AppName}({nextInstance.AppId})");
                 }
                 else {
@@ -518,8 +516,7 @@ namespace QopsModule
             var allUserDataconnections = qlikHelper.GetDataConnectionsNames();
             allUserDataconnections = allUserDataconnections.Where(x => filters.Any(f => x.Id.IsMatch(f.Id) &&
                                                                                         x.Name.IsMatch(f.Name)));
-            // The filtered connections are computed, but the method returns null.
-            return null;
+            return allUserDataconnections.Select(x => new QlikSenseBaseOutput { Id = x.Id, Name = x.Name });
         }
 
         public override IEnumerable<IQlikSenseBaseOutput> GetExtensions(IEnumerable<ExtesionFilter> filters) {
@@ -639,14 +636,14 @@ namespace QopsModule
                         }
                         else {
                             Logger.LogInformation($"Publishing into {space.name}...");
-                            qlikHelper.Publish(filter.Id, space.name, filter.Name, removeArtefacts);
+                            baseApp.Id = qlikHelper.Publish(filter.Id, space.name, filter.Name, removeArtefacts);
                             baseApp.Name = filter.Name;
                             result.Add(baseApp.GetActionResult("Done"));
                             Cmdlet.HookHelper.StartAfterScriptInLoop(baseApp.GetDictionary(null, "Done"));
                         }
 
-                        // Runs after every branch, using the published app's id when a replace
-                        // happened.
+                        // Runs after every branch, using the published app's id when one was
+                        // published.
                         qlikHelper.ChangeAppOwner(baseApp.Id, newOwnerId, currentUserId);
                     }
                 }

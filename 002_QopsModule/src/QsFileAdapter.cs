@@ -219,7 +219,7 @@ namespace QopsModule
         /// <summary>
         /// The items of the folder's .json files, but those ending in skip (their data files).
         /// </summary>
-        private List<T> ReadFolder<T>(string folder, string skip = "-Data.json")
+        protected List<T> ReadFolder<T>(string folder, string skip = "-Data.json")
         {
             var path = _rootPath + folder;
             return !Directory.Exists(path) ? new List<T>() : Directory.GetFiles(path, "*.json")

@@ -13,6 +13,10 @@ namespace QopsModule.Tests;
 public static class SenseStandIn
 {
     public const string Password = "secret";
+    /// <summary>
+    /// The API key the stand-in takes, as Qlik Cloud does (QlikSaaS mode).
+    /// </summary>
+    public const string ApiKey = "qops-test-api-key";
 
     private static readonly Lazy<string> _url = new Lazy<string>(Start);
 
@@ -60,7 +64,7 @@ public static class SenseStandIn
             var host = $"127.{Random.Shared.Next(1, 255)}.{Random.Shared.Next(0, 256)}.{Random.Shared.Next(2, 255)}";
             try
             {
-                QlikServer.Program.Start($"http://{host}:4747", $"http://{host}:4242");
+                QlikServer.Program.Start($"http://{host}:4747", $"http://{host}:4242").Configuration["ApiKey"] = ApiKey;
                 url = $"http://{host}:4747";
             }
             catch (IOException) when (attempt < 5)

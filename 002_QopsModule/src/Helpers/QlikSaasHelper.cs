@@ -120,7 +120,10 @@ namespace QopsModule.Helpers
 
         }
 
-        public void Publish(string appId, string spaceName, string appName, bool removeArtefacts)
+        /// <summary>
+        /// Gives the id of the published app.
+        /// </summary>
+        public string Publish(string appId, string spaceName, string appName, bool removeArtefacts)
         {
             var id = GetSpaceId(spaceName);
             var r = MakeRequest(_serverUrl, "/api/v1/apps/" + appId + "/publish", "", "POST",
@@ -132,6 +135,7 @@ namespace QopsModule.Helpers
             {
                 DeleteApp(appId);
             }
+            return JsonConvert.DeserializeObject<QlikSaasApp>(r.Body)?.attributes?.id;
         }
 
         public void PublishWithReplace(string appId, string appName, bool removeArtefacts, string targetAppId)
@@ -233,12 +237,12 @@ namespace QopsModule.Helpers
         {
             try
             {
-                // Ownership changes only when a different owner is set. The app is then assigned
-                // to the current user. Any failure is logged, not thrown.
+                // Ownership changes only when an owner other than the current user is set. The app
+                // is then assigned to that owner. Any failure is logged, not thrown.
                 if (!string.IsNullOrEmpty(appOwnerId) && appOwnerId != currentUserId)
                 {
                     var r = MakeRequest(_serverUrl, "/api/v1/apps/" + appId + "/owner", "", "PUT",
-                        "{\r\n  \"ownerId\": \"" + currentUserId + "\"\r\n}");
+                        "{\r\n  \"ownerId\": \"" + appOwnerId + "\"\r\n}");
                 }
             }
             catch
@@ -376,7 +380,7 @@ namespace QopsModule.Helpers
             try
             {
                 MakeRequest(_serverUrl, "/api/v1/spaces/", "", "POST",
-                "{\r\n  \"name\": \"" + name + "\",\r\n  \"type\": \"shared\",\r\n  \"description\": \"\"\r\n}"); ;
+                "{\r\n  \"name\": \"" + name + "\",\r\n  \"type\": \"managed\",\r\n  \"description\": \"\"\r\n}"); ;
             }
             catch(Exception e)
             {
@@ -826,9 +830,9 @@ namespace QopsModule.Helpers
         public string CopyApp(string id)
         {
             var r = MakeRequest(_serverUrl, "api/v1/apps/" + id + "/copy", "", "POST");
-            var apps = JsonConvert.DeserializeObject<IEnumerable<QlikSaasApp>>(r.Body);
-            // Only the first app returned is used. The result is null if the response holds none.
-            return apps.FirstOrDefault()?.attributes?.id;
+            var app = JsonConvert.DeserializeObject<QlikSaasApp>(r.Body);
+            // The result is null if the response holds no app.
+            return app?.attributes?.id;
         }
     }
 }
