@@ -15,6 +15,10 @@ namespace QopsModule.Tests;
 public static class SenseStandIn
 {
     public const string Password = "secret";
+    /// <summary>
+    /// The API key the stand-in takes, as Qlik Cloud does (QlikSaaS mode).
+    /// </summary>
+    public const string ApiKey = "qops-test-api-key";
 
     public const string JwtKey = "the virtual proxy's key";
 
@@ -67,6 +71,7 @@ public static class SenseStandIn
                 var app = QlikServer.Program.Start($"http://{host}:4747", $"http://{host}:4242", $"http://{host}:80");
                 app.Configuration["JwtKey"] = JwtKey;
                 app.Configuration["ProxyUser"] = "QOPS\\alice";
+                app.Configuration["ApiKey"] = ApiKey;
                 url = $"http://{host}:4747";
             }
             catch (IOException) when (attempt < 5)
