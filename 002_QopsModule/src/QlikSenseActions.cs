@@ -62,9 +62,7 @@ namespace QopsModule
                     // publishing; if one exists, the freshly built app replaces it and the output
                     // keeps the existing app's id.
                     SenseAppInfo prevApp = location.GetAppIdentifiers().Where(x => x.AppName == qsApp.Properites.Name).Select(x => x.GetSenseAppInfo(qrsHelper)).Where(x => x.Stream == qsApp.Properites.Stream).FirstOrDefault();
-                    // The display name is URL-encoded before Publish, so a name with spaces or
-                    // reserved characters reaches the stream in encoded form.
-                    var name = WebUtility.UrlEncode(qsApp.Properites.Name);
+                    var name = qsApp.Properites.Name;
 
                     app.Publish(stream.Id, name);
 
@@ -397,9 +395,9 @@ namespace QopsModule
 
                             // The app is reopened for reload, so the reload runs on the saved
                             // state.
-                            using (IApp app = location.App(appId))
+                            if (reload)
                             {
-                                if (reload)
+                                using (IApp app = location.App(appId))
                                 {
                                     bool reloadResult = ReloadAfterBuild(app);
                                     if (!reloadResult)
@@ -1155,7 +1153,7 @@ namespace QopsModule
                                 else
                                 {
                                     Logger.LogInformation($"Publishing into {stream.Id}...");
-                                    var name = WebUtility.UrlEncode(filter.Name);
+                                    var name = filter.Name;
                                     app.Publish(stream.Id, name);
                                     qsBase.Name = filter.Name;
 

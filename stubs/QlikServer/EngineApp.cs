@@ -53,11 +53,15 @@ namespace QlikServer
 
         /// <summary>
         /// Runs the script (see ScriptRun), qPartial keeping the data already loaded; sets the
-        /// reload time, and the caller's session sees the data from now on.
+        /// reload time, and the caller's session sees the data from now on. A failed reload
+        /// answers false and changes neither.
         /// </summary>
         public static JToken DoReload(EngineCall call)
         {
-            ScriptRun.Reload(call.App, (bool?)call.Params["qPartial"] == true);
+            if (!ScriptRun.Reload(call.App, (bool?)call.Params["qPartial"] == true))
+            {
+                return new JObject { ["qReturn"] = false };
+            }
             call.App.LastReloadTime = DateTime.UtcNow;
             call.State.NoDataSessions.Remove(call.User.Id + " " + call.App.Id);
             return new JObject { ["qReturn"] = true };

@@ -6,8 +6,10 @@
 //   LOAD * INLINE [header rows];          loads the columns of the inline table;
 //   LOAD x AS f, ... AUTOGENERATE n;      loads field f with the value x (a quoted text or a
 //                                         number) when n > 0, no value when n = 0;
+//   LOAD ... FROM source;                 fails the reload: the stand-in holds no data files
 // load data; any other statement loads nothing. A full reload starts with no fields, a partial
-// one keeps them; selections keep the values that are still there.
+// one keeps them; selections keep the values that are still there. A failed reload keeps the
+// fields the app had.
 
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +21,10 @@ namespace QlikServer
 {
     public static class ScriptRun
     {
-        public static void Reload(QlikApp app, bool partial)
+        /// <summary>
+        /// Runs the app's script; false when it fails.
+        /// </summary>
+        public static bool Reload(QlikApp app, bool partial)
         {
             var before = app.Fields.ToList();
             app.Fields.Clear();
@@ -33,6 +38,12 @@ namespace QlikServer
                 var variable = Regex.Match(statement, @"^(LET|SET)\s+(\w+)\s*=(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 var inline = Regex.Match(statement, @"^LOAD\s+\*\s+INLINE\s*\[(.*)\]$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 var generated = Regex.Match(statement, @"^LOAD\s+(.*?)\s+AUTOGENERATE\s*\(?\s*(\d+)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                if (Regex.IsMatch(statement, @"^LOAD\s.*\sFROM\s", RegexOptions.IgnoreCase | RegexOptions.Singleline) && !inline.Success)
+                {
+                    app.Fields.Clear();
+                    app.Fields.AddRange(before);
+                    return false;
+                }
                 if (variable.Success)
                 {
                     SetVariable(app, variable.Groups[2].Value, Unquote(variable.Groups[3].Value));
@@ -70,6 +81,7 @@ namespace QlikServer
                     field.OneAndOnlyOne = old.OneAndOnlyOne;
                 }
             }
+            return true;
         }
 
         private static void Load(QlikApp app, string name, IEnumerable<string> values)

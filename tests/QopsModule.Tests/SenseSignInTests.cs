@@ -26,17 +26,17 @@ public class SenseSignInTests
 
     private static int Opened => File.Exists(Browser.Value) ? File.ReadAllLines(Browser.Value).Length : 0;
 
-    private static string Jwt(string key, int minutes)
+    internal static string Jwt(string key, int minutes, string user = "alice")
     {
         static string Part(string json) => Base64Url.EncodeToString(Encoding.UTF8.GetBytes(json));
-        var signed = Part("{\"alg\":\"HS256\",\"typ\":\"JWT\"}") + "." + Part($"{{\"userDirectory\":\"QOPS\",\"userId\":\"alice\",\"exp\":{DateTimeOffset.UtcNow.AddMinutes(minutes).ToUnixTimeSeconds()}}}");
+        var signed = Part("{\"alg\":\"HS256\",\"typ\":\"JWT\"}") + "." + Part($"{{\"userDirectory\":\"QOPS\",\"userId\":\"{user}\",\"exp\":{DateTimeOffset.UtcNow.AddMinutes(minutes).ToUnixTimeSeconds()}}}");
         return signed + "." + Base64Url.EncodeToString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(key), Encoding.ASCII.GetBytes(signed)));
     }
 
     private static QopsConfig Config(QopsSession session) =>
         (QopsConfig)session.Run("Invoke-BehindLicence { $args[0].Configurator.GetConfigOrConfigure($false, $false) }").Single;
 
-    private static void SetStored(QopsSession session, string name, string value) =>
+    internal static void SetStored(QopsSession session, string name, string value) =>
         session.Run($"Invoke-BehindLicence {{ $c = $args[0]; $config = $c.Configurator.GetConfigOrConfigure($false, $false); $config.{name} = '{value}'; $c.Configurator.SaveConfig($config, $false, $false) }}");
 
     /// <summary>

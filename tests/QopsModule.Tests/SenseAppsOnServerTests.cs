@@ -1,0 +1,172 @@
+using Qlik.Engine;
+using QopsModule.Helpers;
+
+namespace QopsModule.Tests;
+
+/// <summary>
+/// Qlik Sense mode against the stand-in, apps on the server: QOps-Publish, QOps-Release -NoPull,
+/// QOps-Reload (attached), QOps-ExportQVF and -ImportQVF, QOps-RemoveApps and QOps-CleanSessions,
+/// each begun behind the licence check with what the cmdlet does right after it, on apps "Pub ...".
+/// </summary>
+public sealed class SenseAppsOnServerTests : IDisposable
+{
+    private const string Stream = "Pub Stream";
+    private const string Script = "T:\nLOAD * Inline [\nRegion\nA\n];\nLET vSource = 'DB';";
+
+    private readonly QopsSession _session = new QopsSession(typeof(InvokeBehindLicence));
+
+    public SenseAppsOnServerTests()
+    {
+        SenseStandIn.SetConfig(_session);
+    }
+
+    public void Dispose() => _session.Dispose();
+
+    private static ILocation Location => SenseRoundTripTests.Alice.Value.Location;
+
+    private static string NewName() => "Pub " + Guid.NewGuid().ToString("N")[..8];
+
+    /// <summary>
+    /// An app of alice's with the script, reloaded; published to the stream under its name when
+    /// one is given.
+    /// </summary>
+    private static string MakeApp(string name, string script = Script, string stream = null)
+    {
+        var id = Location.CreateAppWithName(name).AppId;
+        using var app = Location.App(id);
+        app.SetScript(script);
+        app.DoReload();
+        app.DoSave();
+        if (stream != null)
+        {
+            if (!Location.Hub().GetStreamList().Any(x => x.Name == stream))
+            {
+                SenseRoundTripTests.Alice.Value.Qrs.CreateStream(stream);
+            }
+            app.Publish(Location.Hub().GetStreamList().Single(x => x.Name == stream).Id, name);
+        }
+        return id;
+    }
+
+    private static string ScriptOf(string id)
+    {
+        using var app = Location.App(id);
+        return app.GetScript();
+    }
+
+    private static SenseAppInfo[] Named(string name) => Location.GetAppIdentifiers().Where(x => x.AppName == name).Select(x => x.GetSenseAppInfo()).ToArray();
+
+    private RunResult Behind(string call, bool force = false)
+    {
+        return _session.Run($"Invoke-BehindLicence -Force:${force} {{ $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
+            $"$a = [QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger); {call} }}");
+    }
+
+    private static List<QopsActionResult> Results(RunResult result) => result.Objects.Select(x => (QopsActionResult)x.BaseObject).ToList();
+
+    [Theory]
+    [InlineData(false, false, false, "Done", "copy", true)]
+    [InlineData(false, false, true, "Done", "source", true)]
+    [InlineData(true, false, false, "Failed", "source", true)]
+    [InlineData(true, true, false, "Done", "published", true)]
+    [InlineData(true, true, true, "Done", "published", false)]
+    public void Publish_PublishesACopyOrTheApp_OrReplacesTheStreamAppOfItsName(bool existing, bool force, bool removeArtefacts, string status, string result, bool sourceStays)
+    {
+        var name = NewName() + " sales";
+        var source = MakeApp(name + " work", "LET vSource = 'new';");
+        var published = existing ? MakeApp(name, "LET vSource = 'old';", Stream) : null;
+
+        var output = Results(Behind($"$a.PublishDocuments(@('Id={source},Name={name},Stream={Stream}'), 'Name=desc', ${removeArtefacts})", force)).Single();
+
+        var inStream = Named(name).Single(x => x.Stream == Stream);
+        Assert.Equal(status, output.Status);
+        Assert.Equal(result == "source" ? source : result == "published" ? published : inStream.Id, output.Id);
+        Assert.Equal(result == "copy", output.Id != source && output.Id != published);
+        Assert.Equal(status == "Done", output.Id == inStream.Id);
+        Assert.Contains(status == "Done" ? "'new'" : "'old'", ScriptOf(inStream.Id));
+        Assert.Equal(sourceStays, Location.HasAppWithId(source));
+    }
+
+    [Theory]
+    [InlineData(false, false)]
+    [InlineData(true, true)]
+    public void Release_BuildsTheFolder_AndReplacesTheStreamApp(bool inplace, bool removeArtefacts)
+    {
+        var name = NewName();
+        var published = MakeApp(name, stream: Stream);
+        Behind($"$a.PrepareDocuments($true, $c.RootDir, $false, @(''), $true, @('Id={published}'), $true, $true, $false, $false, '')");
+
+        var output = Results(Behind($"$a.Release($c.RootDir, $null, @('Name={name}'), $true, @(''), @(''), $null, $null, $null, " +
+            $"[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), $true, ${inplace}, ${removeArtefacts}, $null)")).Single();
+
+        Assert.Equal((published, "Done"), (output.Id, output.Status));
+        Assert.Contains("LET vSource = 'prod';", ScriptOf(published));
+        Assert.Single(Named(name));
+        Assert.Equal(!removeArtefacts, Directory.Exists(Path.Combine(_session.Repo, name + "-prj")));
+    }
+
+    [Theory]
+    [InlineData(Script, "Done")]
+    [InlineData("T:\nLOAD * FROM [lib://Data/t.qvd] (qvd);", "Failed")]
+    public void Reload_Attached_GivesTheEnginesResult(string script, string status)
+    {
+        var id = MakeApp(NewName(), script);
+
+        var output = Results(Behind($"$a.Reload($c.RootDir, 'Id={id}', $null, $false, $null, $false, $false, 0, '')")).Single();
+
+        Assert.Equal((id, status), (output.Id, output.Status));
+    }
+
+    [Theory]
+    [InlineData(false, false, true)]
+    [InlineData(true, false, false)]
+    [InlineData(false, true, false)]
+    public void ExportQVF_WritesAFilePerApp_ThatImportQVFUploadsAsAnApp(bool exportNoData, bool importNoData, bool data)
+    {
+        var name = NewName();
+        var ids = new[] { MakeApp(name + " a/b.v2"), MakeApp(name + " c") };
+        var folder = Path.Combine(_session.Root, "qvf");
+
+        var exported = Results(Behind($"$a.ExportQVF('{folder}', @('Id={ids[0]}', 'Id={ids[1]}'), ${exportNoData}, '')"));
+        var imported = Results(Behind($"$a.ImportQVF(@('{folder}/{name} a_b.v2.qvf', '{folder}/{name} c.qvf'), ${importNoData})"));
+
+        Assert.Equal(ids.Select(x => (x, "Done")), exported.Select(x => (x.Id, x.Status)));
+        Assert.Equal(new[] { name + " a_b.v2.qvf", name + " c.qvf" }, Directory.GetFiles(folder).Select(Path.GetFileName).Order());
+        Assert.Equal(new[] { (name + " a_b", "Done"), (name + " c", "Done") }, imported.Select(x => (x.Name, x.Status)));
+        Assert.All(imported, x => Assert.Equal(Script, ScriptOf(x.Id)));
+        Assert.All(imported, x => Assert.Equal(data, Location.AppWithId(x.Id).GetSenseAppInfo().LastReloadTime != ""));
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void RemoveApps_ListsTheAppsWithoutForce_AndDeletesThemWithIt(bool force)
+    {
+        var name = NewName();
+        var id = MakeApp(name);
+
+        var result = Behind($"$a.RemoveApps(@('Id={id}'), '')", force);
+
+        Assert.Equal(force ? new[] { (id, "Done") } : new (string, string)[0], Results(result).Select(x => (x.Id, x.Status)));
+        Assert.Equal(!force, result.Text.Contains($"Founded applications by mention ids: {name}."));
+        Assert.Equal(!force, Location.HasAppWithId(id));
+    }
+
+    [Fact]
+    public void RemoveApps_WithoutAFilter_RemovesNothing()
+    {
+        Assert.Contains("Filter is mandatory for removeApps", _session.Run("QOps-RemoveApps").Text);
+    }
+
+    [Fact]
+    public void CleanSessions_EndsTheUsersProxySessions()
+    {
+        _session.Run($"QOps-SetConfig -Mode QlikSense -SenseURL {SenseStandIn.Url} -SenseAuthMode JWT -JwtToken {SenseSignInTests.Jwt(SenseStandIn.JwtKey, 10, "pub")} -Prefix jwt");
+
+        var result = Behind("$l = $a.ConnectProtected($false); $q = [QopsModule.QrsHelper]::new($c.Logger); $q.Connect($cfg, $c); $q.CleanSessions(); $l.Dispose()");
+        SenseSignInTests.SetStored(_session, "JwtToken", SenseSignInTests.Jwt("another key", 10, "pub"));
+
+        Assert.Contains("Sessions ended: 1", result.Text);
+        Assert.Contains("401 Unauthorized", SenseAppsTests.Apps(_session, "*").Text);
+    }
+}
