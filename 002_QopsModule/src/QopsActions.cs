@@ -121,7 +121,7 @@ namespace QopsModule
                 Folder = Folder.Replace("Microsoft.PowerShell.Core\\FileSystem::", "");
             }
             string CloneArgs = "(cd " + QuoteForShell(Folder) + ");";
-            CloneArgs += "(git checkout -b -f " + QuoteForShell(localBranch) + ") -or (git checkout -f " + QuoteForShell(localBranch) + ");";
+            CloneArgs += "(git checkout -f -b " + QuoteForShell(localBranch) + ") -or (git checkout -f " + QuoteForShell(localBranch) + ");";
             CloneArgs += "git pull origin " + QuoteForShell(remoteBranch) + ";";
             Logger.LogInformation(CloneArgs);      
             return StartShellInWindows(CloneArgs, Folder);
@@ -580,13 +580,14 @@ namespace QopsModule
                 else
                 {
                     Logger.LogInformation("Setting repo url as " + url);
-                    // A newly added origin is followed by removing the local .gitignore before the
-                    // branch is pulled.
+                    // A newly added origin is followed by removing the local .gitignore and the
+                    // config read above, which the branch brings, before the branch is pulled.
                     StartShellInWindows("git remote add origin " + QuoteForShell(url), rootDir);
                     if (File.Exists(Path.Combine(rootDir, ".gitignore")))
                     {
                         File.Delete(Path.Combine(rootDir, ".gitignore"));
                     }
+                    File.Delete(Path.Combine(rootDir, ".qopsconfig"));
                 }
 
             }
@@ -606,7 +607,7 @@ namespace QopsModule
             // of that name already exists.
             if (branch != remoteBranch)
             {
-                var checkBranch = "(git show-refs --verify " + QuoteForShell("refs/head/" + branch) + ")";
+                var checkBranch = "(git show-ref --verify " + QuoteForShell("refs/heads/" + branch) + ")";
                 if (StartShellInWindows(checkBranch, rootDir) == 0)
                 {
                     Logger.LogInformation("Could not pull from another remote branch due to local branch with specified name already exists.");
@@ -786,7 +787,7 @@ namespace QopsModule
 
                 if (Branch != remoteBranch)
                 {
-                    string checkBranch = "(git show-refs --verify " + QuoteForShell("refs/head/" + Branch) + ")";
+                    string checkBranch = "(git show-ref --verify " + QuoteForShell("refs/heads/" + Branch) + ")";
                     if (StartShell(checkBranch, RootDir) == 0)
                     {
                         Logger.LogInformation("Could not pull from another remote branch due to local branch with specified name already exists.");

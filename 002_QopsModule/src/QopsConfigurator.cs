@@ -44,7 +44,7 @@ namespace QopsModule
         {
             get
             {
-                return "powershell.exe";
+                return Environment.OSVersion.Platform == PlatformID.Win32NT ? "powershell.exe" : "pwsh";
             }
         }
 

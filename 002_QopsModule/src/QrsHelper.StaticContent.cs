@@ -11,8 +11,6 @@ namespace QopsModule
     /// </summary>
     public partial class QrsHelper
     {
-        private const string StaticContent = "Git: QOps-Commit, QOps-Push, QOps-Pull, QOps-Release with pull, and QOps-Build -UseBuildDiffs";
-
         /// <summary>
         /// The file at url, a path on the server such as /appcontent/{app id}/{name}, read whole;
         /// null when the server has none. Certificate sign-in reads it at SenseUrl, the others
@@ -41,7 +39,7 @@ namespace QopsModule
             return new[] { new QsContentLibraryEntry { Location = "AppContent", Name = "AppHash.json", Content = GitHelper.ObjToStream(appHash) } };
         }
 
-        public string GetAppHashFromStream(Stream stream) => throw Later(StaticContent);
+        public string GetAppHashFromStream(Stream stream) => new StreamReader(stream).ReadToEnd();
 
         /// <summary>
         /// Puts the file into the app's content under its file name (the last part of
@@ -56,6 +54,14 @@ namespace QopsModule
             }
         }
 
-        public string GetAppHashFromQlik(string appId) => throw Later(StaticContent);
+        /// <summary>
+        /// The app hash that the last build stored in the app's content (AppHash.json); null when
+        /// the app has none.
+        /// </summary>
+        public string GetAppHashFromQlik(string appId)
+        {
+            using var stream = GetStaticContentFromUrl($"/appcontent/{appId}/AppHash.json");
+            return stream == null ? null : GetAppHashFromStream(stream);
+        }
     }
 }

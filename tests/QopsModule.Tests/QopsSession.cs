@@ -21,6 +21,18 @@ public sealed class QopsSession : IDisposable
 {
     private readonly Runspace _runspace;
 
+    static QopsSession()
+    {
+        // The start's PowerShell (.tools/pwsh) on PATH: the module starts pwsh by name (git jobs,
+        // the Updater).
+        var root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "QOps.slnx")))
+        {
+            root = Path.GetDirectoryName(root);
+        }
+        Environment.SetEnvironmentVariable("PATH", Path.Combine(root, ".tools") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+    }
+
     public QopsSession(params Type[] testCmdlets)
     {
         Root = Directory.CreateTempSubdirectory("qops-test-").FullName;

@@ -12,7 +12,6 @@ namespace QopsModule.Tests;
 public sealed class UpdateHost : IDisposable
 {
     private readonly WebApplication _server;
-    private readonly string _path = Environment.GetEnvironmentVariable("PATH");
 
     public UpdateHost(QopsSession session)
     {
@@ -26,13 +25,6 @@ public sealed class UpdateHost : IDisposable
         // The module goes to Documents/WindowsPowerShell/Modules; without a Documents folder .NET
         // names no Documents path on Linux.
         Directory.CreateDirectory(Path.Combine(session.Home, "Documents"));
-        // On Linux the Updater sets the downloaded tool's mode through pwsh: the start's pwsh.
-        var root = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(root, "QOps.slnx")))
-        {
-            root = Path.GetDirectoryName(root);
-        }
-        Environment.SetEnvironmentVariable("PATH", Path.Combine(root, ".tools") + Path.PathSeparator + _path);
     }
 
     public string Folder { get; }
@@ -77,7 +69,6 @@ public sealed class UpdateHost : IDisposable
         _server.StopAsync().Wait();
         Environment.SetEnvironmentVariable("QopsUpdateRawUrl", null);
         Environment.SetEnvironmentVariable("QopsUpdateApiUrl", null);
-        Environment.SetEnvironmentVariable("PATH", _path);
     }
 }
 

@@ -1,0 +1,193 @@
+using Newtonsoft.Json.Linq;
+
+namespace QopsModule.Tests;
+
+/// <summary>
+/// The git jobs in Qlik Sense mode against the stand-in (QOps-Commit, -Push, -Pull, -Release with
+/// pull, -Build -UseBuildDiffs), each begun behind the licence check with what the cmdlet does right
+/// after it; the remote is a bare repository in the session's temporary folder.
+/// </summary>
+public sealed class GitTests : IDisposable
+{
+    private readonly QopsSession _session = new QopsSession(typeof(InvokeBehindLicence));
+    private readonly string _remote;
+
+    public GitTests()
+    {
+        SenseStandIn.SetConfig(_session);
+        // The module's commits need an author; the session's HOME is new.
+        File.WriteAllText(Path.Combine(_session.Home, ".gitconfig"), "[user]\n\tname = QOps test\n\temail = test@example.com\n");
+        _remote = Path.Combine(_session.Root, "remote.git");
+        QopsSession.Git(_session.Root, "init -q --bare remote.git");
+        QopsSession.Git(_session.Repo, "checkout -q -b work");
+    }
+
+    public void Dispose() => _session.Dispose();
+
+    private RunResult Job(string call) => _session.Run("Invoke-BehindLicence { $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
+        "[QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger)." + call.Replace("{remote}", _remote) + " }");
+
+    private static QopsActionResult Single(RunResult result) => (QopsActionResult)result.Single;
+
+    /// <summary>
+    /// An app of alice's with the given script, named "Git ..."; its project folder's name.
+    /// </summary>
+    private static (string Id, string Folder) MakeApp(string script)
+    {
+        var location = SenseRoundTripTests.Alice.Value.Location;
+        var identifier = location.CreateAppWithName("Git " + Guid.NewGuid().ToString("N")[..8]);
+        using var app = location.App(identifier.AppId);
+        app.SetScript(script);
+        app.DoSave();
+        return (identifier.AppId, identifier.AppName + "-prj");
+    }
+
+    private static string Script(string appId)
+    {
+        using var app = SenseRoundTripTests.Alice.Value.Location.App(appId);
+        return app.GetScript();
+    }
+
+    private void Prepare(params string[] appIds) => Job($"PrepareDocuments($false, $c.RootDir, $false, @(), $false, @('Id={string.Join("','Id=", appIds)}'), $false, $false, $false, $true, '')");
+
+    private void CommitAll(string folder, string message)
+    {
+        QopsSession.Git(folder, "add -A");
+        QopsSession.Git(folder, "commit -qm " + message);
+    }
+
+    private string Remote(string arguments) => QopsSession.Git(_remote, arguments).Trim();
+
+    [Fact]
+    public void Commit_PreparesTheApps_AndCommitsThemOnTheBranch_WithoutTheIgnoredFiles()
+    {
+        var (id, folder) = MakeApp("LET a = 1;");
+        File.WriteAllText(Path.Combine(_session.Repo, "debug.log"), "");
+
+        var result = Job($"Commit($c.RootDir, 'release', 'first', @('Id={id}'), @(), @('*.log'), '', $false)");
+
+        Assert.Equal("Done", Single(result).Status);
+        Assert.Equal(("release", "first"), (QopsSession.Git(_session.Repo, "rev-parse --abbrev-ref HEAD").Trim(), QopsSession.Git(_session.Repo, "log -1 --format=%s").Trim()));
+        var files = QopsSession.Git(_session.Repo, "ls-files").Split('\n');
+        Assert.Contains(folder + "/Script.qvs", files);
+        Assert.DoesNotContain("debug.log", files);
+        Assert.Contains("*.log", File.ReadAllLines(Path.Combine(_session.Repo, ".gitignore")));
+    }
+
+    [Fact]
+    public void Push_PreparesCommitsAndPushes_TheLocalBranchToTheRemoteOne()
+    {
+        var (id, folder) = MakeApp("LET a = 1;");
+
+        var result = Job($"Push($c.RootDir, 'work', 'pushed', @('Id={id}'), @(), @(), 'main', '{{remote}}', '', $false)");
+
+        Assert.Equal("Done", Single(result).Status);
+        Assert.Equal("pushed", Remote("log -1 --format=%s main"));
+        Assert.Contains(folder + "/Script.qvs", Remote("ls-tree -r --name-only main").Split('\n'));
+    }
+
+    [Fact]
+    public void Pull_IntoANewFolder_ClonesTheBranch_AndBuildsWithThePlaceholders()
+    {
+        var (id, _) = MakeApp("LET vSource = 'DB';");
+        Prepare(id);
+        CommitAll(_session.Repo, "prepared");
+        QopsSession.Git(_session.Repo, $"push -q \"{_remote}\" work:main");
+        var clone = Path.Combine(_session.Root, "clone");
+        Directory.CreateDirectory(clone);
+        _session.Cd(clone);
+
+        var result = Job($"Pull($c.RootDir, 'main', @('Id={id}'), @(), @(), 'main', '{{remote}}', [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), '', $false)");
+
+        Assert.Equal((id, "Done"), (Single(result).Id, Single(result).Status));
+        Assert.Contains("LET vSource = 'prod';", Script(id));
+        Assert.Equal(Remote("rev-parse main"), QopsSession.Git(clone, "rev-parse main").Trim());
+    }
+
+    [Fact]
+    public void Release_PullsBuildsAndPublishes_ToTheStreamThePulledProjectNames()
+    {
+        var (id, folder) = MakeApp("LET a = 1;");
+        Prepare(id);
+        CommitAll(_session.Repo, "prepared");
+        QopsSession.Git(_session.Repo, $"push -q \"{_remote}\" work:main");
+        QopsSession.Git(_session.Root, "clone -q -b main remote.git clone");
+        var stream = "Git releases " + Guid.NewGuid().ToString("N")[..8];
+        var appJson = Path.Combine(_session.Repo, folder, "App.json");
+        File.WriteAllText(appJson, File.ReadAllText(appJson).Replace("\"Stream\": \"\"", $"\"Stream\": \"{stream}\""));
+        CommitAll(_session.Repo, "stream");
+        QopsSession.Git(_session.Repo, $"push -q \"{_remote}\" work:main");
+        _session.Cd(Path.Combine(_session.Root, "clone"));
+
+        var result = Single(Job($"Release($c.RootDir, 'main', 'Id={id}'.Split(';'), $false, $cfg.Reduce.Split(';'), $cfg.Ignore.Split(';'), 'main', [NullString]::Value, [NullString]::Value, " +
+            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, $false, $null)"));
+
+        Assert.Equal("Done", result.Status);
+        Assert.NotEqual(id, result.Id);
+        Assert.Equal(stream, (string)((JToken)SenseRoundTripTests.Alice.Value.Qrs.GetAppFullById(result.Id).stream)["name"]);
+        Assert.Equal(result.Id, (string)JObject.Parse(File.ReadAllText(Path.Combine(_session.Root, "clone", folder, "App.local.json")))["ReleaseId"]);
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void BuildWithDiffs_RebuildsOnlyTheAppsWhoseFilesChanged_SinceItsLastBuild(bool commit)
+    {
+        var (changed, changedFolder) = MakeApp("LET a = 1;");
+        var (unchanged, _) = MakeApp("LET b = 1;");
+        Prepare(changed, unchanged);
+        CommitAll(_session.Repo, "prepared");
+        var build = $"BuildDocuments($false, $false, $c.RootDir, $false, @(), $false, ($true -bor $cfg.UseBuildDiffs), @('Id={changed}', 'Id={unchanged}'), $false, $null, $false, $false, $false, '', [NullString]::Value)";
+        Assert.Equal("Done Done", string.Join(" ", Job(build).Objects.Select(x => ((QopsActionResult)x.BaseObject).Status)));
+        File.AppendAllText(Path.Combine(_session.Repo, changedFolder, "Script.qvs"), "\nLET a = 2;");
+        if (commit)
+        {
+            CommitAll(_session.Repo, "changed");
+        }
+        using (var app = SenseRoundTripTests.Alice.Value.Location.App(unchanged))
+        {
+            app.SetScript("LET b = 'server';");
+            app.DoSave();
+        }
+
+        var result = Job(build);
+
+        Assert.Equal("Done Done", string.Join(" ", result.Objects.Select(x => ((QopsActionResult)x.BaseObject).Status)));
+        Assert.Contains("LET a = 2;", Script(changed));
+        Assert.Equal("LET b = 'server';", Script(unchanged));
+    }
+
+    [Theory]
+    [InlineData("Push($c.RootDir, 'work', 'late', @(), @(), @(), 'old', '{remote}', '', $true)", "Could not push to another remote branch")]
+    [InlineData("Pull($c.RootDir, 'old', @(), @(), @(), 'main', '{remote}', $null, '', $true)", "Could not pull from another remote branch")]
+    public void UnderAnotherName_ABranchThatExists_IsNeitherPushedToNorPulledInto(string call, string message)
+    {
+        CommitAll(_session.Repo, "base");
+        QopsSession.Git(_session.Repo, "branch old");
+        File.WriteAllText(Path.Combine(_session.Repo, "note.txt"), "");
+        CommitAll(_session.Repo, "second");
+        QopsSession.Git(_session.Repo, $"remote add origin \"{_remote}\"");
+        QopsSession.Git(_session.Repo, "push -q origin work:main old:old");
+        var old = Remote("rev-parse old");
+
+        var result = Job(call);
+
+        Assert.Contains(message, result.Text);
+        Assert.Equal((old, old), (Remote("rev-parse old"), QopsSession.Git(_session.Repo, "rev-parse old").Trim()));
+    }
+
+    [Theory]
+    [InlineData("Push($c.RootDir, 'work', 'pushed', @(), @(), @(), 'main', '{remote}', '', $true)", "Repo doesnt contain any origin. Please, specify Url parameter")]
+    [InlineData("Pull($c.RootDir, 'work', @(), @(), @(), 'main', '{remote}', $null, '', $false)", "Repo doesnt contain any origin and specified url is missing or invalid")]
+    [InlineData("Release($c.RootDir, 'work', @(), $false, @(), @(), 'main', '{remote}', $null, $null, $false, $false, $false, $null)", "Repo doesnt contain any origin. Please, specify Url parameter")]
+    public void AWrongRemoteUrl_StopsTheJob_BeforeAnyGitWork(string call, string message)
+    {
+        CommitAll(_session.Repo, "base");
+
+        var result = Job(call.Replace("{remote}", Path.Combine(_session.Root, "nowhere.git")));
+
+        Assert.Contains(message, result.Text);
+        Assert.Equal("", QopsSession.Git(_session.Repo, "remote").Trim());
+        Assert.Equal("", Remote("branch"));
+    }
+}
