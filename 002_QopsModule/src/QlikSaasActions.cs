@@ -415,18 +415,20 @@ namespace QopsModule
                         if (publish) {
                             PublishApp(qsApp, location, qlikHelper, appIdentifier, app.prjPath, baseApp);
                             // Bookmarks flagged as published in the files are published after the
-                            // app itself.
-                            foreach (var bookmark in qsApp?.Bookmarks?.Where(x => x.Published)) {
-                                mainApp.GetGenericBookmark(bookmark.Id).Publish();
+                            // app itself, in the published app.
+                            using (var publishedApp = location.App(baseApp.Id)) {
+                                foreach (var bookmark in qsApp?.Bookmarks?.Where(x => x.Published)) {
+                                    publishedApp.GetGenericBookmark(bookmark.Id).Publish();
+                                }
                             }
 
                             // Ownership is changed after publishing, using `baseApp.Id`, which
-                            // PublishApp may have swapped to the replaced app's id.
+                            // PublishApp swaps to the published app's id.
                             qlikHelper.ChangeAppOwner(baseApp.Id, qsApp.Properites.Owner.ownerId, currentOwner);
                         }
 
-                        // The hash is stored under `baseApp.Id`, so after a replace-publish it
-                        // belongs to the published app rather than the build copy.
+                        // The hash is stored under `baseApp.Id`, so after a publish it belongs to
+                        // the published app rather than the build copy.
                         gitHelper.SaveAppHash(baseApp.Id);
                         if (reload) {
                             var reloadResult = ReloadAfterBuild(mainApp, qsApp);
@@ -490,8 +492,9 @@ namespace QopsModule
                 SenseAppInfo alreadyPublishedApp = instancesInSpace.Where(x => x.Stream == qsApp.Properites.Space)
                                                                    .FirstOrDefault();
                 // If an app with the same name already sits in the target space, it is replaced
-                // and its id becomes the reported id. Otherwise a new publish is done and the
-                // source id is saved as the release id in the local properties file.
+                // and its id becomes the reported id. Otherwise a new publish is done, the new
+                // published app's id becomes the reported id and is saved as the release id in the
+                // local properties file.
                 if (alreadyPublishedApp != null) {
                     Logger.LogInformation($"Replacing app {alreadyPublishedApp.Id}");
                     qlikHelper.PublishWithReplace(appId.AppId, appId.AppName, true, alreadyPublishedApp.Id);
@@ -499,10 +502,10 @@ namespace QopsModule
                     baseApp.Id = alreadyPublishedApp.Id;
                 }
                 else {
-                    qlikHelper.Publish(appId.AppId, qsApp.Properites.Space, appId.AppName, true);
+                    baseApp.Id = qlikHelper.Publish(appId.AppId, qsApp.Properites.Space, appId.AppName, true);
                     // The release id is persisted to disk so later builds can locate this
                     // publication.
-                    qsApp.LocalProperties.ReleaseId = appId.AppId;
+                    qsApp.LocalProperties.ReleaseId = baseApp.Id;
                     QsFileAdapter.SaveLocalProperties(qsApp, prjPath, Logger);
                 }
             }

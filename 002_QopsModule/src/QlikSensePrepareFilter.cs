@@ -21,8 +21,9 @@ namespace QopsModule
         public string Stream { get; set; }
 
         /// <summary>
-        /// Unknown keys are ignored; a value without a key is taken as an Id. Later entries
-        /// override earlier ones for the same key, and every field still unset stays "*".
+        /// Unknown keys are ignored; a value without a key is taken as an Id; Space (a cloud app's,
+        /// as ToStringSaas writes it) is the Stream. Later entries override earlier ones for the
+        /// same key, and every field still unset stays "*".
         /// </summary>
         public static AppFilter FromString(string x)
         {
@@ -64,6 +65,7 @@ namespace QopsModule
                     case "owner":
                         retVal.Owner = newValue;
                         break;
+                    case "space":
                     case "stream":
                         retVal.Stream = newValue;
                         break;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using Newtonsoft.Json;
 using QopsModule.Dtos.QlikSense;
@@ -208,6 +209,59 @@ namespace QopsModule
             }).ToList();
         }
 
+        /// <summary>
+        /// The extensions under Extensions/ as LegacyFileAdapter reads them; those that came from Qlik
+        /// Cloud (qopsExtensionType "QopsCloud") as the cloud takes them, see ToCloud.
+        /// </summary>
+        public override IEnumerable<QopsExtension> LoadExtensions(bool workWithApp, string server)
+        {
+            return base.LoadExtensions(workWithApp, server).Select(x => x.qopsExtensionType == "QopsCloud" ? ToCloud(x, workWithApp) : x).ToList();
+        }
+
+        /// <summary>
+        /// The extension as the cloud takes it: its folder (Extensions/Name/, of an app
+        /// Extensions/Name/Name/) as a zip file.
+        /// </summary>
+        protected QlikSaasExtensionWithFile ToCloud(QopsExtension extension, bool workWithApp)
+        {
+            var file = new MemoryStream();
+            ZipFile.CreateFromDirectory(_rootPath + "Extensions/" + extension.Name + (workWithApp ? "/" + extension.Name : ""), file);
+            file.Position = 0;
+            return new QlikSaasExtensionWithFile { Name = extension.Name, Extension = new QlikSaasExtension { Name = extension.Name }, File = file };
+        }
+
+        /// <summary>
+        /// A cloud extension (its zip file) as the Qlik Sense mode writes its own: the files of the
+        /// zip as references under /extensions/Name/.
+        /// </summary>
+        private static QrsExtensionFull FromCloud(QlikSaasExtensionWithFile extension)
+        {
+            using (extension.File)
+            using (var zip = new ZipArchive(extension.File, ZipArchiveMode.Read))
+            {
+                var name = extension.Extension.Name;
+                return new QrsExtensionFull
+                {
+                    Name = name,
+                    qopsExtensionType = extension.qopsExtensionType,
+                    tags = new List<Tag>(),
+                    customProperties = new List<QopsCustomProperty>(),
+                    references = zip.Entries.Where(x => x.Name != "").Select(x => new Reference { externalPath = "/extensions/" + name + "/" + x.FullName, Content = ReadStream(x.Open()) }).ToArray()
+                };
+            }
+        }
+
+        private static ExtensionStream ReadStream(Stream content)
+        {
+            var stream = new ExtensionStream();
+            using (content)
+            {
+                content.CopyTo(stream);
+            }
+            stream.Position = 0;
+            return stream;
+        }
+
         private static ExtensionStream ReadStream(string file)
         {
             var stream = new ExtensionStream();
@@ -284,14 +338,16 @@ namespace QopsModule
         }
 
         /// <summary>
-        /// Writes the extensions as LegacyFileAdapter does, each between the command's per-item
-        /// hooks, the extension's JSON with the adapter's line endings.
+        /// Writes the extensions as LegacyFileAdapter does (the cloud's, zip files, as the Qlik Sense
+        /// mode's), each between the command's per-item hooks, the extension's JSON with the
+        /// adapter's line endings.
         /// </summary>
         public override List<ExtensionResult> SaveExtensions(IEnumerable<QopsExtension> extensions, bool workWithApp, string server, HookHelper hookHelper = null)
         {
             var results = new List<ExtensionResult>();
-            foreach (var extension in extensions)
+            foreach (var item in extensions)
             {
+                var extension = item is QlikSaasExtensionWithFile cloud ? FromCloud(cloud) : item;
                 var file = _rootPath + "Extensions/" + (workWithApp ? extension.Name + "/" : "") + extension.Name + ".json";
                 hookHelper?.StartBeforeScriptInLoop(extension.GetDictionary(Path.GetDirectoryName(file)));
                 results.AddRange(base.SaveExtensions(new[] { extension }, workWithApp, server));

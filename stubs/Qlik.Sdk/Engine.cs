@@ -51,10 +51,19 @@ namespace Qlik.Engine
                 AppName = (string)entry["qDocName"],
                 Meta = entry["qMeta"]?.ToObject<NxMeta>() ?? new NxMeta(),
                 FileSize = (double?)entry["qFileSize"] ?? 0,
-                LastReloadTime = DateTime.TryParse((string)entry["qLastReloadTime"], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out var time)
-                    ? time.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)
-                    : null
+                LastReloadTime = ReloadTime((string)entry["qLastReloadTime"])
             };
+        }
+
+        /// <summary>
+        /// The engine's reload time (ISO 8601) as "MM/dd/yyyy HH:mm:ss" (UTC), as the callers parse
+        /// it; null when there is none.
+        /// </summary>
+        internal static string ReloadTime(string engineTime)
+        {
+            return DateTime.TryParse(engineTime, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out var time)
+                ? time.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture)
+                : null;
         }
     }
 

@@ -72,12 +72,13 @@ namespace Qlik.Engine
     }
 
     /// <summary>
-    /// An app's own properties (thumbnail, last reload time; the description is read with Get).
+    /// An app's own properties (thumbnail, last reload time; the description is read with Get). The
+    /// last reload time reads "MM/dd/yyyy HH:mm:ss" (UTC), as in the doc list.
     /// </summary>
     public class NxAppProperties : AbstractStructure
     {
         public StaticContentUrlDef Thumbnail { get => GetStructure<StaticContentUrlDef>("qThumbnail"); set => Set("qThumbnail", value); }
-        public string LastReloadTime { get => Get<string>("qLastReloadTime"); set => Set("qLastReloadTime", value); }
+        public string LastReloadTime { get => AppIdentifier.ReloadTime(Get<string>("qLastReloadTime")); set => Set("qLastReloadTime", value); }
     }
 
     public class StaticContentUrlDef : AbstractStructure

@@ -185,7 +185,7 @@ namespace QlikServer
                 lock (state)
                 {
                     var found = state.App(id);
-                    return found?.MediaFiles.TryGetValue(path, out var file) == true
+                    return found?.Content.TryGetValue(path, out var file) == true
                         ? Results.Bytes(file, path.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase) ? "image/jpeg" : "application/octet-stream")
                         : CloudError(404, "File not found");
                 }
@@ -201,7 +201,7 @@ namespace QlikServer
                     {
                         return CloudError(404, "App not found");
                     }
-                    found.MediaFiles[path] = file.ToArray();
+                    found.Content[path] = file.ToArray();
                     return Program.Json(new JObject { ["path"] = path }, 201);
                 }
             });
@@ -209,7 +209,7 @@ namespace QlikServer
             {
                 lock (state)
                 {
-                    return state.App(id)?.MediaFiles.Remove(path) == true ? Results.NoContent() : CloudError(404, "File not found");
+                    return state.App(id)?.Content.Remove(path) == true ? Results.NoContent() : CloudError(404, "File not found");
                 }
             });
         }

@@ -1,6 +1,7 @@
 // Part of the stand-in for Qlik Cloud: what the tenant holds besides the apps, in memory (spaces,
-// extensions, data connections), and what an app holds in the cloud (its space, its origin, its
-// media files). The apps are those of QlikState, the same the engine opens.
+// extensions, data connections), and what an app holds in the cloud (its space, its origin; its
+// media files are its content library, QlikApp.Content). The apps are those of QlikState, the
+// same the engine opens.
 
 using System;
 using System.Collections;
@@ -98,11 +99,6 @@ namespace QlikServer
         /// The app it was published from.
         /// </summary>
         public string OriginAppId { get; set; }
-        /// <summary>
-        /// The app's media files (its own content library in the cloud) by path.
-        /// </summary>
-        public Dictionary<string, byte[]> MediaFiles { get; } = new Dictionary<string, byte[]>();
-
         /// <summary>
         /// Marks the app reloaded now, as a reload in the engine does.
         /// </summary>

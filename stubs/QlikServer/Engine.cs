@@ -23,6 +23,10 @@ namespace QlikServer
         public string AppId { get; set; }
         public string ObjectId { get; set; }
         public JObject Params { get; set; }
+        /// <summary>
+        /// A call signed in with the cloud's API key: Qlik Cloud's engine.
+        /// </summary>
+        public bool Cloud { get; set; }
 
         /// <summary>
         /// The app the call names; an engine error when there is none.
@@ -63,7 +67,8 @@ namespace QlikServer
                 User = user,
                 AppId = (string)body["appId"],
                 ObjectId = (string)body["objectId"],
-                Params = body["params"] as JObject ?? new JObject()
+                Params = body["params"] as JObject ?? new JObject(),
+                Cloud = SignIn.ApiKey(context, (QlikState)context.RequestServices.GetService(typeof(QlikState))) != null
             };
             var name = (string)body["method"] ?? "";
             var method = typeof(Engine).GetMethod(name, BindingFlags.Public | BindingFlags.Static, new[] { typeof(EngineCall) });
@@ -165,13 +170,13 @@ namespace QlikServer
         /// <summary>
         /// Publishes the app to the stream qStreamId, under the name qName when one is given; its
         /// objects become published and approved. With an objectId, publishes that object of a
-        /// published app.
+        /// published app (in a stream, or in the cloud's managed space).
         /// </summary>
         public static JToken Publish(EngineCall call)
         {
             if (call.ObjectId != null)
             {
-                if (!call.App.Published)
+                if (!call.App.Published && call.App.PublishTime == null)
                 {
                     throw new EngineException(9002, "Objects are published in published apps only");
                 }

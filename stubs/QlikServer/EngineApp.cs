@@ -1,8 +1,9 @@
 // Part of the stand-in for Qlik Sense Enterprise: the engine's methods on an app itself (its
 // properties, script, reload, save, content libraries) and on its fields (selections; a field
 // method names the field in qFieldName). The app's own content library is "AppContent": its files
-// are at /appcontent/{app id}/{name}. A session that opened the app with qNoData sees no fields
-// and no selections until it reloads.
+// are at /appcontent/{app id}/{name}, in Qlik Cloud the app's media files at
+// /api/v1/apps/{app id}/media/files/{name}. A session that opened the app with qNoData sees no
+// fields and no selections until it reloads.
 
 using System;
 using System.Collections.Generic;
@@ -82,7 +83,7 @@ namespace QlikServer
             {
                 throw new EngineException(2, $"Content library not found: {call.Params["qName"]}");
             }
-            var items = call.App.Content.Keys.Select(x => $"/appcontent/{call.App.Id}/{x}").Select(x => new JObject { ["qUrl"] = x, ["qUrlDef"] = x });
+            var items = call.App.Content.Keys.Select(x => call.Cloud ? $"/api/v1/apps/{call.App.Id}/media/files/{x}" : $"/appcontent/{call.App.Id}/{x}").Select(x => new JObject { ["qUrl"] = x, ["qUrlDef"] = x });
             return new JObject { ["qList"] = new JObject { ["qItems"] = new JArray(items) } };
         }
 

@@ -25,7 +25,8 @@ namespace QlikServer
         public List<QlikField> Fields { get; } = new List<QlikField>();
 
         /// <summary>
-        /// The app's content library: files by name, served at /appcontent/{app id}/{name}.
+        /// The app's content library: files by name, served at /appcontent/{app id}/{name}; in Qlik
+        /// Cloud, its media files by path at /api/v1/apps/{app id}/media/files/{path}.
         /// </summary>
         public Dictionary<string, byte[]> Content { get; } = new Dictionary<string, byte[]>();
 

@@ -37,10 +37,11 @@ public sealed class QopsSession : IDisposable
 
         var state = InitialSessionState.CreateDefault2();
         state.ImportPSModule(typeof(QopsCmdlet).Assembly.Location);
-        foreach (var type in testCmdlets)
+        // The test cmdlets come as a module (this assembly, beside the module's LOGO.jpg), so that,
+        // as for the module's own cmdlets, their command has a module path.
+        foreach (var assembly in testCmdlets.Select(x => x.Assembly.Location).Distinct())
         {
-            var attribute = (CmdletAttribute)Attribute.GetCustomAttribute(type, typeof(CmdletAttribute));
-            state.Commands.Add(new SessionStateCmdletEntry(attribute.VerbName + "-" + attribute.NounName, type, null));
+            state.ImportPSModule(assembly);
         }
         _runspace = RunspaceFactory.CreateRunspace(Host, state);
         _runspace.Open();

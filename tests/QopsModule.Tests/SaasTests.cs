@@ -1,7 +1,11 @@
 using System.IO.Compression;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Qlik.Engine;
+using Qlik.Sense.Client;
 using QopsModule.Helpers;
 
 namespace QopsModule.Tests;
@@ -14,6 +18,16 @@ namespace QopsModule.Tests;
 public class SaasTests : IDisposable
 {
     private readonly QopsSession _session = new QopsSession(typeof(InvokeBehindLicence));
+
+    /// <summary>
+    /// The cloud's engine, as the key's user opens apps in it.
+    /// </summary>
+    private static readonly Lazy<QcsLocation> Engine = new Lazy<QcsLocation>(() =>
+    {
+        var location = (QcsLocation)QcsLocation.FromUri(SenseStandIn.Url);
+        location.AsApiKey(SenseStandIn.ApiKey);
+        return location;
+    });
 
     public SaasTests()
     {
@@ -32,10 +46,13 @@ public class SaasTests : IDisposable
     /// <summary>
     /// A call to the cloud's REST API, as the tenant's user makes it.
     /// </summary>
-    private static JToken Cloud(HttpMethod method, string path, JObject body = null)
+    private static JToken Cloud(HttpMethod method, string path, object body = null)
     {
         using var client = new HttpClient();
-        using var request = new HttpRequestMessage(method, SenseStandIn.Url + "/api/v1/" + path) { Content = body == null ? null : new StringContent(body.ToString(), Encoding.UTF8, "application/json") };
+        using var request = new HttpRequestMessage(method, SenseStandIn.Url + "/api/v1/" + path)
+        {
+            Content = body switch { null => null, byte[] file => new ByteArrayContent(file), _ => new StringContent(body.ToString(), Encoding.UTF8, "application/json") }
+        };
         request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", SenseStandIn.ApiKey);
         var text = client.Send(request).Content.ReadAsStringAsync().Result;
         return text == "" ? null : JToken.Parse(text);
@@ -46,13 +63,74 @@ public class SaasTests : IDisposable
     private static JToken AppAttributes(string id) => Cloud(HttpMethod.Get, "apps/" + id)["attributes"];
 
     /// <summary>
-    /// A new app of the key's user, made through the module's cloud client, in a shared space.
+    /// A new app of the key's user, made through the module's cloud client, in a shared space (a
+    /// new one unless given).
     /// </summary>
-    private string App(string name)
+    private string App(string name, string space = null)
     {
-        var space = name + " Team " + Guid.NewGuid().ToString("N")[..6];
-        MakeSpace(space);
+        if (space == null)
+        {
+            space = name + " Team " + Guid.NewGuid().ToString("N")[..6];
+            MakeSpace(space);
+        }
         return (string)Behind($"$app = $helper.CreateAppWithName('{name}', $null); $helper.SetAppSpace($app.AppId, '{space}'); $app.AppId").Single;
+    }
+
+    private static T J<T>(string json) => JsonConvert.DeserializeObject<T>(json);
+
+    /// <summary>
+    /// Gives the app content as its user makes it: a script loading Region (A, B) and setting
+    /// vSource to the placeholder $(Source), reloaded; sheet s1 with widget w1 of a new cloud
+    /// extension (its name is given back), variable vLimit, bookmark b1 (Region A), the media file
+    /// logo.png.
+    /// </summary>
+    private static string Fill(string appId)
+    {
+        var extension = "cloud-gauge-" + Guid.NewGuid().ToString("N")[..6];
+        var zip = new MemoryStream();
+        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+        using (var qext = new StreamWriter(archive.CreateEntry(extension + ".qext").Open()))
+        {
+            qext.Write("{\"name\": \"Cloud gauge\", \"type\": \"visualization\"}");
+        }
+        Cloud(HttpMethod.Post, "extensions", zip.ToArray());
+        using var app = Engine.Value.App(appId);
+        app.SetScript("///$tab Main\nT:\nLOAD * Inline [\nRegion\nA\nB\n];\nLET vSource = '$(Source)';\n");
+        app.DoReload();
+        app.CreateSheet("s1", J<SheetProperties>("{qInfo:{},qMetaDef:{title:'Overview'},rows:12,columns:24,cells:[{name:'w1',row:0,col:0,colspan:12,rowspan:6}]}"))
+            .CreateChild<GenericObject>(J<GenericObjectProperties>("{qInfo:{qId:'w1',qType:'" + extension + "'}}"));
+        app.CreateVariableEx(new VariableProperties { Name = "vLimit", Definition = "=100" });
+        app.GetField("Region").Select("A", false);
+        app.CreateBookmarkEx(J<GenericBookmarkProperties>("{qInfo:{qId:'b1',qType:'bookmark'},qMetaDef:{title:'First'}}"));
+        app.DoSave();
+        Cloud(HttpMethod.Put, $"apps/{appId}/media/files/logo.png", new byte[] { 1, 2, 3 });
+        return extension;
+    }
+
+    private static string Flag(bool value) => value ? "$true" : "$false";
+
+    private QopsActionResult Prepare(string appId) => (QopsActionResult)Behind($"$actions.PrepareDocuments($true, $c.RootDir, $false, @(), $true, @('Id={appId}'), $false, $false, $false, $true, '')").Single;
+
+    private QopsActionResult Build(string appId, bool reload = false, bool diffs = false, bool inplace = false, string placeholders = "$null") =>
+        (QopsActionResult)Behind($"$actions.BuildDocuments($true, $true, $c.RootDir, $false, @(), {Flag(reload)}, {Flag(diffs)}, @('Id={appId}'), $false, " +
+            $"[QopsModule.QopsCmdlet]::ConvertHashtable($config.Placeholders, {placeholders}), {Flag(inplace)}, $false, $false, '', $null)").Single;
+
+    private string Commit()
+    {
+        QopsSession.Git(_session.Repo, "add -A");
+        QopsSession.Git(_session.Repo, "-c user.name=t -c user.email=t@t commit -qm build");
+        return QopsSession.Git(_session.Repo, "rev-parse HEAD").Trim();
+    }
+
+    /// <summary>
+    /// The build hash the module keeps in the app's LOGO image: the commit.
+    /// </summary>
+    private string BuildHash(string appId) => (string)JObject.Parse((string)Behind($"$helper.GetAppHashFromQlik('{appId}')").Single)["Hash"];
+
+    private static string Script(string appId)
+    {
+        using var app = Engine.Value.App(appId);
+        return app.GetScript();
     }
 
     private void Write(string file, string text)
@@ -162,5 +240,141 @@ public class SaasTests : IDisposable
 
         Assert.Empty(result.Objects);
         Assert.Contains("Unauthorized", Assert.Single(result.Errors));
+    }
+
+    [Fact]
+    public void Apps_FiltersByNameIdOwnerAndSpace_WithTheLastReloadTime()
+    {
+        var sales = App("Cloud Sales");
+        var stock = App("Cloud Stock");
+        using (var app = Engine.Value.App(sales))
+        {
+            app.DoReload();
+        }
+        var salesSpace = (string)Cloud(HttpMethod.Get, "spaces/" + AppAttributes(sales)["spaceId"])["name"];
+        List<SenseAppInfo> Show(string filter) => Behind($"$actions.ShowApps($c.RootDir, @('{filter}'))").Objects.Select(x => (SenseAppInfo)x.BaseObject).ToList();
+
+        var bySpace = Assert.Single(Show("Space=" + salesSpace));
+        var byNameAndOwner = Assert.Single(Show("Name=Cloud Sto*,Owner=developer"));
+        var byId = Assert.Single(Show("Id=" + stock));
+
+        Assert.Equal((sales, salesSpace, "developer"), (bySpace.Id, bySpace.Stream, bySpace.Owner.name));
+        Assert.Matches(new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d$"), bySpace.LastReloadTime);
+        Assert.Equal((stock, stock), (byNameAndOwner.Id, byId.Id));
+    }
+
+    [Fact]
+    public void Prepare_WritesTheApp_WithItsCloudExtensionAndMediaFiles()
+    {
+        var id = App("Cloud Gauge");
+        var extension = Fill(id);
+
+        var result = Prepare(id);
+
+        var folder = Path.Combine(_session.Repo, "Cloud Gauge-prj");
+        Assert.Equal((id, "Done"), (result.Id, result.Status));
+        Assert.Contains("LET vSource = '$(Source)';", File.ReadAllText(Path.Combine(folder, "Script.qvs")));
+        Assert.True(File.Exists(Path.Combine(folder, "Sheets/s1/Widgets/w1.json")));
+        Assert.Equal("{\"name\": \"Cloud gauge\", \"type\": \"visualization\"}", File.ReadAllText(Path.Combine(folder, $"Extensions/{extension}/{extension}/{extension}.qext")));
+        Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(folder, $"LibraryContent/AppContent/api/v1/apps/{id}/media/files/logo.png")));
+    }
+
+    [Fact]
+    public void Build_MakesANewAppInTheSpaceOfTheFolder_WithPlaceholdersAndReload_ThenBuildsInplaceIntoIt()
+    {
+        var source = App("Cloud Stores");
+        Fill(source);
+        Prepare(source);
+        var space = (string)AppAttributes(source)["spaceId"];
+        Cloud(HttpMethod.Delete, "apps/" + source);
+
+        var built = Build(source, reload: true, placeholders: "@{ '$(Source)' = 'Warehouse' }");
+        string vSource;
+        using (var app = Engine.Value.App(built.Id))
+        {
+            vSource = app.GetVariableList().Layout.VariableList.Items.Single(x => x.Name == "vSource").Definition;
+        }
+        var again = Build(source, inplace: true);
+
+        Assert.Equal("Done", built.Status);
+        Assert.NotEqual(source, built.Id);
+        Assert.Equal(("Cloud Stores", space), ((string)AppAttributes(built.Id)["name"], (string)AppAttributes(built.Id)["spaceId"]));
+        Assert.Equal("Warehouse", vSource);
+        Assert.Equal((built.Id, "Done"), (again.Id, again.Status));
+    }
+
+    [Fact]
+    public void BuildDiffs_KeepTheCommitInTheLogo_AndLeaveTheAppWhileItMatches()
+    {
+        var id = App("Cloud Diffs");
+        Fill(id);
+        Prepare(id);
+        var first = Commit();
+
+        var built = Build(id, diffs: true);
+        var firstHash = BuildHash(id);
+        using (var app = Engine.Value.App(id))
+        {
+            app.SetScript("///$tab Main\n// changed on the server\n");
+            app.DoSave();
+        }
+        var unchanged = Build(id, diffs: true);
+        var scriptLeft = Script(id);
+        File.AppendAllText(Path.Combine(_session.Repo, "Cloud Diffs-prj/Script.qvs"), "LET vMore = 1;\n");
+        var second = Commit();
+        var changed = Build(id, diffs: true);
+
+        Assert.Equal(("Done", "Done", "Done"), (built.Status, unchanged.Status, changed.Status));
+        Assert.Equal(first, firstHash);
+        Assert.Equal("///$tab Main\n// changed on the server\n", scriptLeft);
+        Assert.EndsWith("LET vMore = 1;\n", Script(id));
+        Assert.Equal(second, BuildHash(id));
+    }
+
+    [Fact]
+    public void ReleaseNoPull_PublishesTheBuildToTheManagedSpaceOfTheFolder_WithItsBookmarksAndHash()
+    {
+        var source = App("Cloud Shelf");
+        Fill(source);
+        Prepare(source);
+        var folder = Path.Combine(_session.Repo, "Cloud Shelf-prj");
+        var space = "Cloud Shelf Released " + Guid.NewGuid().ToString("N")[..6];
+        var appJson = JObject.Parse(File.ReadAllText(Path.Combine(folder, "App.json")));
+        (appJson["Published"], appJson["Space"]) = (true, space);
+        File.WriteAllText(Path.Combine(folder, "App.json"), appJson.ToString());
+        var bookmark = JObject.Parse(File.ReadAllText(Path.Combine(folder, "Bookmarks/b1.json")));
+        bookmark["Published"] = true;
+        File.WriteAllText(Path.Combine(folder, "Bookmarks/b1.json"), bookmark.ToString());
+        var commit = Commit();
+
+        var released = (QopsActionResult)Behind($"$actions.Release($c.RootDir, $null, @('Id={source}'), $true, @(''), @(''), $null, $null, $null, " +
+            "[QopsModule.QopsCmdlet]::ConvertHashtable($config.Placeholders, $null), $true, $false, $false, $null)").Single;
+
+        var published = AppAttributes(released.Id);
+        Assert.Equal("Done", released.Status);
+        Assert.Equal((true, space, "managed"), ((bool)published["published"], (string)Cloud(HttpMethod.Get, "spaces/" + published["spaceId"])["name"], (string)Cloud(HttpMethod.Get, "spaces/" + published["spaceId"])["type"]));
+        Assert.Equal("App not found", (string)Cloud(HttpMethod.Get, "apps/" + published["originAppId"])["errors"][0]["title"]);
+        using (var app = Engine.Value.App(released.Id))
+        {
+            Assert.True(app.GetGenericBookmark("b1").Layout.Meta.Get<bool>("published"));
+        }
+        Assert.Equal(released.Id, (string)JObject.Parse(File.ReadAllText(Path.Combine(folder, "App.local.json")))["ReleaseId"]);
+        Assert.Equal(commit, BuildHash(released.Id));
+    }
+
+    [Fact]
+    public void Reload_ReloadsTheAppsOfTheFilter()
+    {
+        var space = "Cloud Reloads " + Guid.NewGuid().ToString("N")[..6];
+        MakeSpace(space);
+        var first = App("Cloud Reload One", space);
+        var second = App("Cloud Reload Two", space);
+        var other = App("Cloud Reload Other");
+
+        var results = Behind($"$actions.Reload($c.RootDir, 'Space={space}', $null, $false, $null, $false, $false, 0, '')").Objects.Select(x => (QopsActionResult)x.BaseObject);
+
+        Assert.Equal(new[] { (first, "Done"), (second, "Done") }, results.Select(x => (x.Id, x.Status)));
+        Assert.NotEqual(JTokenType.Null, AppAttributes(first)["lastReloadTime"].Type);
+        Assert.Equal(JTokenType.Null, AppAttributes(other)["lastReloadTime"].Type);
     }
 }
