@@ -99,6 +99,33 @@ public class SenseSignInTests
         Assert.StartsWith(SenseStandIn.Url + "/oauth2/authorize", second.QopsProxyOauthUrl.ToString());
     }
 
+    [Theory]
+    [InlineData("JWT")]
+    [InlineData("QopsProxyViaAzureAD")]
+    public void ProxyModes_BuildThePreparedApp(string mode)
+    {
+        using var session = new QopsSession(typeof(InvokeBehindLicence));
+        if (mode == "JWT")
+        {
+            session.Run($"QOps-SetConfig -Mode QlikSense -SenseURL {SenseStandIn.Url} -SenseAuthMode JWT -JwtToken {Jwt(SenseStandIn.JwtKey, 10)} -Prefix jwt");
+        }
+        else
+        {
+            SetProxyConfig(session);
+        }
+        var location = SenseRoundTripTests.Alice.Value.Location;
+        var id = location.CreateAppWithName("Sign " + mode).AppId;
+        const string actions = "Invoke-BehindLicence { $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); [QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger).";
+
+        session.Run(actions + $"PrepareDocuments($false, $c.RootDir, $false, @(), $false, @('Id={id}'), $false, $false, $false, $false, '') }}");
+        File.AppendAllText(Path.Combine(session.Repo, $"Sign {mode}-prj", "Script.qvs"), "LET vMode = 1;\n");
+        var result = session.Run(actions + $"BuildDocuments($false, $false, $c.RootDir, $false, @(), $false, $false, @('Id={id}'), $false, $null, $false, $false, $false, '', [NullString]::Value) }}");
+
+        Assert.Equal(("Done", id), (((QopsActionResult)result.Single).Status, ((QopsActionResult)result.Single).Id));
+        using var app = location.App(id);
+        Assert.Contains("LET vMode = 1;", app.GetScript());
+    }
+
     [Fact]
     public void LeaseLicense_ReportsTheRefusal_AndKeepsTheStoredKey()
     {
