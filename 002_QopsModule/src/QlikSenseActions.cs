@@ -1024,6 +1024,19 @@ namespace QopsModule
 
                 var resultExtensions = qrsHelper.GetExtensions(sortFilter, skipCustomProperties, names.ToArray());
 
+                // A local copy is saved as the repository extension that it stands for, its files
+                // named after it renamed as QOps-RenameExtension renames them.
+                foreach (var extension in resultExtensions)
+                {
+                    var origin = localExtensions.FirstOrDefault(f => f.LocalProperties?.Name == extension.Name)?.Properties.Name;
+                    foreach (var reference in origin == null ? new Reference[0] : extension.references)
+                    {
+                        var file = reference.externalPath.Substring($"/extensions/{extension.Name}/".Length);
+                        reference.externalPath = $"/extensions/{origin}/" + (file == extension.Name + Path.GetExtension(file) ? origin + Path.GetExtension(file) : file);
+                    }
+                    extension.Name = origin ?? extension.Name;
+                }
+
                 var results = QsFileAdapter.Create(rootDir, Logger, Config.EOL).SaveExtensions(resultExtensions, false, Config.GetHost(), Cmdlet.HookHelper);
                 return results;
             }

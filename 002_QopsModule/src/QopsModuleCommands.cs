@@ -679,7 +679,7 @@ namespace QopsModule
                         var reloadTasks = QsFileAdapter.Create(RootDir, Logger, localConfig.EOL, false, null).LoadReloadTasks();
 
                         var filteredReloadTasks = reloadTasks.Where(x => senseFilters.Any(f =>
-                            x.Name.IsMatch(f.Name) && x.app.id.IsMatch(f.Id) && x.app.id.IsMatch(f.AppId)));
+                            x.Name.IsMatch(f.Name) && x.Id.IsMatch(f.Id) && x.app.id.IsMatch(f.AppId)));
 
                         if (IsEmptyList(filteredReloadTasks))
                         {
@@ -2414,7 +2414,6 @@ namespace QopsModule
                             }
                             var result = actions.Reload(RootDir, Filter, ServiceUrl, _detached, ConvertHashtable(localConfig.Placeholders, Placeholders), Wait, printLogs, lines, Sort);
                             output = result?.Select(x => x.GetReloadResult());
-                            return;
                         }
                         else
                         {

@@ -6,7 +6,7 @@ using Qlik.Engine;
 namespace QopsModule
 {
     /// <summary>
-    /// Apps on the server: copy, replace, reload, QVF files, removal, sessions, task status.
+    /// Apps on the server: copy, replace, QVF files, removal, sessions (reloads: QrsHelper.Tasks.cs).
     /// </summary>
     public partial class QrsHelper
     {
@@ -18,12 +18,8 @@ namespace QopsModule
         public string CopyApp(string appId, string name) => (string)Request(HttpMethod.Post, $"app/{appId}/copy?name={Uri.EscapeDataString(name)}")["id"];
         public void ReplaceApp(string appId, string targetAppId, bool removeArtefacts) => throw Later(AppsOnServer);
         public void RemoveApp(string appId) => throw Later(AppsOnServer);
-        public void ReloadApp(string appId) => throw Later(AppsOnServer);
         public QopsActionResult UploadQVF(byte[] content, string name, bool noData) => throw Later(AppsOnServer);
         public IEnumerable<QopsActionResult> GetAndSaveQVFFile(IEnumerable<IAppIdentifier> appIdentifiers, bool noData, string folderPath) => throw Later(AppsOnServer);
         public void CleanSessions() => throw Later(AppsOnServer);
-
-        public IEnumerable<QopsActionResult> GetTasksWithStatus(IEnumerable<QlikSenseTaskAppFilter> filters, bool wait, bool isManual) => throw Later(AppsOnServer);
-        public void PrintTaskLog(IEnumerable<string> taskIds, int lines) => throw Later(AppsOnServer);
     }
 }

@@ -1,54 +1,278 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using QopsModule.Dtos.QlikSense;
+using QopsModule.Helpers;
 
 namespace QopsModule
 {
     /// <summary>
     /// Server entities: extensions, data connections, custom properties, tags, reload tasks; and
-    /// an app's tags and custom properties.
+    /// an app's tags and custom properties. The Build members create what the server lacks and
+    /// update what it has, matched by name.
     /// </summary>
     public partial class QrsHelper
     {
-        private const string Entities = "Qlik Sense mode, server entities";
+        /// <summary>
+        /// The cmdlet connected with: its repository holds the apps that reload tasks are bound to.
+        /// </summary>
+        private QopsCmdlet _cmdlet;
 
-        public void PutApp(string appId, IEnumerable<QlikSensePropery> properties) => throw Later(Entities);
+        /// <summary>
+        /// Gives the app the tags and custom properties of this host in properties.
+        /// </summary>
+        public void PutApp(string appId, IEnumerable<QlikSensePropery> properties)
+        {
+            Request(HttpMethod.Put, "app/" + appId, WithProperties((JObject)Request(HttpMethod.Get, "app/" + appId), properties));
+        }
 
-        public IEnumerable<QrsExtensionInfo> GetExtensionsInfo() => throw Later(Entities);
+        public IEnumerable<QrsExtensionInfo> GetExtensionsInfo() => Request(HttpMethod.Get, "extension").ToObject<List<QrsExtensionInfo>>();
+
         /// <summary>
         /// The server's extensions of the names given (all with null), sorted as outputs by name,
-        /// with the references to their files; their tags and custom property values belong to
-        /// this server, and skipCustomProperties leaves the values out.
+        /// with their files; their tags and custom property values belong to this server, and
+        /// skipCustomProperties leaves the values out.
         /// </summary>
         public IEnumerable<QrsExtensionFull> GetExtensions(string sortFilter, bool skipCustomProperties, string[] names)
         {
-            var extensions = Request(HttpMethod.Get, "extension/full").Where(x => names == null || names.Contains((string)x["name"])).Select(x =>
+            var extensions = Records<QrsExtensionFull>("extension/full", skipCustomProperties).Where(x => names == null || names.Contains(x.Name)).ToList();
+            foreach (var reference in extensions.SelectMany(x => x.references))
             {
-                x["customProperties"] = new JArray(skipCustomProperties ? new JObject[0] : x["customProperties"].Select(p => new JObject { ["name"] = p.SelectToken("definition.name"), ["value"] = p["value"], ["server"] = _config.GetHost() }));
-                return x.ToObject<QrsExtensionFull>();
-            });
+                reference.Content = GetStaticContentFromUrl(reference.externalPath);
+            }
             return QlikSenseBaseOutputNoId.Sort(extensions, sortFilter, Logger).Cast<QrsExtensionFull>().ToList();
         }
-        public List<ExtensionResult> CreateExtensions(IEnumerable<QSExtension> extensions, string rootDir, bool skipCustomProperties, bool publish, string sortFilter = null) => throw Later(Entities);
-        public IEnumerable<ExtensionResult> RemoveExtensions(IEnumerable<QlikSenseRemoveExtensionFilter> filters, bool force) => throw Later(Entities);
 
-        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsWithId() => throw Later(Entities);
-        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsNames() => throw Later(Entities);
-        public IEnumerable<QrsDataConnectionFull> GetDataConnectionsInfo(string sortFilter, params string[] names) => throw Later(Entities);
-        public List<ExtensionResult> CreateDataConnections(IEnumerable<DataConnection> dataConnections, string sortFilter) => throw Later(Entities);
+        /// <summary>
+        /// Uploads each extension as a zip of its files (as they lie under rootDir/Extensions/Name/),
+        /// in place of the server's extension of the name it goes to: a build goes to its local name
+        /// on this machine (LocalProperties), a publish to its own name. Its files named after it
+        /// are named after that name. Then it gets the tags (and, unless skipCustomProperties, the
+        /// custom properties) of this host.
+        /// </summary>
+        public List<ExtensionResult> CreateExtensions(IEnumerable<QSExtension> extensions, string rootDir, bool skipCustomProperties, bool publish, string sortFilter = null)
+        {
+            var results = new List<ExtensionResult>();
+            foreach (var extension in QlikSenseBaseOutputNoId.Sort(extensions.Select(x => x.Properties), sortFilter, Logger).Select(p => extensions.First(x => x.Properties == p)))
+            {
+                var name = publish ? extension.Properties.Name : extension.LocalProperties?.Name ?? extension.Properties.Name;
+                try
+                {
+                    var zip = new MemoryStream();
+                    using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+                    {
+                        foreach (var reference in extension.References)
+                        {
+                            var entry = Path.GetRelativePath(Path.Combine(rootDir, "Extensions", extension.Properties.Name), reference.Path).Replace('\\', '/');
+                            if (Path.GetFileNameWithoutExtension(entry) == extension.Properties.Name)
+                            {
+                                entry = entry.Substring(0, entry.Length - Path.GetFileName(entry).Length) + name + Path.GetExtension(entry);
+                            }
+                            using var content = reference.Content ?? (Stream)File.OpenRead(reference.Path);
+                            using var target = archive.CreateEntry(entry).Open();
+                            content.CopyTo(target);
+                        }
+                    }
+                    var properties = WithProperties(new JObject(), extension.Properties.Properties, skipCustomProperties);
+                    if (GetExtensionsInfo().Any(x => x.Name == name))
+                    {
+                        Send(HttpMethod.Delete, "extension/name/" + Uri.EscapeDataString(name)).Dispose();
+                    }
+                    zip.Position = 0;
+                    using var response = Send(HttpMethod.Post, "extension/upload", new StreamContent(zip));
+                    var uploaded = (JObject)JArray.Parse(new StreamReader(response.Content.ReadAsStream()).ReadToEnd())[0];
+                    uploaded.Merge(properties);
+                    Request(HttpMethod.Put, "extension/" + uploaded["id"], uploaded);
+                    results.Add(new ExtensionResult { Name = name, Status = "Done" });
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogError($"{name}: {ex.Message}");
+                    results.Add(new ExtensionResult { Name = name, Status = "Failed" });
+                }
+            }
+            return results;
+        }
 
-        public IEnumerable<QrsCustomProperty> GetCustomProperties() => throw Later(Entities);
-        public IEnumerable<QrsCustomPropertyFull> GetCustomPropertiesWithId() => throw Later(Entities);
-        public List<ExtensionResult> CreateCustomProperties(IEnumerable<QrsCustomProperty> customProperties) => throw Later(Entities);
+        /// <summary>
+        /// Removes the server's extensions that the filters name, with force; without it only tells
+        /// which they are. A filter that names none fails.
+        /// </summary>
+        public IEnumerable<ExtensionResult> RemoveExtensions(IEnumerable<QlikSenseRemoveExtensionFilter> filters, bool force)
+        {
+            var extensions = GetExtensionsInfo().ToList();
+            var results = new List<ExtensionResult>();
+            foreach (var filter in filters)
+            {
+                var found = extensions.Where(x => x.Name.IsMatch(filter.Name)).ToList();
+                if (!found.Any())
+                {
+                    Logger.LogInformation("Can`t find extension " + filter.Name);
+                    results.Add(new ExtensionResult { Name = filter.Name, Status = "Failed" });
+                }
+                else if (!force)
+                {
+                    Logger.LogInformation("Found extensions: " + string.Join(", ", found.Select(x => x.Name)) + ". To remove them use -Force");
+                }
+                foreach (var extension in force ? found : new List<QrsExtensionInfo>())
+                {
+                    Send(HttpMethod.Delete, "extension/" + extension.Id).Dispose();
+                    extensions.Remove(extension);
+                    results.Add(new ExtensionResult { Name = extension.Name, Status = "Done" });
+                }
+            }
+            return results;
+        }
 
-        public IEnumerable<QlikSenseTag> GetTagsInfo() => throw Later(Entities);
-        public IEnumerable<TagWithId> GetTagsWithId() => throw Later(Entities);
-        public List<ExtensionResult> CreateTags(IEnumerable<QlikSenseTag> tags, string sortFilter) => throw Later(Entities);
+        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsWithId() => Request(HttpMethod.Get, "dataconnection").ToObject<List<QlikSenseBaseOutput>>();
+        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsNames() => GetDataConnectionsWithId();
 
-        public IEnumerable<QrsReloadTaskFull> GetReloadTasksFull() => throw Later(Entities);
-        public List<ExtensionResult> CreateReloadTasks(IEnumerable<ReloadTask> reloadTasks, string sortFilter) => throw Later(Entities);
-        public IEnumerable<QopsActionResult> TriggerTasks(IEnumerable<QrsReloadTaskFull> tasks) => throw Later(Entities);
+        public IEnumerable<QrsDataConnectionFull> GetDataConnectionsInfo(string sortFilter, params string[] names)
+        {
+            return QlikSenseBaseOutputNoId.Sort(Records<QrsDataConnectionFull>("dataconnection/full").Where(x => names.Contains(x.Name)), sortFilter, Logger).Cast<QrsDataConnectionFull>().ToList();
+        }
+
+        public List<ExtensionResult> CreateDataConnections(IEnumerable<DataConnection> dataConnections, string sortFilter)
+        {
+            return CreateOrUpdate("dataconnection", QlikSenseBaseOutputNoId.Sort(dataConnections, sortFilter, Logger).Cast<DataConnection>(), x => WithProperties(new JObject
+            {
+                ["name"] = x.Name, ["connectionstring"] = x.ConnectionString, ["type"] = x.Type, ["username"] = x.Username, ["logOn"] = x.LogOn, ["architecture"] = x.Architecture
+            }, x.Properties));
+        }
+
+        public IEnumerable<QrsCustomProperty> GetCustomProperties() => Request(HttpMethod.Get, "custompropertydefinition/full").ToObject<List<QrsCustomProperty>>();
+        public IEnumerable<QrsCustomPropertyFull> GetCustomPropertiesWithId() => Request(HttpMethod.Get, "custompropertydefinition/full").ToObject<List<QrsCustomPropertyFull>>();
+
+        public List<ExtensionResult> CreateCustomProperties(IEnumerable<QrsCustomProperty> customProperties)
+        {
+            return CreateOrUpdate("custompropertydefinition", customProperties, x => new JObject
+            {
+                ["name"] = x.Name, ["valueType"] = x.ValueType, ["choiceValues"] = new JArray(x.ChoiceValues ?? new string[0]), ["objectTypes"] = new JArray(x.ObjectTypes ?? new string[0]), ["description"] = x.description
+            });
+        }
+
+        public IEnumerable<QlikSenseTag> GetTagsInfo() => Request(HttpMethod.Get, "tag/full").ToObject<List<QlikSenseTag>>();
+        public IEnumerable<TagWithId> GetTagsWithId() => Request(HttpMethod.Get, "tag").ToObject<List<TagWithId>>();
+
+        public List<ExtensionResult> CreateTags(IEnumerable<QlikSenseTag> tags, string sortFilter)
+        {
+            return CreateOrUpdate("tag", QlikSenseBaseOutputNoId.Sort(tags, sortFilter, Logger).Cast<QlikSenseTag>(), x => new JObject { ["name"] = x.Name });
+        }
+
+        public IEnumerable<QrsReloadTaskFull> GetReloadTasksFull() => Records<QrsReloadTaskFull>("reloadtask/full");
+
+        /// <summary>
+        /// Creates or updates each task, bound to the app on this server that its app was built to.
+        /// </summary>
+        public List<ExtensionResult> CreateReloadTasks(IEnumerable<ReloadTask> reloadTasks, string sortFilter)
+        {
+            return CreateOrUpdate("reloadtask", QlikSenseBaseOutputNoId.Sort(reloadTasks, sortFilter, Logger).Cast<ReloadTask>(), x => WithProperties(new JObject
+            {
+                ["name"] = x.Name, ["app"] = new JObject { ["id"] = BuiltApp(x.app) }, ["enabled"] = x.enabled, ["isManuallyTriggered"] = x.isManuallyTriggered, ["isPartialReload"] = x.isPartialReload,
+                ["maxRetries"] = x.maxRetries, ["taskSessionTimeout"] = x.taskSessionTimeout, ["taskType"] = x.taskType
+            }, x.Properties));
+        }
+
+        /// <summary>
+        /// Starts each task; they run on the server.
+        /// </summary>
+        public IEnumerable<QopsActionResult> TriggerTasks(IEnumerable<QrsReloadTaskFull> tasks)
+        {
+            var results = new List<QopsActionResult>();
+            foreach (var task in tasks)
+            {
+                var result = new QopsActionResult { Id = task.Id, Name = task.Name, Status = nameof(QlikStatus.Triggered) };
+                try
+                {
+                    Send(HttpMethod.Post, $"task/{task.Id}/start").Dispose();
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogError($"{task.Name}: {ex.Message}");
+                    result.Status = "Failed";
+                }
+                results.Add(result);
+            }
+            return results;
+        }
+
+        /// <summary>
+        /// The records of path, each custom property value with its definition's name and this
+        /// host (none with skipCustomProperties).
+        /// </summary>
+        private List<T> Records<T>(string path, bool skipCustomProperties = false)
+        {
+            return Request(HttpMethod.Get, path).Select(x =>
+            {
+                x["customProperties"] = new JArray(skipCustomProperties ? new JObject[0] : x["customProperties"].Select(p => new JObject { ["name"] = p.SelectToken("definition.name"), ["value"] = p["value"], ["server"] = _config.GetHost() }));
+                return x.ToObject<T>();
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Sets the record's tags and custom property values to those of this host in properties,
+        /// by their ids on the server: a tag it lacks is made, a custom property it lacks is an
+        /// error. skipCustomProperties leaves the values out.
+        /// </summary>
+        private JObject WithProperties(JObject record, IEnumerable<QlikSensePropery> properties, bool skipCustomProperties = false)
+        {
+            var own = (properties ?? new QlikSensePropery[0]).Where(x => x.server == _config.GetHost()).ToList();
+            var tags = Request(HttpMethod.Get, "tag").ToList();
+            record["tags"] = new JArray(own.SelectMany(x => x.tags).Distinct().Select(name => new JObject
+            {
+                ["id"] = (tags.FirstOrDefault(t => (string)t["name"] == name) ?? Request(HttpMethod.Post, "tag", new { name }))["id"]
+            }));
+            var definitions = Request(HttpMethod.Get, "custompropertydefinition").ToList();
+            record["customProperties"] = new JArray(own.Where(x => !skipCustomProperties).SelectMany(x => x.customProperties).SelectMany(p => p.values.Select(value => new JObject
+            {
+                ["value"] = value,
+                ["definition"] = new JObject { ["id"] = (definitions.FirstOrDefault(d => (string)d["name"] == p.name) ?? throw new Exception($"There is no custom property {p.name} on the server"))["id"] }
+            })));
+            return record;
+        }
+
+        /// <summary>
+        /// Updates the server's record of path that has the item's name, else creates one; the
+        /// record as record gives it.
+        /// </summary>
+        private List<ExtensionResult> CreateOrUpdate<T>(string path, IEnumerable<T> items, Func<T, JObject> record) where T : QlikSenseBaseOutputNoId
+        {
+            var existing = Request(HttpMethod.Get, path).ToList();
+            var results = new List<ExtensionResult>();
+            foreach (var item in items)
+            {
+                try
+                {
+                    var id = existing.FirstOrDefault(x => string.Equals((string)x["name"], item.Name, StringComparison.OrdinalIgnoreCase))?["id"];
+                    Request(id == null ? HttpMethod.Post : HttpMethod.Put, id == null ? path : $"{path}/{id}", record(item));
+                    results.Add(item.GetActionResult("Done"));
+                }
+                catch (Exception ex)
+                {
+                    Logger.LogError($"{item.Name}: {ex.Message}");
+                    results.Add(item.GetActionResult("Failed"));
+                }
+            }
+            return results;
+        }
+
+        /// <summary>
+        /// The id of the app on this server that the repository's app was built to: the one that
+        /// App.local.json of its project folder names (its own without one) when the server has
+        /// it, else the server's app of its name.
+        /// </summary>
+        private string BuiltApp(ShortcutApp app)
+        {
+            var folders = (_config.AppSubfolders ?? "").Split(';').Select(x => Path.Combine(_cmdlet.RootDir, x)).Append(_cmdlet.RootDir);
+            var project = QopsActions.GetAllProjectDirs(folders).Distinct().FirstOrDefault(x => QsFileAdapter.ReadAppJson(x, Logger, true)?.Id == app.id);
+            var id = project == null ? app.id : QsFileAdapter.ReadAppJson(project, Logger, false).Id;
+            var apps = Request(HttpMethod.Get, "app/full").ToList();
+            return (string)(apps.FirstOrDefault(x => (string)x["id"] == id) ?? apps.FirstOrDefault(x => (string)x["name"] == app.name)
+                ?? throw new Exception($"There is no app {app.name} ({app.id}) on the server"))["id"];
+        }
     }
 }

@@ -43,6 +43,7 @@ namespace QopsModule
         public void Connect(QopsConfig config, QopsCmdlet cmdlet)
         {
             _config = config;
+            _cmdlet = cmdlet;
             var handler = new HttpClientHandler { UseCookies = false };
             _client = new HttpClient(handler);
             if (config.QlikSenseAuthMode == QlikSenseAuthMode.Certificate)

@@ -6,6 +6,8 @@
 //   LOAD * INLINE [header rows];          loads the columns of the inline table;
 //   LOAD x AS f, ... AUTOGENERATE n;      loads field f with the value x (a quoted text or a
 //                                         number) when n > 0, no value when n = 0;
+//   LOAD ... FROM source;                 fails the reload (the stand-in holds no files to load
+//                                         from): the data stays as it was;
 // load data; any other statement loads nothing. A full reload starts with no fields, a partial
 // one keeps them; selections keep the values that are still there.
 
@@ -33,6 +35,7 @@ namespace QlikServer
                 var variable = Regex.Match(statement, @"^(LET|SET)\s+(\w+)\s*=(.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 var inline = Regex.Match(statement, @"^LOAD\s+\*\s+INLINE\s*\[(.*)\]$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 var generated = Regex.Match(statement, @"^LOAD\s+(.*?)\s+AUTOGENERATE\s*\(?\s*(\d+)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                var from = Regex.Match(statement, @"^LOAD\s.*?\sFROM\s+(\[[^\]]*\]|'[^']*'|\S+)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 if (variable.Success)
                 {
                     SetVariable(app, variable.Groups[2].Value, Unquote(variable.Groups[3].Value));
@@ -44,6 +47,12 @@ namespace QlikServer
                     {
                         Load(app, rows[0][column], rows.Skip(1).Where(x => column < x.Count).Select(x => x[column]));
                     }
+                }
+                else if (from.Success)
+                {
+                    app.Fields.Clear();
+                    app.Fields.AddRange(before);
+                    throw new EngineException(-128, "Cannot open file: " + Unquote(from.Groups[1].Value));
                 }
                 else if (generated.Success)
                 {

@@ -11,7 +11,7 @@ namespace QopsModule.Tests;
 /// </summary>
 public sealed class SenseRoundTripTests : IDisposable
 {
-    private static readonly Lazy<(ILocation Location, QrsHelper Qrs)> Alice = new Lazy<(ILocation, QrsHelper)>(() =>
+    internal static readonly Lazy<(ILocation Location, QrsHelper Qrs)> Alice = new Lazy<(ILocation, QrsHelper)>(() =>
     {
         var folder = Directory.CreateTempSubdirectory("qops-sense-").FullName;
         var certificate = SenseStandIn.Certificate(folder);

@@ -1,6 +1,7 @@
 // Part of the stand-in for the Qlik Sense Repository Service: apps (/qrs/app), and their copies.
 
 using System;
+using System.Linq;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -15,6 +16,14 @@ namespace QlikServer
 
         public static void Apps(IEndpointRouteBuilder qrs)
         {
+            qrs.MapGet("/app/full", (HttpContext context, QlikState state) =>
+            {
+                lock (state)
+                {
+                    return Program.Json(new JArray(Filter(state.Apps.Select(AppRecord), context)));
+                }
+            });
+
             qrs.MapGet("/app/{id}", (string id, QlikState state) =>
             {
                 lock (state)
@@ -24,7 +33,7 @@ namespace QlikServer
                 }
             });
 
-            // Takes the name and the owner (by id) of the record given.
+            // Takes the name, the owner (by id), the tags and the custom properties of the record given.
             qrs.MapPut("/app/{id}", async (string id, HttpContext context, QlikState state) =>
             {
                 var record = await Body(context);
@@ -35,6 +44,11 @@ namespace QlikServer
                     {
                         return NotFound("App");
                     }
+                    var refused = Refuse(state, "app", record, id);
+                    if (refused != null)
+                    {
+                        return refused;
+                    }
                     var ownerId = (string)record.SelectToken("owner.id");
                     if (ownerId != null)
                     {
@@ -44,6 +58,8 @@ namespace QlikServer
                             return Results.Text("Owner not found.", statusCode: 400);
                         }
                     }
+                    app.Tags = (JArray)record["tags"] ?? app.Tags;
+                    app.CustomProperties = (JArray)record["customProperties"] ?? app.CustomProperties;
                     app.Name = (string)record["name"] ?? app.Name;
                     app.ModifiedDate = DateTime.UtcNow;
                     return Program.Json(AppRecord(app));
@@ -88,8 +104,8 @@ namespace QlikServer
                 ["createdDate"] = app.CreatedDate,
                 ["modifiedDate"] = app.ModifiedDate,
                 ["lastDataDistribution"] = NoDate,
-                ["tags"] = new JArray(),
-                ["customProperties"] = new JArray()
+                ["tags"] = app.Tags.DeepClone(),
+                ["customProperties"] = app.CustomProperties.DeepClone()
             };
         }
     }
