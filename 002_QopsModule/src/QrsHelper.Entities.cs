@@ -57,7 +57,8 @@ namespace QopsModule
         public List<ExtensionResult> CreateExtensions(IEnumerable<QSExtension> extensions, string rootDir, bool skipCustomProperties, bool publish, string sortFilter = null)
         {
             var results = new List<ExtensionResult>();
-            foreach (var extension in QlikSenseBaseOutputNoId.Sort(extensions.Select(x => x.Properties), sortFilter, Logger).Select(p => extensions.First(x => x.Properties == p)))
+            var all = extensions.ToList();
+            foreach (var extension in QlikSenseBaseOutputNoId.Sort(all.Select(x => x.Properties), sortFilter, Logger).Select(p => all.First(x => x.Properties == p)))
             {
                 var name = publish ? extension.Properties.Name : extension.LocalProperties?.Name ?? extension.Properties.Name;
                 try
@@ -201,16 +202,18 @@ namespace QopsModule
         }
 
         /// <summary>
-        /// The records of path, each custom property value with its definition's name and this
-        /// host (none with skipCustomProperties).
+        /// The records of path as Entity gives them.
         /// </summary>
-        private List<T> Records<T>(string path, bool skipCustomProperties = false)
+        private List<T> Records<T>(string path, bool skipCustomProperties = false) => Request(HttpMethod.Get, path).Select(x => Entity<T>(x, skipCustomProperties)).ToList();
+
+        /// <summary>
+        /// The record, each custom property value with its definition's name and this host (none
+        /// with skipCustomProperties).
+        /// </summary>
+        private T Entity<T>(JToken record, bool skipCustomProperties = false)
         {
-            return Request(HttpMethod.Get, path).Select(x =>
-            {
-                x["customProperties"] = new JArray(skipCustomProperties ? new JObject[0] : x["customProperties"].Select(p => new JObject { ["name"] = p.SelectToken("definition.name"), ["value"] = p["value"], ["server"] = _config.GetHost() }));
-                return x.ToObject<T>();
-            }).ToList();
+            record["customProperties"] = new JArray(skipCustomProperties ? new JObject[0] : record["customProperties"].Select(p => new JObject { ["name"] = p.SelectToken("definition.name"), ["value"] = p["value"], ["server"] = _config.GetHost() }));
+            return record.ToObject<T>();
         }
 
         /// <summary>

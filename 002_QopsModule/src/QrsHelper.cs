@@ -109,7 +109,7 @@ namespace QopsModule
                 ?? throw new Exception($"There is no user {user} in the Repository Service");
         }
 
-        public QrsAppFull GetAppFullById(string appId) => Request(HttpMethod.Get, "app/" + appId).ToObject<QrsAppFull>();
+        public QrsAppFull GetAppFullById(string appId) => Entity<QrsAppFull>(Request(HttpMethod.Get, "app/" + appId));
 
         /// <summary>
         /// The owner as the module names it: name is the owner's user id.

@@ -363,4 +363,22 @@ public sealed class SenseEntitiesTests : IDisposable
 
         Assert.Equal(expected, string.Join(",", chosen.Select(x => x.Replace(" NeverStarted", ""))));
     }
+
+    [Fact]
+    public void Build_GivesTheAppTheTagsAndCustomPropertiesThatPrepareWroteForThisHost()
+    {
+        Properties();
+        var id = App(_p + " Budget", "Sales:\nLOAD * Inline [\nRegion\nA\n];");
+        var properties = new JObject { ["tags"] = new JArray(new JObject { ["id"] = Record("tag", "{p} Gold")["id"] }), ["customProperties"] = new JArray(new JObject { ["value"] = "Dev", ["definition"] = new JObject { ["id"] = Record("custompropertydefinition", "{p}Env")["id"] } }) };
+        Qrs(HttpMethod.Put, "app/" + id, properties);
+
+        Results($"$a.PrepareDocuments($false, $c.RootDir, $false, @(), $false, @('Id={id}'), $false, $false, $false, $false, '')");
+        Qrs(HttpMethod.Put, "app/" + id, new JObject { ["tags"] = new JArray(), ["customProperties"] = new JArray() });
+        var built = Results($"$a.BuildDocuments($false, $false, $c.RootDir, $false, @(), $false, $false, @('Id={id}'), $false, $null, $false, $false, $false, '', [NullString]::Value)");
+
+        Assert.Equal(new[] { " Budget Done" }, built);
+        var app = Qrs(HttpMethod.Get, "app/" + id);
+        Assert.Equal((_p + " Gold", _p + "Env=Dev"), (Names(app["tags"]), Names(app["customProperties"])));
+    }
 }
+
