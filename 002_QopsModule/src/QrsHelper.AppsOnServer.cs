@@ -10,12 +10,10 @@ using Qlik.Engine;
 namespace QopsModule
 {
     /// <summary>
-    /// Apps on the server: copy, replace, reload, QVF files, removal, sessions, task status.
+    /// Apps on the server: copy, replace, QVF files, removal, sessions (reloads: QrsHelper.Tasks.cs).
     /// </summary>
     public partial class QrsHelper
     {
-        private const string AppsOnServer = "Qlik Sense mode, apps on the server";
-
         /// <summary>
         /// Copies the app under the name given; gives the copy's id.
         /// </summary>
@@ -35,7 +33,6 @@ namespace QopsModule
         }
 
         public void RemoveApp(string appId) => Send(HttpMethod.Delete, "app/" + appId).Dispose();
-        public void ReloadApp(string appId) => throw Later(AppsOnServer);
 
         /// <summary>
         /// Uploads a QVF file as a new app named name, without its data when noData.
@@ -73,8 +70,5 @@ namespace QopsModule
         /// Ends the signed-in user's proxy sessions.
         /// </summary>
         public void CleanSessions() => Logger.LogInformation($"Sessions ended: {Request(HttpMethod.Delete, ProxyUser).Count()}");
-
-        public IEnumerable<QopsActionResult> GetTasksWithStatus(IEnumerable<QlikSenseTaskAppFilter> filters, bool wait, bool isManual) => throw Later(AppsOnServer);
-        public void PrintTaskLog(IEnumerable<string> taskIds, int lines) => throw Later(AppsOnServer);
     }
 }

@@ -30,11 +30,6 @@ namespace QopsModule
 
         public Logger Logger { get; set; }
 
-        private static Exception Later(string issue)
-        {
-            return new NotImplementedException($"Repository Service: done in the issue \"{issue}\"");
-        }
-
         /// <summary>
         /// With certificate sign-in the service is on port 4242 of SenseUrl's host, and the client
         /// certificate and SenseUser (as X-Qlik-User) sign in; otherwise it is reached through the
@@ -43,6 +38,7 @@ namespace QopsModule
         public void Connect(QopsConfig config, QopsCmdlet cmdlet)
         {
             _config = config;
+            _cmdlet = cmdlet;
             var handler = new HttpClientHandler { UseCookies = false };
             _client = new HttpClient(handler);
             if (config.QlikSenseAuthMode == QlikSenseAuthMode.Certificate)
@@ -108,7 +104,7 @@ namespace QopsModule
                 ?? throw new Exception($"There is no user {user} in the Repository Service");
         }
 
-        public QrsAppFull GetAppFullById(string appId) => Request(HttpMethod.Get, "app/" + appId).ToObject<QrsAppFull>();
+        public QrsAppFull GetAppFullById(string appId) => Entity<QrsAppFull>(Request(HttpMethod.Get, "app/" + appId));
 
         /// <summary>
         /// The owner as the module names it: name is the owner's user id.

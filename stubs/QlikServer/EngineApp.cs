@@ -59,7 +59,11 @@ namespace QlikServer
         /// </summary>
         public static JToken DoReload(EngineCall call)
         {
-            if (!ScriptRun.Reload(call.App, (bool?)call.Params["qPartial"] == true))
+            try
+            {
+                ScriptRun.Reload(call.App, (bool?)call.Params["qPartial"] == true);
+            }
+            catch (EngineException)
             {
                 return new JObject { ["qReturn"] = false };
             }
