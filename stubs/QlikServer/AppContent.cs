@@ -4,7 +4,6 @@
 // behind a virtual proxy prefix.
 
 using System.IO;
-using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -42,14 +41,10 @@ namespace QlikServer
     {
         public static void AppContent(IEndpointRouteBuilder routes)
         {
-            foreach (var path in new[] { "/appcontent/{id}/{name}", "/{proxy}/appcontent/{id}/{name}" })
+            foreach (var signedIn in Program.SignedIn(routes))
             {
-                routes.MapGet(path, (string id, string name, HttpContext context, QlikState state) =>
+                signedIn.MapGet("/appcontent/{id}/{name}", (string id, string name, QlikState state) =>
                 {
-                    if (SignIn.Caller(context) == null)
-                    {
-                        return Results.Text("Not signed in.", statusCode: 401);
-                    }
                     lock (state)
                     {
                         return state.App(id)?.Content.TryGetValue(name, out var file) == true ? Results.Bytes(file, "application/octet-stream") : Qrs.NotFound("File");

@@ -6,9 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
-using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -64,16 +62,8 @@ namespace QlikServer
         {
             var api = CloudApi(app);
 
-            // The caller: a redirect to the user's own address.
+            // The caller: a redirect whose address ends with the user's id.
             api.MapGet("/users/me", (HttpContext context) => Results.Redirect("/api/v1/users/" + SignIn.Caller(context).Id));
-            api.MapGet("/users/{id}", (string id, QlikState state) =>
-            {
-                lock (state)
-                {
-                    var user = state.Users.FirstOrDefault(x => x.Id == id);
-                    return user == null ? CloudError(404, "User not found") : Program.Json(user.ToJson());
-                }
-            });
             api.MapGet("/users", (HttpContext context, QlikState state) =>
             {
                 lock (state)
@@ -99,7 +89,7 @@ namespace QlikServer
             });
             api.MapPost("/spaces", async (HttpContext context, QlikState state) =>
             {
-                var body = await Qrs.Body(context);
+                var body = await Program.Body(context);
                 var type = (string)body["type"];
                 if (string.IsNullOrWhiteSpace((string)body["name"]) || !new[] { "shared", "managed", "data" }.Contains(type))
                 {
@@ -134,9 +124,11 @@ namespace QlikServer
                 }
             });
 
+            // A reload runs the app's script by the stand-in's rule (QlikApp.Reload) and answers
+            // how it ended: SUCCEEDED or FAILED.
             api.MapPost("/reloads", async (HttpContext context, QlikState state) =>
             {
-                var body = await Qrs.Body(context);
+                var body = await Program.Body(context);
                 lock (state)
                 {
                     var app = state.App((string)body["appId"]);
@@ -144,9 +136,17 @@ namespace QlikServer
                     {
                         return CloudError(404, "App not found");
                     }
-                    var start = DateTime.UtcNow;
-                    app.MarkReloaded();
-                    return Program.Json(new JObject { ["id"] = Guid.NewGuid().ToString(), ["appId"] = app.Id, ["partial"] = (bool?)body["partial"] ?? false, ["status"] = "SUCCEEDED", ["creationTime"] = start, ["endTime"] = app.LastReloadTime }, 201);
+                    var reload = new JObject { ["id"] = Guid.NewGuid().ToString(), ["appId"] = app.Id, ["partial"] = (bool?)body["partial"] ?? false, ["status"] = "SUCCEEDED", ["creationTime"] = DateTime.UtcNow };
+                    try
+                    {
+                        app.Reload((bool)reload["partial"]);
+                    }
+                    catch (EngineException)
+                    {
+                        reload["status"] = "FAILED";
+                    }
+                    reload["endTime"] = DateTime.UtcNow;
+                    return Program.Json(reload, 201);
                 }
             });
 
@@ -167,7 +167,7 @@ namespace QlikServer
             });
             api.MapPost("/data-connections", async (HttpContext context, QlikState state) =>
             {
-                var connection = await Qrs.Body(context);
+                var connection = await Program.Body(context);
                 if (string.IsNullOrWhiteSpace((string)connection.GetValue("name", StringComparison.OrdinalIgnoreCase)))
                 {
                     return CloudError(400, "A data connection needs a name");
@@ -202,36 +202,35 @@ namespace QlikServer
                     return extension == null ? CloudError(404, "Extension not found") : Results.Bytes(extension.File, "application/zip");
                 }
             });
-            // An extension comes as a zip file; it is named after the .qext file in it.
+            // An extension comes as a zip file (Extension.FromZip); it is named after its .qext file.
             api.MapPost("/extensions", async (HttpContext context, QlikState state) =>
             {
                 var file = new MemoryStream();
                 await context.Request.Body.CopyToAsync(file);
-                JObject record;
+                Extension extension;
+                JObject properties;
                 try
                 {
-                    using var zip = new ZipArchive(new MemoryStream(file.ToArray()), ZipArchiveMode.Read);
-                    var qext = zip.Entries.First(x => x.Name.EndsWith(".qext", StringComparison.OrdinalIgnoreCase));
-                    var properties = JObject.Parse(new StreamReader(qext.Open()).ReadToEnd());
-                    record = new JObject { ["name"] = Path.GetFileNameWithoutExtension(qext.Name), ["qextFilename"] = Path.GetFileNameWithoutExtension(qext.Name) };
-                    foreach (var key in new[] { "type", "version", "author", "description" })
-                    {
-                        record[key] = (string)properties[key];
-                    }
+                    extension = Extension.FromZip(file.ToArray(), out var qext);
+                    properties = JObject.Parse(qext);
                 }
-                catch (Exception e) when (e is InvalidDataException || e is InvalidOperationException || e is Newtonsoft.Json.JsonException)
+                catch (Exception e) when (e is InvalidDataException || e is Newtonsoft.Json.JsonException)
                 {
                     return CloudError(400, "An extension is a zip file with a .qext file");
                 }
+                var record = new JObject { ["id"] = extension.Id, ["name"] = extension.Name, ["qextFilename"] = extension.Name };
+                foreach (var key in new[] { "type", "version", "author", "description" })
+                {
+                    record[key] = (string)properties[key];
+                }
+                record["createdAt"] = record["updatedAt"] = DateTime.UtcNow;
                 lock (state)
                 {
-                    if (state.CloudExtensions.Any(x => x.Name == (string)record["name"]))
+                    if (state.CloudExtensions.Any(x => x.Name == extension.Name))
                     {
                         return CloudError(409, "An extension of that name exists");
                     }
-                    var extension = new CloudExtension { Record = record, File = file.ToArray() };
-                    record["id"] = extension.Id;
-                    record["createdAt"] = record["updatedAt"] = DateTime.UtcNow;
+                    extension.Record = record;
                     state.CloudExtensions.Add(extension);
                     return Program.Json(record, 201);
                 }

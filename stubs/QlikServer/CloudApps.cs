@@ -47,8 +47,8 @@ namespace QlikServer
         /// </summary>
         private static QlikApp CloudCopy(QlikState state, QlikApp source, string name, QlikUser owner, string spaceId)
         {
-            var app = new QlikApp { Name = name ?? source.Name, Owner = owner, SpaceId = spaceId };
-            state.CopyApp(source, app);
+            var app = source.Copy(name ?? source.Name, owner);
+            app.SpaceId = spaceId;
             state.Apps.Add(app);
             return app;
         }
@@ -75,7 +75,7 @@ namespace QlikServer
             // A new app of the caller's, in the space given or the personal one, with a main script section.
             apps.MapPost("", async (HttpContext context, QlikState state) =>
             {
-                var attributes = (await Qrs.Body(context))["attributes"];
+                var attributes = (await Program.Body(context))["attributes"];
                 var name = (string)attributes?["name"];
                 if (string.IsNullOrWhiteSpace(name))
                 {
@@ -91,7 +91,7 @@ namespace QlikServer
             });
             apps.MapPost("/{id}/copy", async (string id, HttpContext context, QlikState state) =>
             {
-                var attributes = context.Request.ContentLength > 0 ? (await Qrs.Body(context))["attributes"] : null;
+                var attributes = context.Request.ContentLength > 0 ? (await Program.Body(context))["attributes"] : null;
                 lock (state)
                 {
                     var source = state.App(id);
@@ -100,7 +100,7 @@ namespace QlikServer
             });
             apps.MapPut("/{id}/space", async (string id, HttpContext context, QlikState state) =>
             {
-                var spaceId = (string)(await Qrs.Body(context))["spaceId"];
+                var spaceId = (string)(await Program.Body(context))["spaceId"];
                 lock (state)
                 {
                     var found = state.App(id);
@@ -119,7 +119,7 @@ namespace QlikServer
             });
             apps.MapPut("/{id}/owner", async (string id, HttpContext context, QlikState state) =>
             {
-                var ownerId = (string)(await Qrs.Body(context))["ownerId"];
+                var ownerId = (string)(await Program.Body(context))["ownerId"];
                 lock (state)
                 {
                     var found = state.App(id);
@@ -135,7 +135,7 @@ namespace QlikServer
             // Publishes a copy of the app to a managed space: a new app there.
             apps.MapPost("/{id}/publish", async (string id, HttpContext context, QlikState state) =>
             {
-                var body = await Qrs.Body(context);
+                var body = await Program.Body(context);
                 lock (state)
                 {
                     var source = state.App(id);
@@ -153,7 +153,7 @@ namespace QlikServer
             // Publishes the app over a published app, targetId: it gets the app's content.
             apps.MapPut("/{id}/publish", async (string id, HttpContext context, QlikState state) =>
             {
-                var body = await Qrs.Body(context);
+                var body = await Program.Body(context);
                 lock (state)
                 {
                     var source = state.App(id);
@@ -167,7 +167,7 @@ namespace QlikServer
                         return CloudError(400, "The published app comes from another app");
                     }
                     target.Name = (string)body.SelectToken("attributes.name") ?? target.Name;
-                    state.CopyApp(source, target);
+                    target.Replace(source);
                     target.PublishTime = DateTime.UtcNow;
                     return CloudAppAnswer(target);
                 }

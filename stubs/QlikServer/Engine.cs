@@ -4,7 +4,6 @@
 // /engine under the location's address, also behind a virtual proxy prefix: /{proxy}/engine.
 
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -24,9 +23,9 @@ namespace QlikServer
         public string ObjectId { get; set; }
         public JObject Params { get; set; }
         /// <summary>
-        /// A call signed in with the cloud's API key: Qlik Cloud's engine.
+        /// A call of the API key's user (SignIn.ApiKey): Qlik Cloud's engine.
         /// </summary>
-        public bool Cloud { get; set; }
+        public bool Cloud => User.UserDirectory == SignIn.Cloud;
 
         /// <summary>
         /// The app the call names; an engine error when there is none.
@@ -53,22 +52,20 @@ namespace QlikServer
     /// </summary>
     public static partial class Engine
     {
-        internal static async Task<IResult> Handle(HttpContext context)
+        /// <summary>
+        /// Runs the call of a signed-in caller; any error of the method is answered as an engine
+        /// error.
+        /// </summary>
+        internal static async Task<IResult> Handle(HttpContext context, QlikState state)
         {
-            var user = SignIn.Caller(context);
-            if (user == null)
-            {
-                return Results.Text("Not signed in.", statusCode: 401);
-            }
-            var body = JObject.Parse(await new StreamReader(context.Request.Body).ReadToEndAsync());
+            var body = await Program.Body(context);
             var call = new EngineCall
             {
-                State = (QlikState)context.RequestServices.GetService(typeof(QlikState)),
-                User = user,
+                State = state,
+                User = SignIn.Caller(context),
                 AppId = (string)body["appId"],
                 ObjectId = (string)body["objectId"],
-                Params = body["params"] as JObject ?? new JObject(),
-                Cloud = SignIn.ApiKey(context, (QlikState)context.RequestServices.GetService(typeof(QlikState))) != null
+                Params = body["params"] as JObject ?? new JObject()
             };
             var name = (string)body["method"] ?? "";
             var method = typeof(Engine).GetMethod(name, BindingFlags.Public | BindingFlags.Static, new[] { typeof(EngineCall) });
@@ -79,21 +76,21 @@ namespace QlikServer
                     throw new EngineException(-32601, $"Method not found: {name}");
                 }
                 var run = method.CreateDelegate<Func<EngineCall, JToken>>();
-                lock (call.State)
+                lock (state)
                 {
                     return Program.Json(new JObject { ["result"] = run(call) });
                 }
             }
-            catch (EngineException e)
+            catch (Exception e)
             {
-                return Program.Json(new JObject { ["error"] = new JObject { ["code"] = e.Code, ["message"] = e.Message } });
+                return Program.Json(new JObject { ["error"] = new JObject { ["code"] = (e as EngineException)?.Code ?? -32603, ["message"] = e.Message } });
             }
         }
 
         /// <summary>
         /// An app as the engine's doc list gives it.
         /// </summary>
-        public static JObject DocListEntry(QlikApp app)
+        internal static JObject DocListEntry(QlikApp app)
         {
             var meta = new JObject
             {
@@ -140,7 +137,7 @@ namespace QlikServer
             {
                 throw new EngineException(1006, "Application could not be created: no name");
             }
-            var app = new QlikApp { Name = name, Owner = call.User, Script = "///$tab " + ((string)call.Params["qLocalizedScriptTabName"] ?? "Main") + "\r\n" };
+            var app = new QlikApp { Name = name, Owner = call.User, Script = "///$tab Main\r\n" };
             app.Properties["qTitle"] = name;
             call.State.Apps.Add(app);
             return new JObject { ["qSuccess"] = true, ["qAppId"] = app.Id };

@@ -16,7 +16,7 @@ namespace QlikServer
 {
     public static partial class Engine
     {
-        public const string AppContent = "AppContent";
+        private const string AppContent = "AppContent";
 
         /// <summary>
         /// The fields the caller sees: none in a session opened without data.
@@ -53,21 +53,20 @@ namespace QlikServer
         }
 
         /// <summary>
-        /// Runs the script (see ScriptRun), qPartial keeping the data already loaded; sets the
-        /// reload time, and the caller's session sees the data from now on. A failed reload
-        /// answers false and changes neither.
+        /// Reloads the app (QlikApp.Reload), qPartial keeping the data already loaded; the
+        /// caller's session sees the data from now on. A failed reload answers false and changes
+        /// neither.
         /// </summary>
         public static JToken DoReload(EngineCall call)
         {
             try
             {
-                ScriptRun.Reload(call.App, (bool?)call.Params["qPartial"] == true);
+                call.App.Reload((bool?)call.Params["qPartial"] == true);
             }
             catch (EngineException)
             {
                 return new JObject { ["qReturn"] = false };
             }
-            call.App.LastReloadTime = DateTime.UtcNow;
             call.State.NoDataSessions.Remove(call.User.Id + " " + call.App.Id);
             return new JObject { ["qReturn"] = true };
         }

@@ -6,7 +6,6 @@
 // qBookmark (the selections and soft patches it keeps).
 
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -14,8 +13,8 @@ namespace QlikServer
 {
     public static partial class Engine
     {
-        // Variables that set how numbers and dates read: a variable list shows them with
-        // qShowReserved only.
+        // Variables that set how numbers and dates read: a variable list leaves out those that a
+        // script made.
         private static readonly string[] Reserved = { "ThousandSep", "DecimalSep", "MoneyThousandSep", "MoneyDecimalSep", "MoneyFormat", "TimeFormat", "DateFormat", "TimestampFormat", "MonthNames", "DayNames" };
 
         /// <summary>
@@ -154,7 +153,8 @@ namespace QlikServer
         }
 
         /// <summary>
-        /// A session object of the caller's; one with the same id replaces it.
+        /// A session object of the app's (not among its objects, not saved); one with the same
+        /// id replaces it.
         /// </summary>
         public static JToken CreateSessionObject(EngineCall call)
         {
@@ -164,18 +164,6 @@ namespace QlikServer
         }
 
         public static JToken GetProperties(EngineCall call) => new JObject { ["qProp"] = Target(call).Properties.DeepClone() };
-
-        /// <summary>
-        /// Replaces the properties; the object keeps its id.
-        /// </summary>
-        public static JToken SetProperties(EngineCall call)
-        {
-            var item = Target(call);
-            var properties = Prop(call);
-            properties["qInfo"] = Info(item);
-            item.Properties = properties;
-            return new JObject();
-        }
 
         public static JToken GetLayout(EngineCall call)
         {
@@ -187,8 +175,7 @@ namespace QlikServer
             {
                 def.Remove();
                 var type = (string)def.Value["qType"];
-                var showReserved = (bool?)def.Value["qShowReserved"] == true;
-                var items = call.App.Objects.Where(x => x.Type == type && x.ParentId == null && (showReserved || !x.ScriptCreated || !Reserved.Contains((string)x.Properties["qName"])));
+                var items = call.App.Objects.Where(x => x.Type == type && x.ParentId == null && !(x.ScriptCreated && Reserved.Contains((string)x.Properties["qName"])));
                 layout[def.Name.Substring(0, def.Name.Length - "Def".Length)] = new JObject { ["qItems"] = new JArray(items.Select(ListItem)) };
             }
             if (layout.Remove("qSelectionObjectDef"))
@@ -241,7 +228,8 @@ namespace QlikServer
         /// <summary>
         /// Applies JSON patches (qOp add, replace or remove; qPath a path of property names and
         /// array indices; qValue the value as JSON text) to the properties, or with qSoftPatch
-        /// keeps them as the object's soft patches, which a bookmark made with them keeps.
+        /// keeps them as the object's soft patches, which a bookmark made with them keeps. A path
+        /// whose parent the properties don't hold is not found.
         /// </summary>
         public static JToken ApplyPatches(EngineCall call)
         {
@@ -256,23 +244,38 @@ namespace QlikServer
                 }
                 var names = path.Trim('/').Split('/');
                 JToken parent = item.Properties;
-                foreach (var name in names.Take(names.Length - 1))
+                foreach (var name in names.SkipLast(1))
                 {
-                    parent = parent is JArray array ? array[int.Parse(name)] : parent[name];
+                    parent = parent is JArray array ? array.ElementAtOrDefault(int.TryParse(name, out var i) ? i : -1) : (parent as JObject)?[name];
                 }
                 var last = names.Last();
                 var value = (string)patch["qOp"] == "remove" ? null : JToken.Parse((string)patch["qValue"] ?? "null");
                 if (parent is JArray list)
                 {
                     var index = last == "-" ? list.Count : int.Parse(last);
-                    if (value == null) list.RemoveAt(index);
-                    else if ((string)patch["qOp"] == "add") list.Insert(index, value);
-                    else list[index] = value;
+                    if (value == null)
+                    {
+                        list.RemoveAt(index);
+                    }
+                    else if ((string)patch["qOp"] == "add")
+                    {
+                        list.Insert(index, value);
+                    }
+                    else
+                    {
+                        list[index] = value;
+                    }
                 }
                 else if (parent is JObject parentObject)
                 {
-                    if (value == null) parentObject.Remove(last);
-                    else parentObject[last] = value;
+                    if (value == null)
+                    {
+                        parentObject.Remove(last);
+                    }
+                    else
+                    {
+                        parentObject[last] = value;
+                    }
                 }
                 else
                 {

@@ -1,12 +1,16 @@
-// Stand-in for Qlik Sense Enterprise, the server that the module's Qlik Sense mode talks to: one
-// process with the engine (Engine.cs) and the Repository Service (Qrs/), state in memory
-// (QlikState.cs). Sign-in is in SignIn.cs. Start it with
+// Stand-in for the servers that the module's Qlik Sense and QlikSaaS modes talk to, in one process:
+// Qlik Sense Enterprise with the engine (Engine.cs), the Repository Service (Qrs/) and its proxies
+// (Proxy.cs: virtual proxies and the QOps proxy), and Qlik Cloud (Cloud.cs, CloudApps.cs) over the
+// same apps; state in memory (QlikState.cs). Sign-in is in SignIn.cs (certificate), SignIn.Proxy.cs
+// (JWT, QOps proxy) and SignIn.ApiKey.cs (Qlik Cloud's API key). Start it with
 //   dotnet run --project stubs/QlikServer -- --urls "http://127.0.0.1:4747;http://127.0.0.1:4242"
 // (4747 the engine's port, 4242 the Repository Service's; both ports answer every route).
 
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -49,23 +53,40 @@ namespace QlikServer
 
             var app = builder.Build();
             app.UseCertificateForwarding();
-            Delegate engine = Engine.Handle;
-            app.MapPost("/engine", engine);
-            app.MapPost("/{proxy}/engine", engine);
+            foreach (var signedIn in SignedIn(app))
+            {
+                signedIn.MapPost("/engine", Engine.Handle);
+            }
             foreach (var area in Areas(typeof(Routes)))
             {
                 area(app);
             }
-            // The Repository Service directly, and through a virtual proxy.
-            foreach (var prefix in new[] { "/qrs", "/{proxy}/qrs" })
+            foreach (var qrs in SignedIn(app, "/qrs"))
             {
-                var qrs = app.MapGroup(prefix).AddEndpointFilter(Qrs.Check);
+                qrs.AddEndpointFilter(Qrs.Check);
                 foreach (var area in Areas(typeof(Qrs)))
                 {
                     area(qrs);
                 }
             }
             return app;
+        }
+
+        /// <summary>
+        /// The route groups under prefix, directly and behind a virtual proxy prefix
+        /// (/{proxy}prefix), that refuse callers not signed in.
+        /// </summary>
+        internal static RouteGroupBuilder[] SignedIn(IEndpointRouteBuilder app, string prefix = "")
+        {
+            return new[] { prefix, "/{proxy}" + prefix }.Select(x => app.MapGroup(x).AddEndpointFilter(CheckSignedIn)).ToArray();
+        }
+
+        /// <summary>
+        /// An endpoint filter that refuses callers not signed in.
+        /// </summary>
+        internal static async ValueTask<object> CheckSignedIn(EndpointFilterInvocationContext invocation, EndpointFilterDelegate next)
+        {
+            return SignIn.Caller(invocation.HttpContext) == null ? Results.Text("Not signed in.", statusCode: 401) : await next(invocation);
         }
 
         /// <summary>
@@ -86,6 +107,14 @@ namespace QlikServer
         internal static IResult Json(JToken token, int statusCode = 200)
         {
             return Results.Text(token.ToString(Formatting.None), "application/json", statusCode: statusCode);
+        }
+
+        /// <summary>
+        /// The request's JSON body.
+        /// </summary>
+        internal static async Task<JObject> Body(HttpContext context)
+        {
+            return JObject.Parse(await new StreamReader(context.Request.Body).ReadToEndAsync());
         }
     }
 

@@ -1,11 +1,16 @@
 // Part of the stand-in for Qlik Sense Enterprise: the proxy's user route, and the QOps proxy that
-// stands in front of it with sign-in through Azure AD. Azure AD is not rebuilt: the stand-in plays
-// its OAuth 2.0 endpoints plainly (authorization code flow; /oauth2/authorize signs in the user the
-// setting ProxyUser names, "DIRECTORY\user", without a page) and issues and checks its own codes,
-// access tokens (one hour) and refresh tokens (each used once). The licence lease always refuses.
+// stands in front of it with sign-in through Azure AD. The user route (/qps/user, also behind a
+// virtual proxy prefix) tells the signed-in user (GET), or ends (DELETE) every virtual proxy session
+// of the user (their session cookies are no longer taken) and the user's engine sessions (apps
+// opened without data), answering the ended proxy sessions. Azure AD is not rebuilt: the stand-in
+// plays its OAuth 2.0 endpoints plainly (authorization code flow; /oauth2/authorize signs in the
+// user the setting ProxyUser names, "DIRECTORY\user", without a page) and issues and checks its own
+// codes, access tokens (one hour) and refresh tokens (each used once). The licence lease always
+// refuses.
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -28,7 +33,7 @@ namespace QlikServer
         /// </summary>
         public Dictionary<string, (string Kind, QlikUser User, DateTime Expires)> Tokens { get; } = new Dictionary<string, (string, QlikUser, DateTime)>();
 
-        public string Issue(string kind, QlikUser user, TimeSpan lifetime)
+        internal string Issue(string kind, QlikUser user, TimeSpan lifetime)
         {
             var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
             lock (this)
@@ -42,7 +47,7 @@ namespace QlikServer
         /// The user of a token of this kind that has not expired, else null; a code or refresh
         /// token is good for one use.
         /// </summary>
-        public QlikUser Redeem(string kind, string token)
+        internal QlikUser Redeem(string kind, string token)
         {
             lock (this)
             {
@@ -63,19 +68,34 @@ namespace QlikServer
     {
         public static void Proxy(IEndpointRouteBuilder app)
         {
-            // The signed-in user, as the proxy tells it, also behind a virtual proxy prefix.
-            Delegate user = (HttpContext context) => SignIn.Caller(context) is QlikUser caller
-                ? Program.Json(new JObject { ["userDirectory"] = caller.UserDirectory, ["userId"] = caller.UserId })
-                : Results.Text("Not signed in.", statusCode: 401);
-            app.MapGet("/qps/user", user);
-            app.MapGet("/{proxy}/qps/user", user);
+            foreach (var user in Program.SignedIn(app, "/qps/user"))
+            {
+                user.MapGet("", (HttpContext context) =>
+                {
+                    var caller = SignIn.Caller(context);
+                    return Program.Json(new JObject { ["userDirectory"] = caller.UserDirectory, ["userId"] = caller.UserId });
+                });
+                user.MapDelete("", (HttpContext context, QlikState state) =>
+                {
+                    var caller = SignIn.Caller(context);
+                    lock (state)
+                    {
+                        var ended = state.Sessions.Where(x => x.Value == caller).Select(x => x.Key).ToArray();
+                        foreach (var session in ended)
+                        {
+                            state.Sessions.Remove(session);
+                        }
+                        state.NoDataSessions.RemoveWhere(x => x.StartsWith(caller.Id + " "));
+                        return Program.Json(new JArray(ended.Select(x => new JObject { ["sessionId"] = x, ["userDirectory"] = caller.UserDirectory, ["userId"] = caller.UserId })));
+                    }
+                });
+            }
 
             app.MapGet("/api/proxy-administration/login-link", (HttpContext context) =>
                 Program.Json(new JObject { ["success"] = true, ["message"] = $"{context.Request.Scheme}://{context.Request.Host}/oauth2/authorize?client_id=qops" }));
 
-            app.MapPost("/api/proxy-administration/lease-licence", (HttpContext context) => SignIn.Caller(context) == null
-                ? Results.Text("Not signed in.", statusCode: 401)
-                : Program.Json(new JObject { ["success"] = false, ["message"] = "No licence to lease: the licence server refused the request." }));
+            app.MapPost("/api/proxy-administration/lease-licence", () => Program.Json(new JObject { ["success"] = false, ["message"] = "No licence to lease: the licence server refused the request." }))
+                .AddEndpointFilter(Program.CheckSignedIn);
 
             app.MapGet("/oauth2/authorize", (HttpContext context, QlikState state, IConfiguration configuration) =>
             {

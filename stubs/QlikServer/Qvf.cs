@@ -68,7 +68,7 @@ namespace QlikServer
             {
                 throw new FormatException("Not a QVF file of this server.");
             }
-            var app = new QlikApp { Name = name, Owner = owner, Properties = (JObject)file["properties"], Script = (string)file["script"] };
+            var app = new QlikApp { Name = name, Owner = owner, Properties = (JObject)file["properties"], Script = (string)file["script"] ?? "" };
             app.Properties["qTitle"] = name;
             app.Objects.AddRange(file["objects"].ToObject<List<QlikObject>>());
             foreach (var item in file["content"].ToObject<Dictionary<string, byte[]>>())
@@ -114,14 +114,10 @@ namespace QlikServer
     {
         public static void Qvf(IEndpointRouteBuilder routes)
         {
-            foreach (var path in new[] { "/tempcontent/{token}/{file}", "/{proxy}/tempcontent/{token}/{file}" })
+            foreach (var signedIn in Program.SignedIn(routes))
             {
-                routes.MapGet(path, (string token, HttpContext context, QlikState state) =>
+                signedIn.MapGet("/tempcontent/{token}/{file}", (string token, QlikState state) =>
                 {
-                    if (SignIn.Caller(context) == null)
-                    {
-                        return Results.Text("Not signed in.", statusCode: 401);
-                    }
                     lock (state)
                     {
                         return state.Exports.Remove(token, out var file) ? Results.Bytes(file, "application/vnd.qlik.sense.app") : Qrs.NotFound("Export");

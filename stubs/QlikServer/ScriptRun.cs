@@ -11,7 +11,9 @@
 // load data; any other statement loads nothing. A full reload starts with no fields, a partial
 // one keeps them; selections keep the values that are still there.
 
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -19,12 +21,26 @@ using Newtonsoft.Json.Linq;
 
 namespace QlikServer
 {
-    public static class ScriptRun
+    public partial class QlikApp
+    {
+        /// <summary>
+        /// Reloads the app by the stand-in's rule, partial keeping the data already loaded, and
+        /// marks it reloaded now; a failed reload throws the engine's error and leaves the data
+        /// and the reload time as they were.
+        /// </summary>
+        public void Reload(bool partial)
+        {
+            ScriptRun.Run(this, partial);
+            LastReloadTime = ModifiedDate = DateTime.UtcNow;
+        }
+    }
+
+    internal static class ScriptRun
     {
         /// <summary>
         /// Runs the app's script; a failed run throws the engine's error.
         /// </summary>
-        public static void Reload(QlikApp app, bool partial)
+        public static void Run(QlikApp app, bool partial)
         {
             var before = app.Fields.ToList();
             app.Fields.Clear();
@@ -67,7 +83,7 @@ namespace QlikServer
                             continue;
                         }
                         var value = field.Groups[1].Value.Trim();
-                        var literal = value.StartsWith("'") || double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _);
+                        var literal = value.StartsWith("'") || double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out _);
                         Load(app, Unquote(field.Groups[2].Value), generated.Groups[2].Value != "0" && literal ? new[] { Unquote(value) } : new string[0]);
                     }
                 }
@@ -100,7 +116,7 @@ namespace QlikServer
             var variable = Engine.Variable(app, name);
             if (variable == null)
             {
-                variable = new QlikObject { Kind = "variable", ScriptCreated = true, Properties = new JObject { ["qInfo"] = new JObject { ["qId"] = System.Guid.NewGuid().ToString("N").Substring(0, 8), ["qType"] = "variable" }, ["qName"] = name } };
+                variable = new QlikObject { Kind = "variable", ScriptCreated = true, Properties = new JObject { ["qInfo"] = new JObject { ["qId"] = Guid.NewGuid().ToString("N").Substring(0, 8), ["qType"] = "variable" }, ["qName"] = name } };
                 app.Objects.Add(variable);
             }
             variable.Properties["qDefinition"] = definition;

@@ -10,6 +10,11 @@ namespace QlikServer
     public static partial class SignIn
     {
         /// <summary>
+        /// The user directory of the key's user: the cloud's callers.
+        /// </summary>
+        internal const string Cloud = "CLOUD";
+
+        /// <summary>
         /// The header `Authorization: Bearer <key>` with the key the stand-in was started with signs
         /// in as the key's user, CLOUD\developer.
         /// </summary>
@@ -17,7 +22,7 @@ namespace QlikServer
         {
             var key = context.RequestServices.GetRequiredService<IConfiguration>()["ApiKey"];
             return !string.IsNullOrEmpty(key) && context.Request.Headers.Authorization.ToString() == "Bearer " + key
-                ? state.User("CLOUD", "developer")
+                ? state.User(Cloud, "developer")
                 : null;
         }
     }

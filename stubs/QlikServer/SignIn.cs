@@ -24,7 +24,7 @@ namespace QlikServer
         /// <summary>
         /// The user the request signs in as, or null.
         /// </summary>
-        public static QlikUser Caller(HttpContext context)
+        internal static QlikUser Caller(HttpContext context)
         {
             if (!context.Items.TryGetValue(typeof(QlikUser), out var user))
             {

@@ -6,6 +6,7 @@
 //                                                                   the contents listing: name, sha
 //                                                                   (Git blob SHA-1) and type
 // The organisation and repository in the path are not checked: the folder is the one repository.
+
 using System;
 using System.IO;
 using System.Linq;

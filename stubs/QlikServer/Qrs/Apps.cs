@@ -36,7 +36,7 @@ namespace QlikServer
             // Takes the name, the owner (by id), the tags and the custom properties of the record given.
             qrs.MapPut("/app/{id}", async (string id, HttpContext context, QlikState state) =>
             {
-                var record = await Body(context);
+                var record = await Program.Body(context);
                 lock (state)
                 {
                     var app = state.App(id);
@@ -49,15 +49,12 @@ namespace QlikServer
                     {
                         return refused;
                     }
-                    var ownerId = (string)record.SelectToken("owner.id");
-                    if (ownerId != null)
+                    var owner = state.Users.Find(x => x.Id == (string)record.SelectToken("owner.id"));
+                    if (owner == null && record.SelectToken("owner.id") != null)
                     {
-                        app.Owner = state.Users.Find(x => x.Id == ownerId);
-                        if (app.Owner == null)
-                        {
-                            return Results.Text("Owner not found.", statusCode: 400);
-                        }
+                        return Results.Text("Owner not found.", statusCode: 400);
                     }
+                    app.Owner = owner ?? app.Owner;
                     app.Tags = (JArray)record["tags"] ?? app.Tags;
                     app.CustomProperties = (JArray)record["customProperties"] ?? app.CustomProperties;
                     app.Name = (string)record["name"] ?? app.Name;
@@ -86,7 +83,7 @@ namespace QlikServer
         /// <summary>
         /// An app's full record.
         /// </summary>
-        public static JObject AppRecord(QlikApp app)
+        internal static JObject AppRecord(QlikApp app)
         {
             return new JObject
             {

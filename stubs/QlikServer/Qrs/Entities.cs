@@ -1,7 +1,7 @@
 // Part of the stand-in for the Qlik Sense Repository Service: its entities /qrs/tag,
 // /qrs/custompropertydefinition, /qrs/dataconnection, /qrs/reloadtask and /qrs/extension (list,
-// full list, one by id, create, update, delete), and the tags and custom property values of these
-// and of apps. Names are unique per kind. A record refers to tags as [{id}] and to custom property
+// full list, create, update, delete), and the tags and custom property values of these and of
+// apps. Names are unique per kind. A record refers to tags as [{id}] and to custom property
 // values as [{value, definition: {id}}]: the tags must exist, the definition must exist, name the
 // record's object type and, when it has choice values, hold the value. A reload task refers to its
 // app as {id}: the app must exist, and the task gives it with its name and stream.
@@ -58,17 +58,9 @@ namespace QlikServer
                 };
                 qrs.MapGet("/" + kind, list);
                 qrs.MapGet($"/{kind}/full", list);
-                qrs.MapGet($"/{kind}/{{id}}", (string id, QlikState state) =>
-                {
-                    lock (state)
-                    {
-                        var record = state.Records(kind).FirstOrDefault(x => (string)x["id"] == id);
-                        return record == null ? NotFound(ObjectTypes[kind]) : Program.Json(Give(state, record));
-                    }
-                });
                 qrs.MapPut($"/{kind}/{{id}}", async (string id, HttpContext context, QlikState state) =>
                 {
-                    var body = await Body(context);
+                    var body = await Program.Body(context);
                     lock (state)
                     {
                         var record = state.Records(kind).FirstOrDefault(x => (string)x["id"] == id);
@@ -100,7 +92,7 @@ namespace QlikServer
                 }
                 qrs.MapPost("/" + kind, async (HttpContext context, QlikState state) =>
                 {
-                    var body = await Body(context);
+                    var body = await Program.Body(context);
                     lock (state)
                     {
                         var refused = Refuse(state, kind, body, null);
@@ -127,7 +119,7 @@ namespace QlikServer
         /// <summary>
         /// A new record of the body, with an id and the references it may leave out.
         /// </summary>
-        public static JObject New(JObject body)
+        internal static JObject New(JObject body)
         {
             return Take(new JObject { ["id"] = Guid.NewGuid().ToString(), ["tags"] = new JArray(), ["customProperties"] = new JArray(), ["privileges"] = null, ["createdDate"] = DateTime.UtcNow }, body);
         }
@@ -149,7 +141,7 @@ namespace QlikServer
         /// A run's result: its status (the task run states, 0 never started ... 7 finished, 8
         /// failed) and times.
         /// </summary>
-        public static JObject Execution(int status, DateTime start)
+        internal static JObject Execution(int status, DateTime start)
         {
             return new JObject
             {
@@ -163,7 +155,7 @@ namespace QlikServer
         /// to what can't be referred to; else puts the tags' names and the definitions' names into
         /// its references and gives null.
         /// </summary>
-        public static IResult Refuse(QlikState state, string kind, JObject body, string id)
+        internal static IResult Refuse(QlikState state, string kind, JObject body, string id)
         {
             var name = (string)body["name"];
             if (name != null && kind != "app" && state.Records(kind).Any(x => (string)x["id"] != id && string.Equals((string)x["name"], name, StringComparison.OrdinalIgnoreCase)))

@@ -2,7 +2,8 @@
 // list, update and removal are those of the entities, Entities.cs). An extension comes as a zip
 // file (POST /qrs/extension/upload) with its files at the zip's root or under one top folder; it
 // is named after its .qext file, and its files are served to signed-in callers at
-// /extensions/{name}/{path}, also behind a virtual proxy prefix.
+// /extensions/{name}/{path}, also behind a virtual proxy prefix. Qlik Cloud's extensions
+// (Cloud.cs) come as the same zip files, and are held apart.
 
 using System;
 using System.Collections.Generic;
@@ -22,7 +23,36 @@ namespace QlikServer
         /// Each extension as its record (name, tags, customProperties, references to its files) and
         /// its zip file.
         /// </summary>
-        public List<CloudExtension> Extensions { get; } = new List<CloudExtension>();
+        public List<Extension> Extensions { get; } = new List<Extension>();
+    }
+
+    /// <summary>
+    /// An extension: the zip file it was uploaded as, and its record.
+    /// </summary>
+    public class Extension
+    {
+        public string Id { get; } = Guid.NewGuid().ToString();
+        public JObject Record { get; set; }
+        public byte[] File { get; set; }
+        public string Name => (string)Record["name"];
+
+        /// <summary>
+        /// The extension that a zip file holds, named after its .qext file at the zip's root or in
+        /// one top folder (qext: its text); its record gives the name and refers to its files as
+        /// they are served. Another file throws an InvalidDataException.
+        /// </summary>
+        internal static Extension FromZip(byte[] file, out string qext)
+        {
+            using var zip = new ZipArchive(new MemoryStream(file), ZipArchiveMode.Read);
+            var entry = zip.Entries.FirstOrDefault(x => x.Name.EndsWith(".qext", StringComparison.OrdinalIgnoreCase) && x.FullName.Count(c => c == '/') <= 1)
+                ?? throw new InvalidDataException("An extension is a zip file with a .qext file at its root or in one top folder.");
+            var name = Path.GetFileNameWithoutExtension(entry.Name);
+            var folder = entry.FullName.Substring(0, entry.FullName.Length - entry.Name.Length);
+            qext = new StreamReader(entry.Open()).ReadToEnd();
+            var references = zip.Entries.Where(x => x.Name != "" && x.FullName.StartsWith(folder))
+                .Select(x => new JObject { ["externalPath"] = $"/extensions/{name}/{x.FullName.Substring(folder.Length)}", ["logicalPath"] = x.FullName, ["dataLocation"] = "" });
+            return new Extension { File = file, Record = new JObject { ["name"] = name, ["references"] = new JArray(references) } };
+        }
     }
 
     public static partial class Qrs
@@ -33,32 +63,24 @@ namespace QlikServer
             {
                 var file = new MemoryStream();
                 await context.Request.Body.CopyToAsync(file);
-                JObject record;
+                Extension extension;
                 try
                 {
-                    using var zip = new ZipArchive(new MemoryStream(file.ToArray()), ZipArchiveMode.Read);
-                    var qext = zip.Entries.First(x => x.Name.EndsWith(".qext", StringComparison.OrdinalIgnoreCase) && x.FullName.Count(c => c == '/') <= 1);
-                    var name = Path.GetFileNameWithoutExtension(qext.Name);
-                    var folder = qext.FullName.Substring(0, qext.FullName.Length - qext.Name.Length);
-                    record = New(new JObject
-                    {
-                        ["name"] = name,
-                        ["references"] = new JArray(zip.Entries.Where(x => x.Name != "" && x.FullName.StartsWith(folder))
-                            .Select(x => new JObject { ["externalPath"] = $"/extensions/{name}/{x.FullName.Substring(folder.Length)}", ["logicalPath"] = x.FullName, ["dataLocation"] = "" }))
-                    });
+                    extension = Extension.FromZip(file.ToArray(), out _);
                 }
-                catch (Exception e) when (e is InvalidDataException || e is InvalidOperationException)
+                catch (InvalidDataException e)
                 {
-                    return Results.Text("An extension is a zip file with a .qext file at its root or in one top folder.", statusCode: 400);
+                    return Results.Text(e.Message, statusCode: 400);
                 }
                 lock (state)
                 {
+                    var record = New(extension.Record);
                     var refused = Refuse(state, "extension", record, null);
                     if (refused != null)
                     {
                         return refused;
                     }
-                    var extension = new CloudExtension { Record = record, File = file.ToArray() };
+                    extension.Record = record;
                     record["id"] = extension.Id;
                     state.Extensions.Add(extension);
                     return Program.Json(new JArray(record), 201);
@@ -79,14 +101,10 @@ namespace QlikServer
     {
         public static void ExtensionFiles(IEndpointRouteBuilder routes)
         {
-            foreach (var path in new[] { "/extensions/{name}/{**file}", "/{proxy}/extensions/{name}/{**file}" })
+            foreach (var signedIn in Program.SignedIn(routes))
             {
-                routes.MapGet(path, (string name, string file, HttpContext context, QlikState state) =>
+                signedIn.MapGet("/extensions/{name}/{**file}", (string name, string file, QlikState state) =>
                 {
-                    if (SignIn.Caller(context) == null)
-                    {
-                        return Results.Text("Not signed in.", statusCode: 401);
-                    }
                     lock (state)
                     {
                         var extension = state.Extensions.FirstOrDefault(x => x.Name == name);

@@ -4,7 +4,6 @@
 
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -21,7 +20,7 @@ namespace QlikServer
     {
         /// <summary>
         /// Refuses a request whose xrfkey query value and X-Qlik-Xrfkey header differ (or are not 16
-        /// characters), and one from nobody signed in.
+        /// characters); callers not signed in are refused before (Program.SignedIn).
         /// </summary>
         internal static async ValueTask<object> Check(EndpointFilterInvocationContext invocation, EndpointFilterDelegate next)
         {
@@ -31,10 +30,6 @@ namespace QlikServer
             {
                 return Results.Text("XSRF prevention check failed. Possible XSRF discovered.", statusCode: 403);
             }
-            if (SignIn.Caller(context) == null)
-            {
-                return Results.Text("Not signed in.", statusCode: 401);
-            }
             return await next(invocation);
         }
 
@@ -43,7 +38,7 @@ namespace QlikServer
         /// property reaches into nested objects; '' is a quote in the value) joined by `and`,
         /// compared ignoring case. No filter passes all.
         /// </summary>
-        public static IEnumerable<JObject> Filter(IEnumerable<JObject> records, HttpContext context)
+        internal static IEnumerable<JObject> Filter(IEnumerable<JObject> records, HttpContext context)
         {
             var conditions = Regex.Matches(context.Request.Query["filter"].ToString(), @"([\w.]+)\s+eq\s+'((?:[^']|'')*)'")
                 .Select(x => (Property: x.Groups[1].Value, Value: x.Groups[2].Value.Replace("''", "'")))
@@ -51,15 +46,7 @@ namespace QlikServer
             return records.Where(record => conditions.All(x => string.Equals(record.SelectToken(x.Property)?.ToString(), x.Value, StringComparison.OrdinalIgnoreCase))).ToArray();
         }
 
-        /// <summary>
-        /// The request's JSON body.
-        /// </summary>
-        public static async Task<JObject> Body(HttpContext context)
-        {
-            return JObject.Parse(await new StreamReader(context.Request.Body).ReadToEndAsync());
-        }
-
-        public static IResult NotFound(string what)
+        internal static IResult NotFound(string what)
         {
             return Results.Text(what + " not found.", statusCode: 404);
         }

@@ -3,7 +3,6 @@
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
-using Newtonsoft.Json.Linq;
 
 namespace QlikServer
 {
@@ -13,7 +12,7 @@ namespace QlikServer
         {
             qrs.MapPost("/stream", async (HttpContext context, QlikState state) =>
             {
-                var name = (string)(await Body(context))["name"];
+                var name = (string)(await Program.Body(context))["name"];
                 if (string.IsNullOrWhiteSpace(name))
                 {
                     return Results.Text("A stream needs a name.", statusCode: 400);

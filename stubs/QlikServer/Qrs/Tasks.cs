@@ -85,7 +85,7 @@ namespace QlikServer
         /// <summary>
         /// A new task's run results: never started.
         /// </summary>
-        public static JObject Operational()
+        internal static JObject Operational()
         {
             return new JObject { ["id"] = Guid.NewGuid().ToString(), ["lastExecutionResult"] = Execution(0, NoDate), ["nextExecution"] = NoDate };
         }
@@ -108,8 +108,8 @@ namespace QlikServer
         }
 
         /// <summary>
-        /// Reloads the task's app, saves it, and ends the run as the reload ends, with its log: the
-        /// script's lines and the fields loaded, or the error.
+        /// Reloads the task's app and ends the run as the reload ends, with its log: the script's
+        /// lines and the fields loaded, or the error (whatever it is: the run always ends).
         /// </summary>
         private static void Run(QlikState state, JObject task, JObject execution)
         {
@@ -124,13 +124,12 @@ namespace QlikServer
                 {
                     Line(line);
                 }
-                ScriptRun.Reload(app, (bool?)task["isPartialReload"] == true);
-                app.MarkReloaded();
+                app.Reload((bool?)task["isPartialReload"] == true);
                 Line($"{app.Fields.Count} fields found: {string.Join(", ", app.Fields.Select(x => x.Name))}");
                 Line("Execution finished.");
                 execution["status"] = 7;
             }
-            catch (EngineException e)
+            catch (Exception e)
             {
                 Line("Error: " + e.Message);
                 Line("Execution failed.");

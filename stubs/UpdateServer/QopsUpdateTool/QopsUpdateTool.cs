@@ -3,6 +3,7 @@
 // (Updater.MoveInfo: From, a downloaded module folder; To, where the module is installed). It moves
 // the files of each From folder into its To folder, replacing files of the same name, and removes
 // the From folder.
+
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
