@@ -24,52 +24,40 @@ public sealed class GitTests : IDisposable
 
     public void Dispose() => _session.Dispose();
 
-    private RunResult Job(string call) => _session.Run("Invoke-BehindLicence { $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
-        "[QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger)." + call.Replace("{remote}", _remote) + " }");
+    private RunResult Job(string call) => _session.Behind("$a." + call.Replace("{remote}", _remote));
 
-    private static QopsActionResult Single(RunResult result) => (QopsActionResult)result.Single;
+    /// <summary>
+    /// The results' statuses; none for a job that gives null.
+    /// </summary>
+    private static string Statuses(RunResult result) => string.Join(" ", result.Objects.Select(x => ((QopsActionResult)x?.BaseObject)?.Status));
 
     /// <summary>
     /// An app of alice's with the given script, named "Git ..."; its project folder's name.
     /// </summary>
     private static (string Id, string Folder) MakeApp(string script)
     {
-        var location = SenseRoundTripTests.Alice.Value.Location;
-        var identifier = location.CreateAppWithName("Git " + Guid.NewGuid().ToString("N")[..8]);
-        using var app = location.App(identifier.AppId);
-        app.SetScript(script);
-        app.DoSave();
-        return (identifier.AppId, identifier.AppName + "-prj");
+        var name = "Git " + Guid.NewGuid().ToString("N")[..8];
+        return (SenseStandIn.MakeApp(name, script), name + "-prj");
     }
 
-    private static string Script(string appId)
-    {
-        using var app = SenseRoundTripTests.Alice.Value.Location.App(appId);
-        return app.GetScript();
-    }
-
-    private void Prepare(params string[] appIds) => Job($"PrepareDocuments($false, $c.RootDir, $false, @(), $false, @('Id={string.Join("','Id=", appIds)}'), $false, $false, $false, $true, '')");
-
-    private void CommitAll(string folder, string message)
-    {
-        QopsSession.Git(folder, "add -A");
-        QopsSession.Git(folder, "commit -qm " + message);
-    }
+    private void Prepare(params string[] appIds) => _session.Prepare(string.Join(";", appIds.Select(x => "Id=" + x)));
 
     private string Remote(string arguments) => QopsSession.Git(_remote, arguments).Trim();
 
-    [Fact]
-    public void Commit_PreparesTheApps_AndCommitsThemOnTheBranch_WithoutTheIgnoredFiles()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void Commit_PreparesTheApps_UnlessNoPrepare_AndCommitsThemOnTheBranch_WithoutTheIgnoredFiles(bool noPrepare)
     {
         var (id, folder) = MakeApp("LET a = 1;");
         File.WriteAllText(Path.Combine(_session.Repo, "debug.log"), "");
 
-        var result = Job($"Commit($c.RootDir, 'release', 'first', @('Id={id}'), @(), @('*.log'), '', $false)");
+        var result = Job($"Commit($c.RootDir, 'release', 'first', @('Id={id}'), @(), @('*.log'), '', ${noPrepare})");
 
-        Assert.Equal("Done", Single(result).Status);
+        Assert.Equal(noPrepare ? "" : "Done", Statuses(result));
         Assert.Equal(("release", "first"), (QopsSession.Git(_session.Repo, "rev-parse --abbrev-ref HEAD").Trim(), QopsSession.Git(_session.Repo, "log -1 --format=%s").Trim()));
         var files = QopsSession.Git(_session.Repo, "ls-files").Split('\n');
-        Assert.Contains(folder + "/Script.qvs", files);
+        Assert.Equal(!noPrepare, files.Contains(folder + "/Script.qvs"));
         Assert.DoesNotContain("debug.log", files);
         Assert.Contains("*.log", File.ReadAllLines(Path.Combine(_session.Repo, ".gitignore")));
     }
@@ -81,26 +69,28 @@ public sealed class GitTests : IDisposable
 
         var result = Job($"Push($c.RootDir, 'work', 'pushed', @('Id={id}'), @(), @(), 'main', '{{remote}}', '', $false)");
 
-        Assert.Equal("Done", Single(result).Status);
+        Assert.Equal("Done", Statuses(result));
         Assert.Equal("pushed", Remote("log -1 --format=%s main"));
         Assert.Contains(folder + "/Script.qvs", Remote("ls-tree -r --name-only main").Split('\n'));
     }
 
-    [Fact]
-    public void Pull_IntoANewFolder_ClonesTheBranch_AndBuildsWithThePlaceholders()
+    [Theory]
+    [InlineData(false, "LET vSource = 'prod';")]
+    [InlineData(true, "LET vSource = 'DB';")]
+    public void Pull_IntoANewFolder_ClonesTheBranch_AndBuildsWithThePlaceholders_UnlessNoBuild(bool noBuild, string script)
     {
         var (id, _) = MakeApp("LET vSource = 'DB';");
         Prepare(id);
-        CommitAll(_session.Repo, "prepared");
+        _session.Commit("prepared");
         QopsSession.Git(_session.Repo, $"push -q \"{_remote}\" work:main");
         var clone = Path.Combine(_session.Root, "clone");
         Directory.CreateDirectory(clone);
         _session.Cd(clone);
 
-        var result = Job($"Pull($c.RootDir, 'main', @('Id={id}'), @(), @(), 'main', '{{remote}}', [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), '', $false)");
+        var result = Job($"Pull($c.RootDir, 'main', @('Id={id}'), @(), @(), 'main', '{{remote}}', [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), '', ${noBuild})");
 
-        Assert.Equal((id, "Done"), (Single(result).Id, Single(result).Status));
-        Assert.Contains("LET vSource = 'prod';", Script(id));
+        Assert.Equal(noBuild ? "" : "Done", Statuses(result));
+        Assert.Contains(script, SenseStandIn.Script(id));
         Assert.Equal(Remote("rev-parse main"), QopsSession.Git(clone, "rev-parse main").Trim());
     }
 
@@ -109,22 +99,22 @@ public sealed class GitTests : IDisposable
     {
         var (id, folder) = MakeApp("LET a = 1;");
         Prepare(id);
-        CommitAll(_session.Repo, "prepared");
+        _session.Commit("prepared");
         QopsSession.Git(_session.Repo, $"push -q \"{_remote}\" work:main");
         QopsSession.Git(_session.Root, "clone -q -b main remote.git clone");
         var stream = "Git releases " + Guid.NewGuid().ToString("N")[..8];
         var appJson = Path.Combine(_session.Repo, folder, "App.json");
         File.WriteAllText(appJson, File.ReadAllText(appJson).Replace("\"Stream\": \"\"", $"\"Stream\": \"{stream}\""));
-        CommitAll(_session.Repo, "stream");
+        _session.Commit("stream");
         QopsSession.Git(_session.Repo, $"push -q \"{_remote}\" work:main");
         _session.Cd(Path.Combine(_session.Root, "clone"));
 
-        var result = Single(Job($"Release($c.RootDir, 'main', 'Id={id}'.Split(';'), $false, $cfg.Reduce.Split(';'), $cfg.Ignore.Split(';'), 'main', [NullString]::Value, [NullString]::Value, " +
-            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, $false, $null)"));
+        var result = (QopsActionResult)Job($"Release($c.RootDir, 'main', 'Id={id}'.Split(';'), $false, $cfg.Reduce.Split(';'), $cfg.Ignore.Split(';'), 'main', [NullString]::Value, [NullString]::Value, " +
+            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, $false, $null)").Single;
 
         Assert.Equal("Done", result.Status);
         Assert.NotEqual(id, result.Id);
-        Assert.Equal(stream, (string)((JToken)SenseRoundTripTests.Alice.Value.Qrs.GetAppFullById(result.Id).stream)["name"]);
+        Assert.Equal(stream, (string)((JToken)SenseStandIn.Qrs.GetAppFullById(result.Id).stream)["name"]);
         Assert.Equal(result.Id, (string)JObject.Parse(File.ReadAllText(Path.Combine(_session.Root, "clone", folder, "App.local.json")))["ReleaseId"]);
     }
 
@@ -136,25 +126,25 @@ public sealed class GitTests : IDisposable
         var (changed, changedFolder) = MakeApp("LET a = 1;");
         var (unchanged, _) = MakeApp("LET b = 1;");
         Prepare(changed, unchanged);
-        CommitAll(_session.Repo, "prepared");
-        var build = $"BuildDocuments($false, $false, $c.RootDir, $false, @(), $false, ($true -bor $cfg.UseBuildDiffs), @('Id={changed}', 'Id={unchanged}'), $false, $null, $false, $false, $false, '', [NullString]::Value)";
-        Assert.Equal("Done Done", string.Join(" ", Job(build).Objects.Select(x => ((QopsActionResult)x.BaseObject).Status)));
+        _session.Commit("prepared");
+        RunResult Build() => _session.Build($"Id={changed};Id={unchanged}", useBuildDiffs: true);
+        Assert.Equal("Done Done", Statuses(Build()));
         File.AppendAllText(Path.Combine(_session.Repo, changedFolder, "Script.qvs"), "\nLET a = 2;");
         if (commit)
         {
-            CommitAll(_session.Repo, "changed");
+            _session.Commit("changed");
         }
-        using (var app = SenseRoundTripTests.Alice.Value.Location.App(unchanged))
+        using (var app = SenseStandIn.Location.App(unchanged))
         {
             app.SetScript("LET b = 'server';");
             app.DoSave();
         }
 
-        var result = Job(build);
+        var result = Build();
 
-        Assert.Equal("Done Done", string.Join(" ", result.Objects.Select(x => ((QopsActionResult)x.BaseObject).Status)));
-        Assert.Contains("LET a = 2;", Script(changed));
-        Assert.Equal("LET b = 'server';", Script(unchanged));
+        Assert.Equal("Done Done", Statuses(result));
+        Assert.Contains("LET a = 2;", SenseStandIn.Script(changed));
+        Assert.Equal("LET b = 'server';", SenseStandIn.Script(unchanged));
     }
 
     [Theory]
@@ -162,10 +152,10 @@ public sealed class GitTests : IDisposable
     [InlineData("Pull($c.RootDir, 'old', @(), @(), @(), 'main', '{remote}', $null, '', $true)", "Could not pull from another remote branch")]
     public void UnderAnotherName_ABranchThatExists_IsNeitherPushedToNorPulledInto(string call, string message)
     {
-        CommitAll(_session.Repo, "base");
+        _session.Commit("base");
         QopsSession.Git(_session.Repo, "branch old");
         File.WriteAllText(Path.Combine(_session.Repo, "note.txt"), "");
-        CommitAll(_session.Repo, "second");
+        _session.Commit("second");
         QopsSession.Git(_session.Repo, $"remote add origin \"{_remote}\"");
         QopsSession.Git(_session.Repo, "push -q origin work:main old:old");
         var old = Remote("rev-parse old");
@@ -182,7 +172,7 @@ public sealed class GitTests : IDisposable
     [InlineData("Release($c.RootDir, 'work', @(), $false, @(), @(), 'main', '{remote}', $null, $null, $false, $false, $false, $null)", "Repo doesnt contain any origin. Please, specify Url parameter")]
     public void AWrongRemoteUrl_StopsTheJob_BeforeAnyGitWork(string call, string message)
     {
-        CommitAll(_session.Repo, "base");
+        _session.Commit("base");
 
         var result = Job(call.Replace("{remote}", Path.Combine(_session.Root, "nowhere.git")));
 

@@ -7,23 +7,22 @@ namespace QopsModule.Tests;
 /// The QlikView-mode jobs, begun behind the licence check, on documents in the QlikView Desktop
 /// stand-in's format and against the QMS stand-in (stubs/QmsServer) on a random loopback address.
 /// </summary>
-public class QlikViewTests
+public sealed class QlikViewTests : IDisposable
 {
-    private static QopsSession Session()
+    private readonly QopsSession _session = new QopsSession(typeof(InvokeBehindLicence));
+
+    public QlikViewTests()
     {
-        var session = new QopsSession(typeof(InvokeBehindLicence));
         // The module's own setting that keeps the Windows-only window call off.
         Environment.SetEnvironmentVariable("QOps-ShowQlik", "true");
-        session.Run($"Import-Module '{typeof(QlikView.Application).Assembly.Location}'; QOps-SetConfig -Mode QlikView");
-        return session;
+        _session.Run($"Import-Module '{typeof(QlikView.Application).Assembly.Location}'; QOps-SetConfig -Mode QlikView");
     }
 
-    /// <summary>
-    /// Makes, as $a.call, the call the real cmdlet makes right after its licence check.
-    /// </summary>
-    private static RunResult Behind(QopsSession session, string call) =>
-        session.Run("Invoke-BehindLicence { $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
-            "$a = [QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger); " + call + " }");
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("QOps-ShowQlik", null);
+        _session.Dispose();
+    }
 
     private static void Write(string path, string text)
     {
@@ -39,35 +38,32 @@ public class QlikViewTests
     private static string Variable(string name, string content) =>
         $"<Variables><Variable><Name>{name}</Name><Content>{content}</Content></Variable></Variables>";
 
-    internal static string LoopbackUrl() =>
-        $"http://127.{Random.Shared.Next(1, 255)}.{Random.Shared.Next(1, 255)}.{Random.Shared.Next(1, 255)}:{Random.Shared.Next(20000, 60000)}";
+    internal static string LoopbackUrl() => $"http://{QopsSession.Loopback()}:{Random.Shared.Next(20000, 60000)}";
 
     [Fact]
     public void Apps_ListsTheQvwFilesMatchingTheFilter_Sorted()
     {
-        using var session = Session();
-        Qvw(Path.Combine(session.Repo, "Budget.qvw"), "");
-        Qvw(Path.Combine(session.Repo, "sub", "Sales.qvw"), "");
-        Write(Path.Combine(session.Repo, "Notes.txt"), "");
+        Qvw(Path.Combine(_session.Repo, "Budget.qvw"), "");
+        Qvw(Path.Combine(_session.Repo, "sub", "Sales.qvw"), "");
+        Write(Path.Combine(_session.Repo, "Notes.txt"), "");
 
-        var all = Behind(session, "[QopsModule.Helpers.ViewAppInfo]::Sort([QopsModule.Helpers.ViewAppInfo[]]$a.ShowApps($c.RootDir, @('*')), 'name=desc')");
-        var sales = Behind(session, "$a.ShowApps($c.RootDir, @('*Sales*'))");
+        var all = _session.Behind("[QopsModule.Helpers.ViewAppInfo]::Sort([QopsModule.Helpers.ViewAppInfo[]]$a.ShowApps($c.RootDir, @('*')), 'name=desc')");
+        var sales = _session.Behind("$a.ShowApps($c.RootDir, @('*Sales*'))");
 
         Assert.Equal(new[] { "Sales", "Budget" }, all.Objects.Select(x => (string)x.Properties["Name"].Value));
-        Assert.Equal(Path.Combine(session.Repo, "sub", "Sales.qvw"), (string)Assert.Single(sales.Objects).Properties["Path"].Value);
+        Assert.Equal(Path.Combine(_session.Repo, "sub", "Sales.qvw"), (string)Assert.Single(sales.Objects).Properties["Path"].Value);
     }
 
     [Fact]
     public void Prepare_Reduce_WritesProjectFolders_VariableFiles_AndTheReducedCopy()
     {
-        using var session = Session();
-        var repo = session.Repo;
+        var repo = _session.Repo;
         Qvw(Path.Combine(repo, "Sales.qvw"), "LOAD 1 as a AutoGenerate 1;", new { vA = "1", vB = "=Sum(a)" });
         Qvw(Path.Combine(repo, "sub", "Budget.qvw"), "LOAD 2 as b AutoGenerate 1;");
         // A variable the document no longer has.
         Write(Path.Combine(repo, "Sales_variables", "Sales_vOld.xml"), Variable("vOld", "0"));
 
-        var result = Behind(session, "$a.PrepareDocuments($false, $c.RootDir, $false, @('*Sales*'), $false, @('*'), $false, $false, $false, $false, '')");
+        var result = _session.Prepare("*", reduce: "*Sales*");
 
         Assert.Equal(2, result.Objects.Count);
         Assert.Equal("LOAD 1 as a AutoGenerate 1;", File.ReadAllText(Path.Combine(repo, "Sales-prj", "LoadScript.txt")));
@@ -84,16 +80,14 @@ public class QlikViewTests
     [Fact]
     public void Build_RebuildsEachDocumentFromItsProjectFolderAndVariables()
     {
-        using var session = Session();
-        var repo = session.Repo;
+        var repo = _session.Repo;
         Write(Path.Combine(repo, "Sales-prj", "LoadScript.txt"), "LOAD 1 as a AutoGenerate 1;");
         Write(Path.Combine(repo, "Sales_variables", "Sales_vA.xml"), Variable("vA", "42"));
         Directory.CreateDirectory(Path.Combine(repo, "Sales-Reduce"));
         Write(Path.Combine(repo, "sub", "Budget-prj", "LoadScript.txt"), "LOAD 2 as b AutoGenerate 1;");
-        const string build = "$a.BuildDocuments($false, $false, $c.RootDir, $false, @('*Sales*'), $true, $false, @('{0}'), $false, " +
-            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ env = 'dev' }}), $false, $false, $false, '', $null)";
+        RunResult Build(string filter) => _session.Build(filter, reduce: "*Sales*", reload: true, placeholders: "@{ env = 'dev' }");
 
-        var result = Behind(session, string.Format(build, "*"));
+        var result = Build("*");
 
         Assert.Equal(2, result.Objects.Count);
         var sales = Read(Path.Combine(repo, "Sales.qvw"));
@@ -108,21 +102,20 @@ public class QlikViewTests
 
         // A filter that matches no project builds nothing.
         var built = File.GetLastWriteTimeUtc(Path.Combine(repo, "Sales.qvw"));
-        Assert.Empty(Behind(session, string.Format(build, "*Nothing*")).Objects);
+        Assert.Empty(Build("*Nothing*").Objects);
         Assert.Equal(built, File.GetLastWriteTimeUtc(Path.Combine(repo, "Sales.qvw")));
     }
 
     [Fact]
     public void Release_CopiesTheBuiltDocumentsToTheFinalPath_WithoutProjectFiles()
     {
-        using var session = Session();
-        var repo = session.Repo;
-        var final = Path.Combine(session.Root, "final");
+        var repo = _session.Repo;
+        var final = Path.Combine(_session.Root, "final");
         Write(Path.Combine(repo, "Sales-prj", "LoadScript.txt"), "LOAD 1 as a AutoGenerate 1;");
         Write(Path.Combine(repo, "Sales_variables", "Sales_vA.xml"), Variable("vA", "1"));
         Write(Path.Combine(repo, "Sales-Reduce", "Sales.qv_"), "");
 
-        Behind(session, "$a.Release($c.RootDir, $null, @('*'), $false, @('*Sales*'), @(''), $null, $null, '" + final + "', " +
+        _session.Behind("$a.Release($c.RootDir, $null, @('*'), $false, @('*Sales*'), @(''), $null, $null, '" + final + "', " +
             "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $true, $false, $false, $null)");
 
         Assert.Equal(new[] { ".qopsconfig", "Sales.qvw" }, Directory.GetFiles(final, "*", SearchOption.AllDirectories).Select(x => Path.GetRelativePath(final, x)).Order());
@@ -133,10 +126,9 @@ public class QlikViewTests
     [InlineData("Sales*", "Sales.qvw", true)]
     // A document the reload fails on ends its task as Failed; the poll ends there too.
     [InlineData("Broken*", "Broken.qvw", false)]
-    public async Task Reload_RunsATaskOnTheManagementServiceForEachMatchingDocument(string filter, string document, bool reloaded)
+    public void Reload_RunsATaskOnTheManagementServiceForEachMatchingDocument(string filter, string document, bool reloaded)
     {
-        using var session = Session();
-        var repo = session.Repo;
+        var repo = _session.Repo;
         Qvw(Path.Combine(repo, "Sales.qvw"), "");
         Qvw(Path.Combine(repo, "Budget.qvw"), "");
         Write(Path.Combine(repo, "Broken.qvw"), "not a document");
@@ -145,8 +137,8 @@ public class QlikViewTests
         server.Start();
 
         // Times out when the poll never ends.
-        var result = await Task.Run(() => Behind(session, $"$a.Reload($c.RootDir, '{filter}', '{url}/QMS/Service', $false, " +
-            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, 0, '')")).WaitAsync(TimeSpan.FromSeconds(30));
+        var result = QopsSession.Within(() => _session.Behind($"$a.Reload($c.RootDir, '{filter}', '{url}/QMS/Service', $false, " +
+            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, 0, '')"));
 
         Assert.Empty(result.Errors);
         Assert.Contains(document + Environment.NewLine, result.Text);

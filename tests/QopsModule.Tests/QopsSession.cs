@@ -31,6 +31,10 @@ public sealed class QopsSession : IDisposable
             root = Path.GetDirectoryName(root);
         }
         Environment.SetEnvironmentVariable("PATH", Path.Combine(root, ".tools") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+        // A daily update check (a run past midnight) goes to this machine, where nothing answers,
+        // as in .ci/run; UpdateHost points it at the update stand-in.
+        Environment.SetEnvironmentVariable("QopsUpdateRawUrl", "http://127.0.0.1:9");
+        Environment.SetEnvironmentVariable("QopsUpdateApiUrl", "http://127.0.0.1:9");
     }
 
     public QopsSession(params Type[] testCmdlets)
@@ -82,14 +86,65 @@ public sealed class QopsSession : IDisposable
         return new RunResult(objects, ps.Streams.Error.Select(x => x.ToString()).ToList(), Host.UI.Text.ToString());
     }
 
+    /// <summary>
+    /// Begins a licensed job behind the licence check: the script runs with $c, the cmdlet, $cfg,
+    /// its config, and $a, the mode's actions, as the cmdlets make them before their call.
+    /// </summary>
+    public RunResult Behind(string script, string switches = "") =>
+        Run($"Invoke-BehindLicence {switches} {{ $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
+            "$a = [QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger); " + script + " }");
+
+    /// <summary>
+    /// The call QOps-Prepare makes after its licence check: filter and reduce (';' separated, the
+    /// config's when null) and the switches as its parameters.
+    /// </summary>
+    public RunResult Prepare(string filter, string reduce = null, bool includeBookmarks = false, bool maintainExtensions = false, bool allBookmarks = false,
+        bool allSheets = false, bool allVariables = false, bool noData = false, bool skipCustomProperties = false, string switches = "") =>
+        Behind($"$a.PrepareDocuments((${includeBookmarks} -or $cfg.IncludeBookmarks), $c.RootDir, ${maintainExtensions}, {Split(reduce, "Reduce")}, ${allBookmarks}, {Split(filter, "Filter")}, " +
+            $"${allSheets}, ${allVariables}, ${noData}, ${skipCustomProperties}, '')", switches);
+
+    /// <summary>
+    /// The call QOps-Build makes after its licence check, as Prepare; placeholders is the
+    /// -Placeholders hashtable, owner -SetOwner.
+    /// </summary>
+    public RunResult Build(string filter, string reduce = null, bool includeBookmarks = false, bool allBookmarks = false, bool reload = false, bool useBuildDiffs = false,
+        bool skipCustomProperties = false, string placeholders = "$null", bool inplace = false, string owner = null) =>
+        Behind($"$a.BuildDocuments((${includeBookmarks} -or $cfg.IncludeBookmarks), ${allBookmarks}, $c.RootDir, $false, {Split(reduce, "Reduce")}, ${reload}, (${useBuildDiffs} -or $cfg.UseBuildDiffs), " +
+            $"{Split(filter, "Filter")}, ${skipCustomProperties}, [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, {placeholders}), ${inplace}, $false, $false, '', " +
+            (owner == null ? "[NullString]::Value)" : $"'{owner}')"));
+
+    private static string Split(string value, string setting) => $"[QopsModule.QopsCmdlet]::SplitBySemicolon({(value == null ? "$cfg." + setting : "'" + value + "'")})";
+
     public static string Git(string folder, string arguments)
     {
         var startInfo = new ProcessStartInfo("git", arguments) { WorkingDirectory = folder, RedirectStandardOutput = true, RedirectStandardError = true };
         using var process = Process.Start(startInfo);
         var output = process.StandardOutput.ReadToEnd();
+        var error = process.StandardError.ReadToEnd();
         process.WaitForExit();
-        return output;
+        return process.ExitCode == 0 ? output : throw new InvalidOperationException($"git {arguments}: {error}");
     }
+
+    /// <summary>
+    /// Commits all files of the folder (the repository when not given); the commit's hash.
+    /// </summary>
+    public string Commit(string message = "commit", string folder = null)
+    {
+        Git(folder ?? Repo, "add -A");
+        Git(folder ?? Repo, "-c user.name=t -c user.email=t@t commit -qm " + message);
+        return Git(folder ?? Repo, "rev-parse HEAD").Trim();
+    }
+
+    /// <summary>
+    /// A random loopback address (127.x.y.z) for a server of a test.
+    /// </summary>
+    public static string Loopback() => $"127.{Random.Shared.Next(1, 255)}.{Random.Shared.Next(0, 256)}.{Random.Shared.Next(2, 255)}";
+
+    /// <summary>
+    /// The job's result; fails the test when the job runs longer than the time given (a wait with
+    /// no bound of its own).
+    /// </summary>
+    public static T Within<T>(Func<T> job, int seconds = 30) => Task.Run(job).WaitAsync(TimeSpan.FromSeconds(seconds)).GetAwaiter().GetResult();
 
     public void Dispose()
     {

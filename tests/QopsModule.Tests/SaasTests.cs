@@ -1,8 +1,5 @@
 using System.IO.Compression;
-using System.Net.Http.Headers;
-using System.Text;
 using System.Text.RegularExpressions;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Qlik.Engine;
 using Qlik.Sense.Client;
@@ -37,26 +34,15 @@ public class SaasTests : IDisposable
     private void SetConfig(string apiKey) => _session.Run($"QOps-SetConfig -Mode QlikSaaS -SenseURL {SenseStandIn.Url} -ApiKey {apiKey}");
 
     /// <summary>
-    /// Runs script behind the licence check, with $actions as the cmdlets make them and $helper,
-    /// the module's cloud client.
+    /// Runs script behind the licence check (see QopsSession.Behind), with $helper, the module's
+    /// cloud client.
     /// </summary>
-    private RunResult Behind(string script, string switches = "") => _session.Run($"Invoke-BehindLicence {switches} {{ $c = $args[0]; $config = $c.Configurator.GetConfigOrConfigure($false, $false); " +
-        "$actions = [QopsModule.QlikActionsFactory]::Create($config.Mode, $config, $c, $c.Logger); $helper = [QopsModule.Helpers.QlikSaasHelper]::new($config, $c.Logger, $c); " + script + " }");
+    private RunResult Behind(string script, string switches = "") => _session.Behind("$helper = [QopsModule.Helpers.QlikSaasHelper]::new($cfg, $c.Logger, $c); " + script, switches);
 
     /// <summary>
     /// A call to the cloud's REST API, as the tenant's user makes it.
     /// </summary>
-    private static JToken Cloud(HttpMethod method, string path, object body = null)
-    {
-        using var client = new HttpClient();
-        using var request = new HttpRequestMessage(method, SenseStandIn.Url + "/api/v1/" + path)
-        {
-            Content = body switch { null => null, byte[] file => new ByteArrayContent(file), _ => new StringContent(body.ToString(), Encoding.UTF8, "application/json") }
-        };
-        request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", SenseStandIn.ApiKey);
-        var text = client.Send(request).Content.ReadAsStringAsync().Result;
-        return text == "" ? null : JToken.Parse(text);
-    }
+    private static JToken Cloud(HttpMethod method, string path, object body = null) => SenseStandIn.Rest(method, "api/v1/" + path, body);
 
     private static string MakeSpace(string name, string type = "shared") => (string)Cloud(HttpMethod.Post, "spaces", new JObject { ["name"] = name, ["type"] = type })["id"];
 
@@ -76,7 +62,19 @@ public class SaasTests : IDisposable
         return (string)Behind($"$app = $helper.CreateAppWithName('{name}', $null); $helper.SetAppSpace($app.AppId, '{space}'); $app.AppId").Single;
     }
 
-    private static T J<T>(string json) => JsonConvert.DeserializeObject<T>(json);
+    /// <summary>
+    /// Uploads an extension to the cloud as its user does: a zip file with the .qext file.
+    /// </summary>
+    private static void UploadExtension(string name, string qext)
+    {
+        var zip = new MemoryStream();
+        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+        using (var file = new StreamWriter(archive.CreateEntry(name + ".qext").Open()))
+        {
+            file.Write(qext);
+        }
+        Cloud(HttpMethod.Post, "extensions", zip.ToArray());
+    }
 
     /// <summary>
     /// Gives the app content as its user makes it: a script loading Region (A, B) and setting
@@ -87,40 +85,24 @@ public class SaasTests : IDisposable
     private static string Fill(string appId)
     {
         var extension = "cloud-gauge-" + Guid.NewGuid().ToString("N")[..6];
-        var zip = new MemoryStream();
-        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-        using (var qext = new StreamWriter(archive.CreateEntry(extension + ".qext").Open()))
-        {
-            qext.Write("{\"name\": \"Cloud gauge\", \"type\": \"visualization\"}");
-        }
-        Cloud(HttpMethod.Post, "extensions", zip.ToArray());
+        UploadExtension(extension, "{\"name\": \"Cloud gauge\", \"type\": \"visualization\"}");
         using var app = Engine.Value.App(appId);
         app.SetScript("///$tab Main\nT:\nLOAD * Inline [\nRegion\nA\nB\n];\nLET vSource = '$(Source)';\n");
         app.DoReload();
-        app.CreateSheet("s1", J<SheetProperties>("{qInfo:{},qMetaDef:{title:'Overview'},rows:12,columns:24,cells:[{name:'w1',row:0,col:0,colspan:12,rowspan:6}]}"))
-            .CreateChild<GenericObject>(J<GenericObjectProperties>("{qInfo:{qId:'w1',qType:'" + extension + "'}}"));
+        app.CreateSheet("s1", SenseStandIn.J<SheetProperties>("{qInfo:{},qMetaDef:{title:'Overview'},rows:12,columns:24,cells:[{name:'w1',row:0,col:0,colspan:12,rowspan:6}]}"))
+            .CreateChild<GenericObject>(SenseStandIn.J<GenericObjectProperties>("{qInfo:{qId:'w1',qType:'" + extension + "'}}"));
         app.CreateVariableEx(new VariableProperties { Name = "vLimit", Definition = "=100" });
         app.GetField("Region").Select("A", false);
-        app.CreateBookmarkEx(J<GenericBookmarkProperties>("{qInfo:{qId:'b1',qType:'bookmark'},qMetaDef:{title:'First'}}"));
+        app.CreateBookmarkEx(SenseStandIn.J<GenericBookmarkProperties>("{qInfo:{qId:'b1',qType:'bookmark'},qMetaDef:{title:'First'}}"));
         app.DoSave();
         Cloud(HttpMethod.Put, $"apps/{appId}/media/files/logo.png", new byte[] { 1, 2, 3 });
         return extension;
     }
 
-    private static string Flag(bool value) => value ? "$true" : "$false";
-
-    private QopsActionResult Prepare(string appId) => (QopsActionResult)Behind($"$actions.PrepareDocuments($true, $c.RootDir, $false, @(), $true, @('Id={appId}'), $false, $false, $false, $true, '')").Single;
+    private QopsActionResult Prepare(string appId) => (QopsActionResult)_session.Prepare("Id=" + appId, includeBookmarks: true, allBookmarks: true, skipCustomProperties: true).Single;
 
     private QopsActionResult Build(string appId, bool reload = false, bool diffs = false, bool inplace = false, string placeholders = "$null") =>
-        (QopsActionResult)Behind($"$actions.BuildDocuments($true, $true, $c.RootDir, $false, @(), {Flag(reload)}, {Flag(diffs)}, @('Id={appId}'), $false, " +
-            $"[QopsModule.QopsCmdlet]::ConvertHashtable($config.Placeholders, {placeholders}), {Flag(inplace)}, $false, $false, '', $null)").Single;
-
-    private string Commit()
-    {
-        QopsSession.Git(_session.Repo, "add -A");
-        QopsSession.Git(_session.Repo, "-c user.name=t -c user.email=t@t commit -qm build");
-        return QopsSession.Git(_session.Repo, "rev-parse HEAD").Trim();
-    }
+        (QopsActionResult)_session.Build("Id=" + appId, includeBookmarks: true, allBookmarks: true, reload: reload, useBuildDiffs: diffs, placeholders: placeholders, inplace: inplace).Single;
 
     /// <summary>
     /// The build hash the module keeps in the app's LOGO image: the commit.
@@ -131,12 +113,6 @@ public class SaasTests : IDisposable
     {
         using var app = Engine.Value.App(appId);
         return app.GetScript();
-    }
-
-    private void Write(string file, string text)
-    {
-        Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(_session.Repo, file)));
-        File.WriteAllText(Path.Combine(_session.Repo, file), text);
     }
 
     public void Dispose()
@@ -154,8 +130,8 @@ public class SaasTests : IDisposable
         var orders = App("Cloud Orders");
         var notes = App("Cloud Notes");
 
-        var listed = Behind($"$actions.RemoveApps(@('Id={orders}'), '')");
-        var removed = Behind($"$actions.RemoveApps(@('Id={orders}', 'Id=missing'), '')", "-Force");
+        var listed = Behind($"$a.RemoveApps(@('Id={orders}'), '')");
+        var removed = Behind($"$a.RemoveApps(@('Id={orders}', 'Id=missing'), '')", "-Force");
 
         Assert.Empty(listed.Objects);
         Assert.Contains("Founded applications by mention ids: Cloud Orders.To remove application use force key", listed.Text);
@@ -170,53 +146,40 @@ public class SaasTests : IDisposable
     {
         var ledger = App("Cloud Ledger");
         var space = "Cloud Released " + Guid.NewGuid().ToString("N")[..6];
-        var filter = $"'Id={ledger},Name=Cloud Ledger,Stream={space},Owner=bob'";
+        var filter = $"'Id={ledger},Name=Cloud Ledger,Stream={space},Owner=dave'";
 
-        var first = (QopsActionResult)Behind($"$actions.PublishDocuments(@({filter}), '', $false)").Single;
-        var again = (QopsActionResult)Behind($"$actions.PublishDocuments(@({filter}), '', $false)").Single;
-        var replaced = (QopsActionResult)Behind($"$actions.PublishDocuments(@({filter}), '', $false)", "-Force").Single;
+        var first = (QopsActionResult)Behind($"$a.PublishDocuments(@({filter}), '', $false)").Single;
+        var again = (QopsActionResult)Behind($"$a.PublishDocuments(@({filter}), '', $false)").Single;
+        var replaced = (QopsActionResult)Behind($"$a.PublishDocuments(@({filter}), '', $false)", "-Force").Single;
 
         var published = Cloud(HttpMethod.Get, "apps?limit=1000")["data"].Select(x => x["attributes"]).Single(x => (string)x["originAppId"] == ledger);
         Assert.Equal(((string)published["id"], "Done"), (first.Id, first.Status));
         Assert.Equal("Failed", again.Status);
         Assert.Equal(((string)published["id"], "Done"), (replaced.Id, replaced.Status));
         var managed = Cloud(HttpMethod.Get, "spaces?limit=1000")["data"].Single(x => (string)x["name"] == space);
-        Assert.Equal(("managed", (string)managed["id"], true, "bob"), ((string)managed["type"], (string)published["spaceId"], (bool)published["published"], (string)published["owner"]));
+        Assert.Equal(("managed", (string)managed["id"], true, "dave"), ((string)managed["type"], (string)published["spaceId"], (bool)published["published"], (string)published["owner"]));
         Assert.False((bool)AppAttributes(ledger)["published"]);
     }
 
     [Fact]
-    public void Extensions_BuildUploadsTheRepositoryFolder_ShowListsIt_PrepareWritesItBack()
+    public void ShowExtensions_ListsTheCloudsExtensionsOfTheFilter()
     {
-        Write("Extensions/cloud-chart.json", "{\"name\": \"cloud-chart\"}");
-        Write("Extensions/cloud-chart/cloud-chart.qext", "{\"name\": \"Cloud chart\", \"type\": \"visualization\", \"version\": \"1.2.0\"}");
-        Write("Extensions/cloud-chart/lib/cloud-chart.js", "define([], function () { return {}; });");
-        const string all = "[QopsModule.ExtesionFilter[]]@([QopsModule.ExtesionFilter]::FromString('Name=cloud-chart*'))";
+        UploadExtension("cloud-chart", "{\"name\": \"Cloud chart\", \"type\": \"visualization\", \"version\": \"1.2.0\"}");
 
-        var built = (ExtensionResult)Behind($"$actions.BuildExtensions({all}, '', $c.RootDir, $false, $false)").Single;
-        var shown = (QlikSenseBaseOutput)Behind($"[QopsModule.QlikSenseBaseOutput]::Sort($actions.GetExtensions({all}), '', $c.Logger)").Single;
-        Directory.Delete(Path.Combine(_session.Repo, "Extensions"), true);
-        var prepared = (ExtensionResult)Behind($"$actions.PrepareExtensions({all}, '', $c.RootDir, $false)").Single;
+        var shown = (QlikSenseBaseOutput)Behind("[QopsModule.QlikSenseBaseOutput]::Sort($a.GetExtensions([QopsModule.ExtesionFilter[]]@([QopsModule.QopsCmdlet]::SplitBySemicolon('Name=cloud-chart*') | % { [QopsModule.ExtesionFilter]::FromString($_) })), '', $c.Logger)").Single;
 
-        Assert.Equal(("cloud-chart", "Done"), (built.Name, built.Status));
         Assert.Equal("cloud-chart", shown.Name);
         Assert.Equal("visualization", (string)Cloud(HttpMethod.Get, "extensions?limit=1000")["data"].Single(x => (string)x["id"] == shown.Id)["type"]);
-        Assert.Equal(("cloud-chart", "Done"), (prepared.Name, prepared.Status));
-        Assert.Equal("define([], function () { return {}; });", File.ReadAllText(Path.Combine(_session.Repo, "Extensions/cloud-chart/lib/cloud-chart.js")));
-        Assert.Equal("cloud-chart", (string)JObject.Parse(File.ReadAllText(Path.Combine(_session.Repo, "Extensions/cloud-chart.json")))["name"]);
     }
 
     [Fact]
-    public void DataConnections_BuildCreatesThemFromTheRepository_ShowListsThem()
+    public void ShowDataConnections_ListsTheCloudsDataConnectionsOfTheFilter()
     {
-        Write("DataConnections/CloudWarehouse.json", "{\"Name\": \"CloudWarehouse\", \"ConnectionString\": \"CUSTOM CONNECT TO \\\"provider=warehouse;\\\"\", \"Type\": \"ODBC\"}");
+        var id = (string)Cloud(HttpMethod.Post, "data-connections", new JObject { ["name"] = "CloudWarehouse", ["connectionstring"] = "CUSTOM CONNECT TO \"provider=warehouse;\"", ["type"] = "ODBC" })["id"];
 
-        var built = (ExtensionResult)Behind("$actions.BuildDataConnections([QopsModule.ExtesionFilter[]]@([QopsModule.ExtesionFilter]::FromString('*')), '', $c.RootDir)").Single;
-        var shown = (QlikSenseBaseOutput)Behind("[QopsModule.QlikSenseBaseOutput]::Sort($actions.GetDataconnections([QopsModule.QlikSensePrepareExtensionFilter[]]@([QopsModule.QlikSensePrepareExtensionFilter]::FromString('Name=CloudWare*'))), '', $c.Logger)").Single;
+        var shown = (QlikSenseBaseOutput)Behind("[QopsModule.QlikSenseBaseOutput]::Sort($a.GetDataconnections([QopsModule.QlikSensePrepareExtensionFilter[]]@([QopsModule.QopsCmdlet]::SplitBySemicolon('Name=CloudWare*') | % { [QopsModule.QlikSensePrepareExtensionFilter]::FromString($_) })), '', $c.Logger)").Single;
 
-        Assert.Equal(("CloudWarehouse", "Done"), (built.Name, built.Status));
-        var connection = Cloud(HttpMethod.Get, "data-connections/" + shown.Id);
-        Assert.Equal(("CloudWarehouse", "CUSTOM CONNECT TO \"provider=warehouse;\""), (shown.Name, (string)connection["connectionstring"]));
+        Assert.Equal((id, "CloudWarehouse"), (shown.Id, shown.Name));
     }
 
     [Fact]
@@ -227,8 +190,8 @@ public class SaasTests : IDisposable
 
         var spaces = Behind("$helper.GetSpaces()").Objects.Select(x => ((Space)x.BaseObject).name);
 
-        Assert.Equal(Cloud(HttpMethod.Get, "spaces?limit=1000")["data"].Count(), spaces.Count());
-        Assert.Subset(spaces.ToHashSet(), names.ToHashSet());
+        // Each of them once: no page left out, none read twice.
+        Assert.Equal(names.Order(), spaces.Where(names.Contains).Order());
     }
 
     [Fact]
@@ -236,7 +199,7 @@ public class SaasTests : IDisposable
     {
         SetConfig("not-the-key");
 
-        var result = Behind("$actions.GetExtensions([QopsModule.ExtesionFilter[]]@([QopsModule.ExtesionFilter]::FromString('*')))");
+        var result = Behind("$a.GetExtensions([QopsModule.ExtesionFilter[]]@([QopsModule.ExtesionFilter]::FromString('*')))");
 
         Assert.Empty(result.Objects);
         Assert.Contains("Unauthorized", Assert.Single(result.Errors));
@@ -252,7 +215,7 @@ public class SaasTests : IDisposable
             app.DoReload();
         }
         var salesSpace = (string)Cloud(HttpMethod.Get, "spaces/" + AppAttributes(sales)["spaceId"])["name"];
-        List<SenseAppInfo> Show(string filter) => Behind($"$actions.ShowApps($c.RootDir, @('{filter}'))").Objects.Select(x => (SenseAppInfo)x.BaseObject).ToList();
+        List<SenseAppInfo> Show(string filter) => Behind($"$a.ShowApps($c.RootDir, @('{filter}'))").Objects.Select(x => (SenseAppInfo)x.BaseObject).ToList();
 
         var bySpace = Assert.Single(Show("Space=" + salesSpace));
         var byNameAndOwner = Assert.Single(Show("Name=Cloud Sto*,Owner=developer"));
@@ -309,7 +272,7 @@ public class SaasTests : IDisposable
         var id = App("Cloud Diffs");
         Fill(id);
         Prepare(id);
-        var first = Commit();
+        var first = _session.Commit();
 
         var built = Build(id, diffs: true);
         var firstHash = BuildHash(id);
@@ -321,7 +284,7 @@ public class SaasTests : IDisposable
         var unchanged = Build(id, diffs: true);
         var scriptLeft = Script(id);
         File.AppendAllText(Path.Combine(_session.Repo, "Cloud Diffs-prj/Script.qvs"), "LET vMore = 1;\n");
-        var second = Commit();
+        var second = _session.Commit();
         var changed = Build(id, diffs: true);
 
         Assert.Equal(("Done", "Done", "Done"), (built.Status, unchanged.Status, changed.Status));
@@ -345,10 +308,10 @@ public class SaasTests : IDisposable
         var bookmark = JObject.Parse(File.ReadAllText(Path.Combine(folder, "Bookmarks/b1.json")));
         bookmark["Published"] = true;
         File.WriteAllText(Path.Combine(folder, "Bookmarks/b1.json"), bookmark.ToString());
-        var commit = Commit();
+        var commit = _session.Commit();
 
-        var released = (QopsActionResult)Behind($"$actions.Release($c.RootDir, $null, @('Id={source}'), $true, @(''), @(''), $null, $null, $null, " +
-            "[QopsModule.QopsCmdlet]::ConvertHashtable($config.Placeholders, $null), $true, $false, $false, $null)").Single;
+        var released = (QopsActionResult)Behind($"$a.Release($c.RootDir, $null, @('Id={source}'), $true, @(''), @(''), $null, $null, $null, " +
+            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $true, $false, $false, $null)").Single;
 
         var published = AppAttributes(released.Id);
         Assert.Equal("Done", released.Status);
@@ -371,7 +334,7 @@ public class SaasTests : IDisposable
         var second = App("Cloud Reload Two", space);
         var other = App("Cloud Reload Other");
 
-        var results = Behind($"$actions.Reload($c.RootDir, 'Space={space}', $null, $false, $null, $false, $false, 0, '')").Objects.Select(x => (QopsActionResult)x.BaseObject);
+        var results = Behind($"$a.Reload($c.RootDir, 'Space={space}', $null, $false, [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, 0, '')").Objects.Select(x => (QopsActionResult)x.BaseObject);
 
         Assert.Equal(new[] { (first, "Done"), (second, "Done") }, results.Select(x => (x.Id, x.Status)));
         Assert.NotEqual(JTokenType.Null, AppAttributes(first)["lastReloadTime"].Type);

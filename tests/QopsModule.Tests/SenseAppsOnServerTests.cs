@@ -22,7 +22,7 @@ public sealed class SenseAppsOnServerTests : IDisposable
 
     public void Dispose() => _session.Dispose();
 
-    private static ILocation Location => SenseRoundTripTests.Alice.Value.Location;
+    private static ILocation Location => SenseStandIn.Location;
 
     private static string NewName() => "Pub " + Guid.NewGuid().ToString("N")[..8];
 
@@ -30,37 +30,11 @@ public sealed class SenseAppsOnServerTests : IDisposable
     /// An app of alice's with the script, reloaded; published to the stream under its name when
     /// one is given.
     /// </summary>
-    private static string MakeApp(string name, string script = Script, string stream = null)
-    {
-        var id = Location.CreateAppWithName(name).AppId;
-        using var app = Location.App(id);
-        app.SetScript(script);
-        app.DoReload();
-        app.DoSave();
-        if (stream != null)
-        {
-            if (!Location.Hub().GetStreamList().Any(x => x.Name == stream))
-            {
-                SenseRoundTripTests.Alice.Value.Qrs.CreateStream(stream);
-            }
-            app.Publish(Location.Hub().GetStreamList().Single(x => x.Name == stream).Id, name);
-        }
-        return id;
-    }
-
-    private static string ScriptOf(string id)
-    {
-        using var app = Location.App(id);
-        return app.GetScript();
-    }
+    private static string MakeApp(string name, string script = Script, string stream = null) => SenseStandIn.MakeApp(name, script, reload: true, stream: stream);
 
     private static SenseAppInfo[] Named(string name) => Location.GetAppIdentifiers().Where(x => x.AppName == name).Select(x => x.GetSenseAppInfo()).ToArray();
 
-    private RunResult Behind(string call, bool force = false)
-    {
-        return _session.Run($"Invoke-BehindLicence -Force:${force} {{ $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
-            $"$a = [QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger); {call} }}");
-    }
+    private RunResult Behind(string call, bool force = false) => _session.Behind(call, force ? "-Force" : "");
 
     private static List<QopsActionResult> Results(RunResult result) => result.Objects.Select(x => (QopsActionResult)x.BaseObject).ToList();
 
@@ -83,7 +57,7 @@ public sealed class SenseAppsOnServerTests : IDisposable
         Assert.Equal(result == "source" ? source : result == "published" ? published : inStream.Id, output.Id);
         Assert.Equal(result == "copy", output.Id != source && output.Id != published);
         Assert.Equal(status == "Done", output.Id == inStream.Id);
-        Assert.Contains(status == "Done" ? "'new'" : "'old'", ScriptOf(inStream.Id));
+        Assert.Contains(status == "Done" ? "'new'" : "'old'", SenseStandIn.Script(inStream.Id));
         Assert.Equal(sourceStays, Location.HasAppWithId(source));
     }
 
@@ -94,13 +68,13 @@ public sealed class SenseAppsOnServerTests : IDisposable
     {
         var name = NewName();
         var published = MakeApp(name, stream: Stream);
-        Behind($"$a.PrepareDocuments($true, $c.RootDir, $false, @(''), $true, @('Id={published}'), $true, $true, $false, $false, '')");
+        _session.Prepare("Id=" + published, includeBookmarks: true, allBookmarks: true, allSheets: true, allVariables: true);
 
         var output = Results(Behind($"$a.Release($c.RootDir, $null, @('Name={name}'), $true, @(''), @(''), $null, $null, $null, " +
             $"[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), $true, ${inplace}, ${removeArtefacts}, $null)")).Single();
 
         Assert.Equal((published, "Done"), (output.Id, output.Status));
-        Assert.Contains("LET vSource = 'prod';", ScriptOf(published));
+        Assert.Contains("LET vSource = 'prod';", SenseStandIn.Script(published));
         Assert.Single(Named(name));
         Assert.Equal(!removeArtefacts, Directory.Exists(Path.Combine(_session.Repo, name + "-prj")));
     }
@@ -112,7 +86,7 @@ public sealed class SenseAppsOnServerTests : IDisposable
     {
         var id = MakeApp(NewName(), script);
 
-        var output = Results(Behind($"$a.Reload($c.RootDir, 'Id={id}', $null, $false, $null, $false, $false, 0, '')")).Single();
+        var output = Results(Behind($"$a.Reload($c.RootDir, 'Id={id}', $null, $false, [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, 0, '')")).Single();
 
         Assert.Equal((id, status), (output.Id, output.Status));
     }
@@ -133,7 +107,7 @@ public sealed class SenseAppsOnServerTests : IDisposable
         Assert.Equal(ids.Select(x => (x, "Done")), exported.Select(x => (x.Id, x.Status)));
         Assert.Equal(new[] { name + " a_b.v2.qvf", name + " c.qvf" }, Directory.GetFiles(folder).Select(Path.GetFileName).Order());
         Assert.Equal(new[] { (name + " a_b", "Done"), (name + " c", "Done") }, imported.Select(x => (x.Name, x.Status)));
-        Assert.All(imported, x => Assert.Equal(Script, ScriptOf(x.Id)));
+        Assert.All(imported, x => Assert.Equal(Script, SenseStandIn.Script(x.Id)));
         Assert.All(imported, x => Assert.Equal(data, Location.AppWithId(x.Id).GetSenseAppInfo().LastReloadTime != ""));
     }
 
@@ -161,10 +135,10 @@ public sealed class SenseAppsOnServerTests : IDisposable
     [Fact]
     public void CleanSessions_EndsTheUsersProxySessions()
     {
-        _session.Run($"QOps-SetConfig -Mode QlikSense -SenseURL {SenseStandIn.Url} -SenseAuthMode JWT -JwtToken {SenseSignInTests.Jwt(SenseStandIn.JwtKey, 10, "pub")} -Prefix jwt");
+        SenseStandIn.SetJwtConfig(_session, user: "pub");
 
         var result = Behind("$l = $a.ConnectProtected($false); $q = [QopsModule.QrsHelper]::new($c.Logger); $q.Connect($cfg, $c); $q.CleanSessions(); $l.Dispose()");
-        SenseSignInTests.SetStored(_session, "JwtToken", SenseSignInTests.Jwt("another key", 10, "pub"));
+        SenseSignInTests.SetStored(_session, "JwtToken", SenseStandIn.Jwt("another key", "pub"));
 
         Assert.Contains("Sessions ended: 1", result.Text);
         Assert.Contains("401 Unauthorized", SenseAppsTests.Apps(_session, "*").Text);

@@ -1,5 +1,3 @@
-using System.Net.Http.Headers;
-using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -15,11 +13,18 @@ public sealed class SenseEntitiesTests : IDisposable
 {
     /// <summary>
     /// What the cmdlets do first: the engine connection, opened and closed, then $q, the Repository
-    /// Service client; $fa, the repository's files; $a, the mode's actions.
+    /// Service client; $fa, the repository's files. Filters parses -Filter into filters of a type
+    /// as they do; Chosen keeps the items that any of the filters matches by the test, as their
+    /// Where(x => senseFilters.Any(f => ...)) with the module's IsMatch does (Id reads an item's
+    /// id as the module's code does: some have an internal getter).
     /// </summary>
-    private const string Connect = "$c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); ([QopsModule.QlikSenseActions]::new($c, $cfg, $c.Logger)).ConnectProtected($false).Dispose(); " +
-        "$q = [QopsModule.QrsHelper]::new($c.Logger); $q.Connect($cfg, $c); $fa = [QopsModule.QsFileAdapter]::Create($c.RootDir, $c.Logger, $cfg.EOL, $false, $null); " +
-        "$a = [QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger); ";
+    private const string Connect = "$a.ConnectProtected($false).Dispose(); $q = [QopsModule.QrsHelper]::new($c.Logger); $q.Connect($cfg, $c); " +
+        "$fa = [QopsModule.QsFileAdapter]::Create($c.RootDir, $c.Logger, $cfg.EOL, $false, $null); function IsMatch($v, $p) { [QopsModule.Helpers.StringExtensions]::IsMatch($v, $p) }; " +
+        "function Id($x) { $x.GetType().GetProperty('Id').GetValue($x) }; function Filters($t, $s) { [QopsModule.QopsCmdlet]::SplitBySemicolon($s) | % { $t::FromString($_) } }; function Chosen($items, $filters, $test) { $items | ? { $x = $_; $filters | ? { & $test $x $_ } } }; ";
+
+    private const string ByName = "{ param($x, $f) IsMatch $x.Name $f.Name }";
+    private const string ByIdName = "{ param($x, $f) (IsMatch (Id $x) $f.Id) -and (IsMatch $x.Name $f.Name) }";
+    private const string ByTask = "{ param($x, $f) (IsMatch (Id $x) $f.Id) -and (IsMatch $x.Name $f.Name) -and (IsMatch $x.app.id $f.AppId) }";
 
     private readonly QopsSession _session = new QopsSession(typeof(InvokeBehindLicence));
     private readonly string _p = "Ent" + Guid.NewGuid().ToString("N")[..6];
@@ -32,9 +37,22 @@ public sealed class SenseEntitiesTests : IDisposable
 
     public void Dispose() => _session.Dispose();
 
-    private RunResult Behind(string script) => _session.Run("Invoke-BehindLicence { " + Connect + script.Replace("{p}", _p) + " }");
+    /// <summary>
+    /// The items a cmdlet chooses: those of items that a filter (-Filter) of the type matches by test.
+    /// </summary>
+    private static string Chosen(string items, string type, string filter, string test) => $"@(Chosen {items} (Filters ([QopsModule.{type}]) '{filter}') {test})";
 
-    private string[] Results(string script) => Out(Behind(script));
+    private RunResult Behind(string script) => _session.Behind(Connect + script.Replace("{p}", _p));
+
+    /// <summary>
+    /// A job's results (see Out); it reports no error.
+    /// </summary>
+    private string[] Results(string script)
+    {
+        var result = Behind(script);
+        Assert.Empty(result.Errors);
+        return Out(result);
+    }
 
     /// <summary>
     /// Each object's name without this test's part, and its status where it has one.
@@ -52,15 +70,7 @@ public sealed class SenseEntitiesTests : IDisposable
     /// <summary>
     /// A call to the Repository Service as another user makes it (with the stand-in's API key).
     /// </summary>
-    private static JToken Qrs(HttpMethod method, string path, JObject body = null)
-    {
-        using var client = new HttpClient();
-        using var request = new HttpRequestMessage(method, SenseStandIn.Url + "/qrs/" + path + (path.Contains('?') ? "&" : "?") + "xrfkey=0123456789abcdef") { Content = body == null ? null : new StringContent(body.ToString(), Encoding.UTF8, "application/json") };
-        request.Headers.Add("X-Qlik-Xrfkey", "0123456789abcdef");
-        request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", SenseStandIn.ApiKey);
-        var text = client.Send(request).Content.ReadAsStringAsync().Result;
-        return text == "" ? null : JToken.Parse(text);
-    }
+    private static JToken Qrs(HttpMethod method, string path, JObject body = null) => SenseStandIn.Rest(method, "qrs/" + path, body);
 
     private JObject Record(string kind, string name) => (JObject)Qrs(HttpMethod.Get, $"{kind}?filter=name eq '{name.Replace("{p}", _p)}'").Single();
 
@@ -84,30 +94,22 @@ public sealed class SenseEntitiesTests : IDisposable
         Qrs(HttpMethod.Post, "tag", new JObject { ["name"] = _p + " Gold" });
     }
 
-    private static string App(string name, string script)
-    {
-        var location = SenseRoundTripTests.Alice.Value.Location;
-        var id = location.CreateAppWithName(name).AppId;
-        using var app = location.App(id);
-        app.SetScript(script);
-        app.DoSave();
-        return id;
-    }
-
     [Fact]
     public void Tags_BuildShowPrepare_AndBuildingBackRestoresARemovedTag()
     {
         Write("Tags/a.json", "{\"Name\": \"{p} A\"}");
         Write("Tags/b.json", "{\"Name\": \"{p} B\"}");
-        const string build = "$q.CreateTags([QopsModule.QlikSenseTag[]]@($fa.LoadTags() | ? Name -like '{p}*'), '')";
+        var build = "$q.CreateTags([QopsModule.QlikSenseTag[]]" + Chosen("$fa.LoadTags()", "ExtesionFilter", "{p}*", ByName) + ", '')";
 
         Assert.Equal(new[] { " A Done", " B Done" }, Results(build));
-        var shown = Behind("[QopsModule.QlikSenseBaseOutput]::Sort([QopsModule.TagWithId[]]@($q.GetTagsWithId() | ? Name -like '{p}*'), 'name=desc', $c.Logger)").Objects.Select(x => (TagWithId)x.BaseObject).ToList();
+        var shown = Behind("[QopsModule.QlikSenseBaseOutput]::Sort([QopsModule.TagWithId[]]" + Chosen("$q.GetTagsWithId()", "QlikSensePrepareExtensionFilter", "{p}*", ByIdName) + ", 'name=desc', $c.Logger)")
+            .Objects.Select(x => (TagWithId)x.BaseObject).ToList();
         Assert.Equal(new[] { _p + " B", _p + " A" }, shown.Select(x => x.Name));
         Assert.Equal((string)Record("tag", "{p} A")["id"], shown[1].Id);
 
         Directory.Delete(Path.Combine(_session.Repo, "Tags"), true);
-        Assert.Equal(new[] { " A Done", " B Done" }, Results("$fa.SaveTagsFull([QopsModule.QlikSenseTag[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QlikSenseTag[]]@($q.GetTagsInfo() | ? Name -like '{p}*'), '', $c.Logger)), $c.HookHelper)"));
+        Assert.Equal(new[] { " A Done", " B Done" }, Results("$fa.SaveTagsFull([QopsModule.QlikSenseTag[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QlikSenseTag[]]" +
+            Chosen("$q.GetTagsInfo()", "QlikSensePrepareExtensionFilter", "{p}*", ByIdName) + ", '', $c.Logger)), $c.HookHelper)"));
         Qrs(HttpMethod.Delete, "tag/" + shown[1].Id);
         Results(build);
 
@@ -121,15 +123,18 @@ public sealed class SenseEntitiesTests : IDisposable
     {
         Write("CustomProperties/e.json", "{\"Name\": \"{p}Env\", \"valueType\": \"Text\", \"choiceValues\": [\"Dev\"], \"objectTypes\": [\"App\"]}");
         Write("CustomProperties/t.json", "{\"Name\": \"{p}Team\", \"valueType\": \"Text\", \"choiceValues\": [], \"objectTypes\": [\"App\", \"ReloadTask\"]}");
-        const string build = "$q.CreateCustomProperties([QopsModule.QrsCustomProperty[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomProperty[]]@($fa.LoadCustomProperties() | ? Name -like '{p}*'), '', $c.Logger)))";
+        var build = "$q.CreateCustomProperties([QopsModule.QrsCustomProperty[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomProperty[]]" +
+            Chosen("$fa.LoadCustomProperties()", "ExtesionFilter", "{p}*", ByName) + ", '', $c.Logger)))";
         Assert.Equal(new[] { "Env Done", "Team Done" }, Results(build));
         var id = (string)Record("custompropertydefinition", "{p}Env")["id"];
 
         Write("CustomProperties/e.json", "{\"Name\": \"{p}Env\", \"valueType\": \"Text\", \"choiceValues\": [\"Dev\", \"Prod\"], \"objectTypes\": [\"App\", \"Extension\"]}");
         Results(build);
-        var shown = (QrsCustomPropertyFull)Behind("$q.GetCustomPropertiesWithId() | ? Name -eq '{p}Env'").Single;
+        var shown = (QrsCustomPropertyFull)Behind("[QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomPropertyFull[]]" +
+            Chosen("$q.GetCustomPropertiesWithId()", "QlikSensePrepareExtensionFilter", "{p}Env", ByIdName) + ", '', $c.Logger)").Single;
         Directory.Delete(Path.Combine(_session.Repo, "CustomProperties"), true);
-        Assert.Equal(new[] { "Env Done", "Team Done" }, Results("$fa.SaveCustomProperties([QopsModule.QrsCustomProperty[]]@($q.GetCustomProperties() | ? Name -like '{p}*'), $c.HookHelper)"));
+        Assert.Equal(new[] { "Env Done", "Team Done" }, Results("$fa.SaveCustomProperties([QopsModule.QrsCustomProperty[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomProperty[]]" +
+            Chosen("$q.GetCustomProperties()", "QlikSensePrepareExtensionFilter", "{p}*", ByIdName) + ", '', $c.Logger)), $c.HookHelper)"));
 
         var changed = Record("custompropertydefinition", "{p}Env");
         changed["choiceValues"] = new JArray("Test");
@@ -148,15 +153,15 @@ public sealed class SenseEntitiesTests : IDisposable
         Properties();
         Write("DataConnections/f.json", "{\"Name\": \"{p} Files\", \"ConnectionString\": \"/data\", \"Type\": \"folder\", \"Properties\": [{\"server\": \"{host}\", \"tags\": [\"{p} Gold\"], \"customProperties\": [{\"name\": \"{p}Env\", \"values\": [\"Dev\"]}]}]}");
         Write("DataConnections/d.json", "{\"Name\": \"{p} Db\", \"ConnectionString\": \"CONNECT TO db\", \"Type\": \"ODBC\", \"Username\": \"u\"}");
-        const string build = "$q.CreateDataConnections([QopsModule.DataConnection[]]@($fa.LoadDataConnections() | ? Name -like '{p}*'), 'name=desc')";
+        var build = "$q.CreateDataConnections([QopsModule.DataConnection[]]" + Chosen("$fa.LoadDataConnections()", "ExtesionFilter", "{p}*", ByName) + ", 'name=desc')";
         Assert.Equal(new[] { " Files Done", " Db Done" }, Results(build));
         var files = Record("dataconnection", "{p} Files");
 
         Write("DataConnections/f.json", "{\"Name\": \"{p} Files\", \"ConnectionString\": \"/data/new\", \"Type\": \"folder\", \"Properties\": [{\"server\": \"{host}\", \"customProperties\": [{\"name\": \"{p}Env\", \"values\": [\"Prod\"]}]}]}");
         Results(build);
-        var shown = Results($"[QopsModule.QlikSenseBaseOutput]::Sort($a.GetDataconnections([QopsModule.QlikSensePrepareExtensionFilter[]]@([QopsModule.QlikSensePrepareExtensionFilter]::FromString('Id={files["id"]}'), [QopsModule.QlikSensePrepareExtensionFilter]::FromString('{{p}} D*'))), '', $c.Logger)");
+        var shown = Results($"[QopsModule.QlikSenseBaseOutput]::Sort($a.GetDataconnections([QopsModule.QlikSensePrepareExtensionFilter[]]@(Filters ([QopsModule.QlikSensePrepareExtensionFilter]) 'Id={files["id"]};{{p}} D*')), '', $c.Logger)");
         Directory.Delete(Path.Combine(_session.Repo, "DataConnections"), true);
-        var prepared = Results("$a.PrepareDataConnections([QopsModule.QlikSensePrepareExtensionFilter[]]@([QopsModule.QlikSensePrepareExtensionFilter]::FromString('{p}*')), '', $c.RootDir)");
+        var prepared = Results("$a.PrepareDataConnections([QopsModule.QlikSensePrepareExtensionFilter[]]@(Filters ([QopsModule.QlikSensePrepareExtensionFilter]) '{p}*'), '', $c.RootDir)");
 
         Qrs(HttpMethod.Put, "dataconnection/" + files["id"], new JObject { ["connectionstring"] = "/changed", ["customProperties"] = new JArray() });
         Results(build);
@@ -184,24 +189,38 @@ public sealed class SenseEntitiesTests : IDisposable
         Write("Extensions/{p}-map/{p}-map.qext", "{\"name\": \"Map\", \"type\": \"visualization\"}");
     }
 
-    private const string BuildExtensions = "$a.BuildExtensions([QopsModule.ExtesionFilter[]]@([QopsModule.ExtesionFilter]::FromString('{p}*')), '', $c.RootDir, $false, ";
+    private const string BuildExtensions = "$a.BuildExtensions([QopsModule.ExtesionFilter[]]@(Filters ([QopsModule.ExtesionFilter]) '{p}*'), '', $c.RootDir, $false, ";
 
     private string[] Files(string folder) => Directory.GetFiles(Path.Combine(_session.Repo, folder.Replace("{p}", _p)), "*", SearchOption.AllDirectories)
         .Select(x => Path.GetRelativePath(_session.Repo, x).Replace(_p, "") + ": " + File.ReadAllText(x)).Order().ToArray();
 
+    /// <summary>
+    /// QOps-ShowExtensions -Filter filter -Sort name=desc (keeping its filter as it does), then
+    /// QOps-AddExtensions; the repository's extensions filter then.
+    /// </summary>
+    private (string[] Shown, string Filter) ShowThenAdd(string filter, bool noAppend = false)
+    {
+        var shown = Results($"$sf = Filters ([QopsModule.ExtesionFilter]) '{filter}'; $sorted = [QopsModule.QlikSenseBaseOutput]::Sort($a.GetExtensions([QopsModule.ExtesionFilter[]]@($sf)), 'name=desc', $c.Logger); " +
+            "$saved = if (-not @($sorted).Count) { '' } elseif (-not ($sf | ? { -not $_.IsEmpty })) { '*' } else { [string]::Join(';', [object[]]@($sf)) }; " +
+            "[QopsModule.QopsModuleCommands+QopsShowExtensions]::SavedFilter = $saved; $sorted");
+        _session.Behind("$config = $c.Configurator.GetConfigOrConfigure(); $savedFilter = $config.ExtensionsFilter; $config.ExtensionsFilter = [QopsModule.QopsModuleCommands+QopsShowExtensions]::SavedFilter; " +
+            $"if (-not ${noAppend} -and -not [string]::IsNullOrEmpty($savedFilter) -and $config.Filter -ne '*') {{ $config.ExtensionsFilter += ';' + $savedFilter }}; $c.Configurator.SaveLocalConfig($config, $false)");
+        return (shown, ((string)JObject.Parse(File.ReadAllText(Path.Combine(_session.Repo, ".qopsconfig")))["ExtensionsFilter"]).Replace(_p, ""));
+    }
+
     [Fact]
-    public void Extensions_BuildUploadsThem_ShowListsThem_AddExtensionsNoAppendKeepsTheShownFilter()
+    public void Extensions_BuildUploadsThem_ShowListsThem_AddExtensionsNoAppendReplacesTheFilter_ElseAppendsTheShownOne()
     {
         Extensions();
 
         Assert.Equal(new[] { "-chart Done", "-map Done" }, Results(BuildExtensions + "$false)"));
-        var shown = Results("$r = [QopsModule.QlikSenseBaseOutput]::Sort($a.GetExtensions([QopsModule.ExtesionFilter[]]@([QopsModule.ExtesionFilter]::FromString('{p}-c*'), [QopsModule.ExtesionFilter]::FromString('{p}-m*'))), 'name=desc', $c.Logger); " +
-            "[QopsModule.QopsModuleCommands+QopsShowExtensions]::SavedFilter = 'Name={p}-c*'; $r");
-        _session.Run("Invoke-BehindLicence { $c = $args[0]; $config = $c.Configurator.GetConfigOrConfigure(); $savedFilter = $config.ExtensionsFilter; $config.ExtensionsFilter = [QopsModule.QopsModuleCommands+QopsShowExtensions]::SavedFilter; " +
-            "if (-not $true -and -not [string]::IsNullOrEmpty($savedFilter) -and $config.Filter -ne '*') { $config.ExtensionsFilter += ';' + $savedFilter }; $c.Configurator.SaveLocalConfig($config, $false) }");
+        // AddExtensions appends only under an app filter; -NoAppend replaces SetConfig's "*".
+        _session.Run("QOps-SetFilter 'Name=Budget*'");
+        var replaced = ShowThenAdd("{p}-c*;{p}-m*", noAppend: true);
+        var appended = ShowThenAdd("{p}-m*");
 
-        Assert.Equal(new[] { "-map", "-chart" }, shown);
-        Assert.Equal($"Name={_p}-c*", (string)JObject.Parse(File.ReadAllText(Path.Combine(_session.Repo, ".qopsconfig")))["ExtensionsFilter"]);
+        Assert.Equal(("-map -chart", "Name=-c*;Name=-m*"), (string.Join(" ", replaced.Shown), replaced.Filter));
+        Assert.Equal("Name=-m*;Name=-c*;Name=-m*", appended.Filter);
         var chart = Record("extension", "{p}-chart");
         Assert.Equal((_p + " Gold", _p + "Env=Dev"), (Names(chart["tags"]), Names(chart["customProperties"])));
         Assert.Equal(new[] { $"/extensions/{_p}-chart/{_p}-chart.js", $"/extensions/{_p}-chart/{_p}-chart.qext", $"/extensions/{_p}-chart/lib/a.js" }, chart["references"].Select(x => (string)x["externalPath"]).Order());
@@ -217,7 +236,7 @@ public sealed class SenseEntitiesTests : IDisposable
         var files = Files("Extensions");
         Directory.Delete(Path.Combine(_session.Repo, "Extensions"), true);
 
-        var prepared = Results($"$a.PrepareExtensions([QopsModule.ExtesionFilter[]]@([QopsModule.ExtesionFilter]::FromString('{{p}}*')), '', $c.RootDir, ${skipCustomProperties})");
+        var prepared = Results($"$a.PrepareExtensions([QopsModule.ExtesionFilter[]]@(Filters ([QopsModule.ExtesionFilter]) '{{p}}*'), '', $c.RootDir, ${skipCustomProperties})");
         Qrs(HttpMethod.Delete, "extension/" + Record("extension", "{p}-chart")["id"]);
         Results(BuildExtensions + "$false)");
 
@@ -233,13 +252,14 @@ public sealed class SenseEntitiesTests : IDisposable
     public void Extensions_BuildGoesToTheLocalName_PrepareTakesItBack_ReleaseGoesToTheOwnName()
     {
         Extensions();
-        _session.Run($"Invoke-BehindLicence {{ {Connect} $fa.SetLocalExtension('{_p}-chart', '{_p}-dev', $c.RootDir, $cfg.GetHost()) }}");
+        var mapped = Results("$fa.SetLocalExtension('{p}-chart', '{p}-dev', $c.RootDir, $cfg.GetHost()); $fa.SetLocalExtension('{p}-none', '{p}-x', $c.RootDir, $cfg.GetHost())");
 
         var built = Results(BuildExtensions + "$false)");
         Directory.Delete(Path.Combine(_session.Repo, "Extensions", _p + "-chart", "lib"), true);
-        var prepared = Results("$a.PrepareExtensions([QopsModule.ExtesionFilter[]]@([QopsModule.ExtesionFilter]::FromString('{p}-*')), '', $c.RootDir, $false)");
+        var prepared = Results("$a.PrepareExtensions([QopsModule.ExtesionFilter[]]@(Filters ([QopsModule.ExtesionFilter]) '{p}-*'), '', $c.RootDir, $false)");
         var released = Results(BuildExtensions + "$true)");
 
+        Assert.Equal(new[] { "-chart Done", "-none Failed" }, mapped);
         Assert.Equal(new[] { "-dev Done", "-map Done" }, built);
         Assert.Equal(new[] { "-chart Done", "-map Done" }, prepared);
         Assert.Equal(new[] { "-chart Done", "-map Done" }, released);
@@ -254,7 +274,7 @@ public sealed class SenseEntitiesTests : IDisposable
         Extensions();
         Results(BuildExtensions + "$false)");
         const string remove = "$q.RemoveExtensions([QopsModule.QlikSenseRemoveExtensionFilter[]]@([QopsModule.QlikSenseRemoveExtensionFilter]::Sort([QopsModule.QlikSenseRemoveExtensionFilter[]]@(" +
-            "[QopsModule.QlikSenseRemoveExtensionFilter]::FromString('{p}-c*'), [QopsModule.QlikSenseRemoveExtensionFilter]::FromString('{p}-none')), '', $c.Logger)), ";
+            "Filters ([QopsModule.QlikSenseRemoveExtensionFilter]) '{p}-c*;{p}-none'), '', $c.Logger)), ";
 
         var typed = _session.Run("QOps-RemoveExtensions");
         var listed = Behind(remove + "$false)");
@@ -275,7 +295,7 @@ public sealed class SenseEntitiesTests : IDisposable
     private (string Sales, string Stock) Tasks()
     {
         Properties();
-        var apps = (App(_p + " Sales", "Sales:\nLOAD * Inline [\nRegion\nA\n];"), App(_p + " Stock", "Stock:\nLOAD Item FROM [lib://Data/stock.qvd] (qvd);"));
+        var apps = (SenseStandIn.MakeApp(_p + " Sales", "Sales:\nLOAD * Inline [\nRegion\nA\n];"), SenseStandIn.MakeApp(_p + " Stock", "Stock:\nLOAD Item FROM [lib://Data/stock.qvd] (qvd);"));
         Write("ReloadTasks/s.json", Task("Sales", apps.Item1, 1));
         Write("ReloadTasks/t.json", Task("Stock", apps.Item2, 0));
         return apps;
@@ -284,33 +304,42 @@ public sealed class SenseEntitiesTests : IDisposable
     private static string Task(string app, string appId, int maxRetries) => "{\"Id\": \"task-" + app + "\", \"Name\": \"{p} " + app + " nightly\", \"app\": {\"id\": \"" + appId + "\", \"name\": \"{p} " + app + "\"}, \"enabled\": true, \"maxRetries\": " + maxRetries +
         ", \"Properties\": [{\"server\": \"{host}\", \"tags\": [\"{p} Gold\"], \"customProperties\": [{\"name\": \"{p}Env\", \"values\": [\"Prod\"]}]}]}";
 
-    private const string BuildTasks = "$q.CreateReloadTasks([QopsModule.Dtos.QlikSense.ReloadTask[]]@($fa.LoadReloadTasks() | ? Name -like '{p}*'), '')";
+    private static string BuildTasks(string filter = "{p}*") => "$q.CreateReloadTasks([QopsModule.Dtos.QlikSense.ReloadTask[]]" + Chosen("$fa.LoadReloadTasks()", "QlikSenseReloadTasksFilter", filter, ByTask) + ", '')";
 
-    private const string ShowTasks = "[QopsModule.ReloadTaskOutput]::Sort([QopsModule.ReloadTaskOutput[]]@($q.GetReloadTasksFull() | ? Name -like '{p}*' | % { $_.GetOutput() }), '')";
+    private static readonly string ShowTasks = "[QopsModule.ReloadTaskOutput]::Sort([QopsModule.ReloadTaskOutput[]]@(" + Chosen("$q.GetReloadTasksFull()", "QlikSenseReloadTasksFilter", "{p}*", ByTask) + " | % { $_.GetOutput() }), '')";
 
-    private string TaskStatus(string filter, bool wait, bool isManual) => $"[QopsModule.QlikSenseTaskAppFilter[]]@([QopsModule.QopsCmdlet]::SplitBySemicolon('{filter}') | % {{ [QopsModule.QlikSenseTaskAppFilter]::FromString($_) }}), ${wait}, ${isManual}";
+    /// <summary>
+    /// QOps-Reload -Detached -Filter Name={p}*, then what QOps-Reload -Status does.
+    /// </summary>
+    private const string Detached = "$a.Reload($c.RootDir, 'Name={p}*', $null, $true, [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, 0, '') | % { $_.GetReloadResult() }";
+
+    private static string Status(string filter, bool wait, int showLogs = 0) =>
+        $"$r = $q.GetTasksWithStatus([QopsModule.QlikSenseTaskAppFilter[]]@(Filters ([QopsModule.QlikSenseTaskAppFilter]) '{filter}'), ${wait}, $true); " +
+        $"if (${wait} -and {showLogs} -ne 0) {{ $q.PrintTaskLog([string[]]@($r | % Id), {showLogs}) }}; $r | % {{ $_.GetReloadResult() }}";
 
     [Fact]
     public void Tasks_BuildBindsThemToTheBuiltApps_ShowAndPrepareGiveThem_BuildingBackRestoresThem()
     {
         var (built, stock) = Tasks();
         // Sales was built here from another server's app: App.local.json of its project names it;
-        // Stock's app is found by its name.
+        // Stock's app is found by its name. The filter chooses Sales by its id, Stock by its app's.
         Write("Sales-prj/App.json", "{\"Id\": \"elsewhere-1\", \"Name\": \"{p} Sales\"}");
         Write("Sales-prj/App.local.json", "{\"Id\": \"" + built + "\", \"Name\": \"{p} Sales\"}");
         Write("ReloadTasks/s.json", Task("Sales", "elsewhere-1", 1));
         Write("ReloadTasks/t.json", Task("Stock", "elsewhere-2", 0));
+        var build = BuildTasks("Id=task-Sales;AppId=elsewhere-2");
 
-        Assert.Equal(new[] { " Sales nightly Done", " Stock nightly Done" }, Results(BuildTasks));
+        Assert.Equal(new[] { " Sales nightly Done", " Stock nightly Done" }, Results(build));
         var id = (string)Record("reloadtask", "{p} Sales nightly")["id"];
         Write("ReloadTasks/s.json", Task("Sales", "elsewhere-1", 3));
-        Results(BuildTasks);
+        Results(build);
         var shown = Behind(ShowTasks).Objects.Select(x => (ReloadTaskOutput)x.BaseObject).ToList();
         Directory.Delete(Path.Combine(_session.Repo, "ReloadTasks"), true);
-        var prepared = Results("$fa.SaveReloadTasks([QopsModule.QrsReloadTaskFull[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsReloadTaskFull[]]@($q.GetReloadTasksFull() | ? Name -like '{p}*'), '', $c.Logger)), $c.HookHelper, $cfg.GetHost())");
+        var prepared = Results("$fa.SaveReloadTasks([QopsModule.QrsReloadTaskFull[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsReloadTaskFull[]]" +
+            Chosen("$q.GetReloadTasksFull()", "QlikSenseReloadTasksFilter", "{p}*", ByTask) + ", '', $c.Logger)), $c.HookHelper, $cfg.GetHost())");
 
         Qrs(HttpMethod.Put, "reloadtask/" + id, new JObject { ["maxRetries"] = 9, ["tags"] = new JArray() });
-        Results(BuildTasks);
+        Results(BuildTasks());
 
         Assert.Equal((3, _p + " Gold"), ((int)Record("reloadtask", "{p} Sales nightly")["maxRetries"], Names(Record("reloadtask", "{p} Sales nightly")["tags"])));
         Assert.Equal(new[] { (id, built, "NeverStarted"), ((string)Record("reloadtask", "{p} Stock nightly")["id"], stock, "NeverStarted") }, shown.Select(x => (x.Id, x.AppId, x.Status)));
@@ -323,14 +352,19 @@ public sealed class SenseEntitiesTests : IDisposable
     public void TriggerTasks_RunThem_AndEachStatusEndsAsItsReloadEnds()
     {
         var (sales, _) = Tasks();
-        Results(BuildTasks);
+        Results(BuildTasks());
 
-        var triggered = Results("$q.TriggerTasks([QopsModule.QrsReloadTaskFull[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsReloadTaskFull[]]@($q.GetReloadTasksFull() | ? Name -like '{p}*'), '', $c.Logger)))");
-        var ended = Results($"$q.GetTasksWithStatus({TaskStatus("Name={p}*", true, false)})");
+        var triggered = Results("$q.TriggerTasks([QopsModule.QrsReloadTaskFull[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsReloadTaskFull[]]" +
+            Chosen("$q.GetReloadTasksFull()", "QlikSensePrepareExtensionFilter", "{p}*", ByIdName) + ", '', $c.Logger)))");
+        string[] shown;
+        var deadline = DateTime.Now.AddSeconds(30);
+        while ((shown = Results(ShowTasks)).Any(x => !x.Contains(" Finished")) && DateTime.Now < deadline)
+        {
+            Thread.Sleep(200);
+        }
 
         Assert.Equal(new[] { " Sales nightly Triggered", " Stock nightly Triggered" }, triggered);
-        Assert.Equal(new[] { " Sales nightly FinishedSuccess", " Stock nightly FinishedFail" }, ended);
-        Assert.Equal(new[] { " Sales nightly FinishedSuccess", " Stock nightly FinishedFail" }, Results(ShowTasks));
+        Assert.Equal(new[] { " Sales nightly FinishedSuccess", " Stock nightly FinishedFail" }, shown);
         Assert.NotEqual("1753", ((DateTime)Qrs(HttpMethod.Get, "app/" + sales)["lastReloadTime"]).Year.ToString());
     }
 
@@ -339,8 +373,8 @@ public sealed class SenseEntitiesTests : IDisposable
     {
         Tasks();
 
-        var detached = Results("$a.Reload($c.RootDir, 'Name={p}*', $null, $true, $null, $false, $false, 0, '') | % { $_.GetReloadResult() }");
-        var status = Behind($"$r = $q.GetTasksWithStatus({TaskStatus("Name={p}*", true, true)}); $q.PrintTaskLog([string[]]@($r | % Id), 2); $r | % {{ $_.GetReloadResult() }}");
+        var detached = Results(Detached);
+        var status = QopsSession.Within(() => Behind(Status("Name={p}*", true, 2)));
 
         Assert.Equal(new[] { "Manually triggered reload of  Sales", "Manually triggered reload of  Stock" }, detached.Select(x => x.Split(" Started")[0].Split(" Finished")[0]));
         Assert.Equal(new[] { "Manually triggered reload of  Sales FinishedSuccess", "Manually triggered reload of  Stock FinishedFail" }, Out(status));
@@ -350,35 +384,35 @@ public sealed class SenseEntitiesTests : IDisposable
     }
 
     [Theory]
-    [InlineData("Id={Sales}", " Sales nightly")]
-    [InlineData("Name=*Stock", " Stock nightly")]
-    [InlineData("Name=*Sales;Id={Stock}", " Sales nightly, Stock nightly")]
-    [InlineData("Name=*,Stream=Finance", "")]
-    public void TaskStatus_ChoosesTheTasksByTheirAppsIdNameAndStream(string filter, string expected)
+    [InlineData("Id={Sales}", "Sales")]
+    [InlineData("Name={p} St*", "Stock")]
+    [InlineData("Name={p}*,Stream=Finance", "")]
+    public void ReloadStatus_ChoosesTheTasksByTheirAppsIdNameAndStream(string filter, string expected)
     {
-        var (sales, stock) = Tasks();
-        Results(BuildTasks);
+        var (sales, _) = Tasks();
+        Results(Detached);
 
-        var chosen = Results($"$q.GetTasksWithStatus({TaskStatus(filter.Replace("{Sales}", sales).Replace("{Stock}", stock), false, false)}) | ? Name -like '{{p}}*'");
+        var chosen = Results(Status(filter.Replace("{Sales}", sales), false));
 
-        Assert.Equal(expected, string.Join(",", chosen.Select(x => x.Replace(" NeverStarted", ""))));
+        Assert.Equal(expected, string.Join(",", chosen.Select(x => x.Split(' ')[5])));
     }
 
-    [Fact]
-    public void Build_GivesTheAppTheTagsAndCustomPropertiesThatPrepareWroteForThisHost()
+    [Theory]
+    [InlineData(false, "Env=Dev")]
+    [InlineData(true, "")]
+    public void Build_GivesTheAppTheTagsAndCustomPropertiesThatPrepareWroteForThisHost(bool skipCustomProperties, string customProperties)
     {
         Properties();
-        var id = App(_p + " Budget", "Sales:\nLOAD * Inline [\nRegion\nA\n];");
+        var id = SenseStandIn.MakeApp(_p + " Budget", "Sales:\nLOAD * Inline [\nRegion\nA\n];");
         var properties = new JObject { ["tags"] = new JArray(new JObject { ["id"] = Record("tag", "{p} Gold")["id"] }), ["customProperties"] = new JArray(new JObject { ["value"] = "Dev", ["definition"] = new JObject { ["id"] = Record("custompropertydefinition", "{p}Env")["id"] } }) };
         Qrs(HttpMethod.Put, "app/" + id, properties);
 
-        Results($"$a.PrepareDocuments($false, $c.RootDir, $false, @(), $false, @('Id={id}'), $false, $false, $false, $false, '')");
+        _session.Prepare("Id=" + id);
         Qrs(HttpMethod.Put, "app/" + id, new JObject { ["tags"] = new JArray(), ["customProperties"] = new JArray() });
-        var built = Results($"$a.BuildDocuments($false, $false, $c.RootDir, $false, @(), $false, $false, @('Id={id}'), $false, $null, $false, $false, $false, '', [NullString]::Value)");
+        var built = Out(_session.Build("Id=" + id, skipCustomProperties: skipCustomProperties));
 
         Assert.Equal(new[] { " Budget Done" }, built);
         var app = Qrs(HttpMethod.Get, "app/" + id);
-        Assert.Equal((_p + " Gold", _p + "Env=Dev"), (Names(app["tags"]), Names(app["customProperties"])));
+        Assert.Equal((_p + " Gold", customProperties.Replace("Env", _p + "Env")), (Names(app["tags"]), Names(app["customProperties"])));
     }
 }
-

@@ -1,4 +1,3 @@
-using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 using Qlik.Engine;
 using Qlik.Sense.Client;
@@ -11,24 +10,6 @@ namespace QopsModule.Tests;
 /// </summary>
 public sealed class SenseRoundTripTests : IDisposable
 {
-    internal static readonly Lazy<(ILocation Location, QrsHelper Qrs)> Alice = new Lazy<(ILocation, QrsHelper)>(() =>
-    {
-        var folder = Directory.CreateTempSubdirectory("qops-sense-").FullName;
-        var certificate = SenseStandIn.Certificate(folder);
-        QrsHelper Qrs(string user)
-        {
-            var qrs = new QrsHelper(null);
-            qrs.Connect(new QopsConfig { SenseUrl = SenseStandIn.Url, SenseUser = "QOPS\\" + user, SenseCertificate = certificate, SensePassword = SenseStandIn.Password }, null);
-            qrs.GetCurrentOwner();
-            return qrs;
-        }
-        Qrs("carol").Dispose();
-        Qrs("dave").Dispose();
-        var location = Location.FromUri(SenseStandIn.Url);
-        ((Qlik.Sense.JsonRpc.ILocation)location).AsDirectConnection("QOPS", "alice", new X509Certificate2Collection(X509CertificateLoader.LoadPkcs12FromFile(certificate, SenseStandIn.Password)));
-        return (location, Qrs("alice"));
-    });
-
     private readonly QopsSession _session = new QopsSession(typeof(InvokeBehindLicence));
 
     public SenseRoundTripTests()
@@ -38,7 +19,7 @@ public sealed class SenseRoundTripTests : IDisposable
 
     public void Dispose() => _session.Dispose();
 
-    private static T J<T>(string json) => JsonConvert.DeserializeObject<T>(json);
+    private static T J<T>(string json) => SenseStandIn.J<T>(json);
 
     /// <summary>
     /// An app of alice's made as a user makes one: a script with an inline table and a variable,
@@ -50,7 +31,7 @@ public sealed class SenseRoundTripTests : IDisposable
     /// </summary>
     private static string MakeApp(string owner = "alice", bool publish = false)
     {
-        var (location, qrs) = Alice.Value;
+        var (location, qrs) = (SenseStandIn.Location, SenseStandIn.Qrs);
         var id = location.CreateAppWithName("Budget " + Guid.NewGuid().ToString("N")[..8]).AppId;
         using var app = location.App(id);
         app.SetScript("///$tab Main\nSales:\nLOAD * Inline [\nRegion, Year\nA, 2020\nB, 2021\nC, 2021\n];\nLET vSource = 'DB';\n");
@@ -98,23 +79,9 @@ public sealed class SenseRoundTripTests : IDisposable
         return id;
     }
 
-    private static string Flag(bool value) => value ? "$true" : "$false";
-
-    private List<QopsActionResult> Prepare(string appId, bool includeBookmarks = false, bool allBookmarks = false, bool allSheets = false, bool allVariables = false, bool noData = false, bool maintainExtensions = false)
-    {
-        return _session.Run("Invoke-BehindLicence { $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
-            $"[QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger).PrepareDocuments({Flag(includeBookmarks)} -or $cfg.IncludeBookmarks, $c.RootDir, {Flag(maintainExtensions)}, " +
-            $"[QopsModule.QopsCmdlet]::SplitBySemicolon($cfg.Reduce), {Flag(allBookmarks)}, @('Id={appId}'), {Flag(allSheets)}, {Flag(allVariables)}, {Flag(noData)}, $true, '') }}")
+    private List<QopsActionResult> Prepare(string appId, bool includeBookmarks = false, bool allBookmarks = false, bool allSheets = false, bool allVariables = false, bool noData = false, bool maintainExtensions = false) =>
+        _session.Prepare("Id=" + appId, includeBookmarks: includeBookmarks, maintainExtensions: maintainExtensions, allBookmarks: allBookmarks, allSheets: allSheets, allVariables: allVariables, noData: noData)
             .Objects.Select(x => (QopsActionResult)x.BaseObject).ToList();
-    }
-
-    private RunResult Build(string appId, bool includeBookmarks = false, bool allBookmarks = false, bool inplace = false, bool reload = false, string placeholders = "$null", string owner = null)
-    {
-        return _session.Run("Invoke-BehindLicence { $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
-            $"[QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger).BuildDocuments(({Flag(includeBookmarks)} -bor $cfg.IncludeBookmarks), {Flag(allBookmarks)}, $c.RootDir, $false, " +
-            $"[QopsModule.QopsCmdlet]::SplitBySemicolon($cfg.Reduce), {Flag(reload)}, ($false -bor $cfg.UseBuildDiffs), @('Id={appId}'), $true, " +
-            $"[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, {placeholders}), {Flag(inplace)}, $false, $false, '', {(owner == null ? "[NullString]::Value" : "'" + owner + "'")}) }}");
-    }
 
     private static QopsActionResult Single(RunResult result) => (QopsActionResult)result.Single;
 
@@ -127,7 +94,7 @@ public sealed class SenseRoundTripTests : IDisposable
 
     private static string[] Bookmarks(string appId)
     {
-        using var app = Alice.Value.Location.App(appId);
+        using var app = SenseStandIn.Location.App(appId);
         return app.GetAllInfos().Where(x => x.Type == "bookmark").Select(x => x.Id).Order().ToArray();
     }
 
@@ -156,6 +123,7 @@ public sealed class SenseRoundTripTests : IDisposable
         Assert.Equal(("w1 w2 w3", "d1", "m1", "mo1", "ap1", "st1", "sn1"), (string.Join(" ", Files(folder, "Sheets/s1/Widgets")), string.Join(" ", Files(folder, "Dimensions")), string.Join(" ", Files(folder, "Measures")),
             string.Join(" ", Files(folder, "MasterObjects")), string.Join(" ", Files(folder, "GenericObjects")), string.Join(" ", Files(folder, "Stories")), string.Join(" ", Files(folder, "Snapshots"))));
         Assert.Contains(eol == "CRLF" ? "LOAD * Inline [\r\n" : "LOAD * Inline [\nRegion", File.ReadAllText(Path.Combine(folder, "Script.qvs")));
+        Assert.Equal(eol == "CRLF", File.ReadAllText(Path.Combine(folder, "App.json")).Contains("\r\n"));
     }
 
     [Fact]
@@ -164,11 +132,10 @@ public sealed class SenseRoundTripTests : IDisposable
         var appId = MakeApp(owner: "carol");
         Prepare(appId, allBookmarks: true);
         var folder = Path.GetFileName(Folder(appId));
-        QopsSession.Git(_session.Repo, "add -A");
-        QopsSession.Git(_session.Repo, "-c user.name=t -c user.email=t@t commit -qm prepared");
+        _session.Commit("prepared");
 
         // -Inplace means nothing for a new app: its bookmarks are made as without it.
-        var built = Single(Build(appId, allBookmarks: true, inplace: true));
+        var built = Single(_session.Build("Id=" + appId, allBookmarks: true, inplace: true));
         Prepare(built.Id, allBookmarks: true);
 
         Assert.Equal("Done", built.Status);
@@ -185,12 +152,12 @@ public sealed class SenseRoundTripTests : IDisposable
         var appId = MakeApp(publish: true);
         Prepare(appId, allBookmarks: true);
 
-        var built = Single(Build(appId, includeBookmarks: true, reload: true, placeholders: "@{ DB = 'prod' }", owner: owner));
+        var built = Single(_session.Build("Id=" + appId, includeBookmarks: true, reload: true, placeholders: "@{ DB = 'prod' }", owner: owner));
 
-        using var app = Alice.Value.Location.App(built.Id);
+        using var app = SenseStandIn.Location.App(built.Id);
         Assert.Contains("LET vSource = 'prod';", app.GetScript());
         Assert.Equal("prod", app.GetVariableList().Layout.VariableList.Items.Single(x => x.Name == "vSource").Definition);
-        Assert.Equal("dave", Alice.Value.Qrs.GetAppOwner(built.Id).name);
+        Assert.Equal("dave", SenseStandIn.Qrs.GetAppOwner(built.Id).name);
         Assert.Equal(new[] { "b1" }, Bookmarks(built.Id));
     }
 
@@ -202,7 +169,7 @@ public sealed class SenseRoundTripTests : IDisposable
         var appId = MakeApp();
         Prepare(appId);
 
-        var built = Single(Build(appId, inplace: inplace));
+        var built = Single(_session.Build("Id=" + appId, inplace: inplace));
 
         Assert.Equal((appId, "Done"), (built.Id, built.Status));
         Assert.Equal(bookmarks, string.Join(" ", Bookmarks(appId)));
@@ -212,16 +179,16 @@ public sealed class SenseRoundTripTests : IDisposable
     public void SetLocalApp_TheNextBuildGoesToTheTargetApp()
     {
         var appId = MakeApp(owner: "carol");
-        var target = Alice.Value.Location.CreateAppWithName("Budget target").AppId;
+        var target = SenseStandIn.Location.CreateAppWithName("Budget target").AppId;
         Prepare(appId);
 
-        var mapped = (QopsActionResult)_session.Run("Invoke-BehindLicence { $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); " +
-            $"[QopsModule.QsFileAdapter]::SetLocalApp('{appId}', '{target}', $c.RootDir, $c.Logger, $cfg.AppSubfolders) }}").Single;
-        var built = Single(Build(appId));
+        var mapped = _session.Behind($"[QopsModule.QsFileAdapter]::SetLocalApp('{appId}', '{target}', $c.RootDir, $c.Logger, $cfg.AppSubfolders); " +
+            $"[QopsModule.QsFileAdapter]::SetLocalApp('not-prepared', '{target}', $c.RootDir, $c.Logger, $cfg.AppSubfolders)").Objects.Select(x => (QopsActionResult)x.BaseObject);
+        var built = Single(_session.Build("Id=" + appId));
 
-        Assert.Equal((target, "Done"), (mapped.Id, mapped.Status));
+        Assert.Equal(new[] { (target, "Done"), ("not-prepared", "Failed") }, mapped.Select(x => (x.Id, x.Status)));
         Assert.Equal((target, "Done"), (built.Id, built.Status));
-        using var app = Alice.Value.Location.App(target);
+        using var app = SenseStandIn.Location.App(target);
         Assert.Contains("LOAD * Inline [", app.GetScript());
     }
 
@@ -232,7 +199,7 @@ public sealed class SenseRoundTripTests : IDisposable
         Prepare(appId);
         File.Delete(Path.Combine(Folder(appId), "Script.qvs"));
 
-        var result = Build(appId);
+        var result = _session.Build("Id=" + appId);
 
         Assert.Equal("Failed", Single(result).Status);
         Assert.Contains($"Structure of {Folder(appId)}/ is invalid", result.Text);

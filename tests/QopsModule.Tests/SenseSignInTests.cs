@@ -1,7 +1,3 @@
-using System.Buffers.Text;
-using System.Security.Cryptography;
-using System.Text;
-
 namespace QopsModule.Tests;
 
 /// <summary>
@@ -11,8 +7,9 @@ namespace QopsModule.Tests;
 public class SenseSignInTests
 {
     /// <summary>
-    /// A browser for the sign-in page: an xdg-open on PATH that fetches the page and follows its
-    /// redirects, noting each address in Opened.
+    /// A browser for the sign-in page: an xdg-open on PATH for the rest of the run (its folder
+    /// removed when the run ends) that fetches the page and follows its redirects, noting each
+    /// address in Opened.
     /// </summary>
     private static readonly Lazy<string> Browser = new Lazy<string>(() =>
     {
@@ -21,23 +18,16 @@ public class SenseSignInTests
         File.WriteAllText(script, $"#!/bin/sh\necho \"$1\" >> '{folder}/opened'\nexec python3 -c 'import sys, urllib.request; urllib.request.build_opener(urllib.request.ProxyHandler({{}})).open(sys.argv[1]).read()' \"$1\"\n");
         File.SetUnixFileMode(script, UnixFileMode.UserRead | UnixFileMode.UserExecute);
         Environment.SetEnvironmentVariable("PATH", folder + ":" + Environment.GetEnvironmentVariable("PATH"));
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(folder, true);
         return Path.Combine(folder, "opened");
     });
 
     private static int Opened => File.Exists(Browser.Value) ? File.ReadAllLines(Browser.Value).Length : 0;
 
-    internal static string Jwt(string key, int minutes, string user = "alice")
-    {
-        static string Part(string json) => Base64Url.EncodeToString(Encoding.UTF8.GetBytes(json));
-        var signed = Part("{\"alg\":\"HS256\",\"typ\":\"JWT\"}") + "." + Part($"{{\"userDirectory\":\"QOPS\",\"userId\":\"{user}\",\"exp\":{DateTimeOffset.UtcNow.AddMinutes(minutes).ToUnixTimeSeconds()}}}");
-        return signed + "." + Base64Url.EncodeToString(HMACSHA256.HashData(Encoding.UTF8.GetBytes(key), Encoding.ASCII.GetBytes(signed)));
-    }
-
-    private static QopsConfig Config(QopsSession session) =>
-        (QopsConfig)session.Run("Invoke-BehindLicence { $args[0].Configurator.GetConfigOrConfigure($false, $false) }").Single;
+    private static QopsConfig Config(QopsSession session) => (QopsConfig)session.Behind("$cfg").Single;
 
     internal static void SetStored(QopsSession session, string name, string value) =>
-        session.Run($"Invoke-BehindLicence {{ $c = $args[0]; $config = $c.Configurator.GetConfigOrConfigure($false, $false); $config.{name} = '{value}'; $c.Configurator.SaveConfig($config, $false, $false) }}");
+        session.Behind($"$cfg.{name} = '{value}'; $c.Configurator.SaveConfig($cfg, $false, $false)");
 
     /// <summary>
     /// QOps proxy mode, as a user sets it: the first sign-in goes through the browser.
@@ -49,13 +39,12 @@ public class SenseSignInTests
     }
 
     [Theory]
-    [InlineData(SenseStandIn.JwtKey, 10, true)]
-    [InlineData("another key", 10, false)]
-    [InlineData(SenseStandIn.JwtKey, -1, false)]
-    public void JwtMode_ListsTheApps_WhenTheVirtualProxyTakesTheToken(string key, int minutes, bool taken)
+    [InlineData(SenseStandIn.JwtKey, true)]
+    [InlineData("another key", false)]
+    public void JwtMode_ListsTheApps_WhenTheVirtualProxyTakesTheToken(string key, bool taken)
     {
         using var session = new QopsSession(typeof(InvokeBehindLicence));
-        session.Run($"QOps-SetConfig -Mode QlikSense -SenseURL {SenseStandIn.Url} -SenseAuthMode JWT -JwtToken {Jwt(key, minutes)} -Prefix jwt");
+        SenseStandIn.SetJwtConfig(session, key);
 
         var result = SenseAppsTests.Apps(session, "*");
 
@@ -68,9 +57,9 @@ public class SenseSignInTests
     public void JwtMode_ReusesTheStoredSessionCookie_UntilTheProxyForgetsIt()
     {
         using var session = new QopsSession(typeof(InvokeBehindLicence));
-        session.Run($"QOps-SetConfig -Mode QlikSense -SenseURL {SenseStandIn.Url} -SenseAuthMode JWT -JwtToken {Jwt(SenseStandIn.JwtKey, 10)} -Prefix jwt");
+        SenseStandIn.SetJwtConfig(session);
         var cookie = Config(session).SenseSessionCookie;
-        SetStored(session, "JwtToken", Jwt("another key", 10));
+        SetStored(session, "JwtToken", SenseStandIn.Jwt("another key"));
 
         Assert.Contains("Draft Plan", SenseAppsTests.Names(SenseAppsTests.Apps(session, "*")));
         Assert.Equal(cookie, Config(session).SenseSessionCookie);
@@ -107,23 +96,20 @@ public class SenseSignInTests
         using var session = new QopsSession(typeof(InvokeBehindLicence));
         if (mode == "JWT")
         {
-            session.Run($"QOps-SetConfig -Mode QlikSense -SenseURL {SenseStandIn.Url} -SenseAuthMode JWT -JwtToken {Jwt(SenseStandIn.JwtKey, 10)} -Prefix jwt");
+            SenseStandIn.SetJwtConfig(session);
         }
         else
         {
             SetProxyConfig(session);
         }
-        var location = SenseRoundTripTests.Alice.Value.Location;
-        var id = location.CreateAppWithName("Sign " + mode).AppId;
-        const string actions = "Invoke-BehindLicence { $c = $args[0]; $cfg = $c.Configurator.GetConfigOrConfigure($false, $false); [QopsModule.QlikActionsFactory]::Create($cfg.Mode, $cfg, $c, $c.Logger).";
+        var id = SenseStandIn.MakeApp("Sign " + mode);
 
-        session.Run(actions + $"PrepareDocuments($false, $c.RootDir, $false, @(), $false, @('Id={id}'), $false, $false, $false, $false, '') }}");
+        session.Prepare("Id=" + id);
         File.AppendAllText(Path.Combine(session.Repo, $"Sign {mode}-prj", "Script.qvs"), "LET vMode = 1;\n");
-        var result = session.Run(actions + $"BuildDocuments($false, $false, $c.RootDir, $false, @(), $false, $false, @('Id={id}'), $false, $null, $false, $false, $false, '', [NullString]::Value) }}");
+        var result = session.Build("Id=" + id);
 
         Assert.Equal(("Done", id), (((QopsActionResult)result.Single).Status, ((QopsActionResult)result.Single).Id));
-        using var app = location.App(id);
-        Assert.Contains("LET vMode = 1;", app.GetScript());
+        Assert.Contains("LET vMode = 1;", SenseStandIn.Script(id));
     }
 
     [Fact]

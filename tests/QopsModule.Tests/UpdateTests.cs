@@ -6,12 +6,14 @@ namespace QopsModule.Tests;
 
 /// <summary>
 /// The update stand-in (stubs/UpdateServer) on a random loopback port, serving a folder in the
-/// session's temporary folder; the Updater's settings point at it. The Updater's temporary and
-/// install folders are under the session's HOME, so the module build output stays untouched.
+/// session's temporary folder; the Updater's settings point at it, and back where they were at the
+/// end. The Updater's temporary and install folders are under the session's HOME, so the module
+/// build output stays untouched.
 /// </summary>
 public sealed class UpdateHost : IDisposable
 {
     private readonly WebApplication _server;
+    private readonly (string Raw, string Api, string Temp) _was = (Environment.GetEnvironmentVariable("QopsUpdateRawUrl"), Environment.GetEnvironmentVariable("QopsUpdateApiUrl"), Updater.TempPath);
 
     public UpdateHost(QopsSession session)
     {
@@ -67,8 +69,9 @@ public sealed class UpdateHost : IDisposable
     public void Dispose()
     {
         _server.StopAsync().Wait();
-        Environment.SetEnvironmentVariable("QopsUpdateRawUrl", null);
-        Environment.SetEnvironmentVariable("QopsUpdateApiUrl", null);
+        Environment.SetEnvironmentVariable("QopsUpdateRawUrl", _was.Raw);
+        Environment.SetEnvironmentVariable("QopsUpdateApiUrl", _was.Api);
+        Updater.TempPath = _was.Temp;
     }
 }
 
@@ -105,54 +108,28 @@ public class UpdateTests
     }
 
     [Fact]
-    public void Update_SameVersion_NothingToUpdate()
-    {
-        using var session = new QopsSession(typeof(InvokeBehindLicence));
-        using var host = new UpdateHost(session);
-        host.Publish("main", Local.ToString());
-
-        var result = session.Run(UpdateScript(false, false));
-
-        Assert.Contains($"Version of 'QOpsModule'({Local}) is newer than version on server({Local})", result.Text);
-        Assert.False(Directory.Exists(UpdateHost.Installed));
-    }
-
-    [Fact]
     public void FirstRunOfTheDay_UpdatesTheModule()
     {
         using var session = new QopsSession();
         using var host = new UpdateHost(session);
         host.Publish("main", Newer);
         File.Delete(Path.Combine(session.ConfigFolder, "LastUpdate.txt"));
+        var today = DateTime.Today;
 
         var result = session.Run("QOps-Version");
 
         Assert.Matches(@"(?m)^\d+\.\d+\.\d+\.\d+\r?$", result.Text);
         Assert.Equal("main", UpdateHost.WaitForInstall());
-        Assert.Equal(DateTime.Today, Stamp(session).Date);
-    }
-
-    [Fact]
-    public void ServerWithoutTheModule_IsHarmless()
-    {
-        using var session = new QopsSession();
-        using var host = new UpdateHost(session);
-        File.Delete(Path.Combine(session.ConfigFolder, "LastUpdate.txt"));
-
-        var result = session.Run("QOps-Version");
-
-        Assert.Empty(result.Errors);
-        Assert.Contains($"Version of 'QOpsModule'({Local}) is newer than version on server(0.0)", result.Text);
-        Assert.Matches(@"(?m)^\d+\.\d+\.\d+\.\d+\r?$", result.Text);
-        Assert.False(Directory.Exists(UpdateHost.Installed));
+        Assert.InRange(Stamp(session).Date, today, DateTime.Today);
     }
 
     /// <summary>
-    /// Versions compare by number, and only the first line of the .version file counts.
+    /// Versions compare by number, and only the first line of the .version file counts; the same
+    /// version is not updated.
     /// </summary>
     [Theory]
     [InlineData("1.9.0.0", "1.10.0.0", true)]
-    [InlineData("1.10.0.0", "1.9.0.0", false)]
+    [InlineData("1.10.0.0", "1.10.0.0", false)]
     public void UpdateModules_ComparesVersions(string local, string server, bool updates)
     {
         using var session = new QopsSession(typeof(InvokeBehindLicence));
@@ -169,13 +146,14 @@ public class UpdateTests
         }
         else
         {
+            Assert.Contains($"Version of 'QOpsModule'({local}) is newer than version on server({server})", result.Text);
             Assert.False(Directory.Exists(UpdateHost.Installed));
         }
     }
 
     /// <summary>
     /// The daily check runs once a day and not at all with the opt-out file; the stamp is written
-    /// either way.
+    /// either way. A server without the module is harmless: its version counts as 0.0.
     /// </summary>
     [Theory]
     [InlineData(0, false, false)]
@@ -190,10 +168,15 @@ public class UpdateTests
         {
             File.WriteAllText(Path.Combine(session.ConfigFolder, ".noautoupdate"), "");
         }
+        var today = DateTime.Today;
 
         var result = session.Run("QOps-Version");
 
+        Assert.Empty(result.Errors);
         Assert.Equal(checks, result.Text.Contains("Updating update tool"));
-        Assert.Equal(DateTime.Today, Stamp(session).Date);
+        Assert.Equal(checks, result.Text.Contains($"Version of 'QOpsModule'({Local}) is newer than version on server(0.0)"));
+        Assert.Matches(@"(?m)^\d+\.\d+\.\d+\.\d+\r?$", result.Text);
+        Assert.False(Directory.Exists(UpdateHost.Installed));
+        Assert.InRange(Stamp(session).Date, today, DateTime.Today);
     }
 }
