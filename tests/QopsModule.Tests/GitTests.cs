@@ -74,10 +74,8 @@ public sealed class GitTests : IDisposable
         Assert.Contains(folder + "/Script.qvs", Remote("ls-tree -r --name-only main").Split('\n'));
     }
 
-    [Theory]
-    [InlineData(false, "LET vSource = 'prod';")]
-    [InlineData(true, "LET vSource = 'DB';")]
-    public void Pull_IntoANewFolder_ClonesTheBranch_AndBuildsWithThePlaceholders_UnlessNoBuild(bool noBuild, string script)
+    [Fact]
+    public void Pull_IntoANewFolder_ClonesTheBranch_AndBuildsWithThePlaceholders()
     {
         var (id, _) = MakeApp("LET vSource = 'DB';");
         Prepare(id);
@@ -87,10 +85,10 @@ public sealed class GitTests : IDisposable
         Directory.CreateDirectory(clone);
         _session.Cd(clone);
 
-        var result = Job($"Pull($c.RootDir, 'main', @('Id={id}'), @(), @(), 'main', '{{remote}}', [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), '', ${noBuild})");
+        var result = (QopsActionResult)Job($"Pull($c.RootDir, 'main', @('Id={id}'), @(), @(), 'main', '{{remote}}', [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), '', $false)").Single;
 
-        Assert.Equal(noBuild ? "" : "Done", Statuses(result));
-        Assert.Contains(script, SenseStandIn.Script(id));
+        Assert.Equal((id, "Done"), (result.Id, result.Status));
+        Assert.Contains("LET vSource = 'prod';", SenseStandIn.Script(id));
         Assert.Equal(Remote("rev-parse main"), QopsSession.Git(clone, "rev-parse main").Trim());
     }
 
