@@ -33,8 +33,9 @@ public sealed class QopsSession : IDisposable
         Environment.SetEnvironmentVariable("PATH", Path.Combine(root, ".tools") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         // A daily update check (a run past midnight) goes to this machine, where nothing answers,
         // as in .ci/run; UpdateHost points it at the update stand-in.
-        Environment.SetEnvironmentVariable("QopsUpdateRawUrl", "http://127.0.0.1:9");
-        Environment.SetEnvironmentVariable("QopsUpdateApiUrl", "http://127.0.0.1:9");
+        var nowhere = $"http://{Loopback()}:9";
+        Environment.SetEnvironmentVariable("QopsUpdateRawUrl", nowhere);
+        Environment.SetEnvironmentVariable("QopsUpdateApiUrl", nowhere);
     }
 
     public QopsSession(params Type[] testCmdlets)
@@ -99,9 +100,9 @@ public sealed class QopsSession : IDisposable
     /// config's when null) and the switches as its parameters.
     /// </summary>
     public RunResult Prepare(string filter, string reduce = null, bool includeBookmarks = false, bool maintainExtensions = false, bool allBookmarks = false,
-        bool allSheets = false, bool allVariables = false, bool noData = false, bool skipCustomProperties = false, string switches = "") =>
+        bool allSheets = false, bool allVariables = false, bool noData = false, bool skipCustomProperties = false) =>
         Behind($"$a.PrepareDocuments((${includeBookmarks} -or $cfg.IncludeBookmarks), $c.RootDir, ${maintainExtensions}, {Split(reduce, "Reduce")}, ${allBookmarks}, {Split(filter, "Filter")}, " +
-            $"${allSheets}, ${allVariables}, ${noData}, ${skipCustomProperties}, '')", switches);
+            $"${allSheets}, ${allVariables}, ${noData}, ${skipCustomProperties}, '')");
 
     /// <summary>
     /// The call QOps-Build makes after its licence check, as Prepare; placeholders is the
@@ -126,13 +127,13 @@ public sealed class QopsSession : IDisposable
     }
 
     /// <summary>
-    /// Commits all files of the folder (the repository when not given); the commit's hash.
+    /// Commits all files of the repository; the commit's hash.
     /// </summary>
-    public string Commit(string message = "commit", string folder = null)
+    public string Commit(string message = "commit")
     {
-        Git(folder ?? Repo, "add -A");
-        Git(folder ?? Repo, "-c user.name=t -c user.email=t@t commit -qm " + message);
-        return Git(folder ?? Repo, "rev-parse HEAD").Trim();
+        Git(Repo, "add -A");
+        Git(Repo, "-c user.name=t -c user.email=t@t commit -qm " + message);
+        return Git(Repo, "rev-parse HEAD").Trim();
     }
 
     /// <summary>
