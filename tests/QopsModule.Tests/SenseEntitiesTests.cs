@@ -204,23 +204,24 @@ public sealed class SenseEntitiesTests : IDisposable
             "$saved = if (-not @($sorted).Count) { '' } elseif (-not ($sf | ? { -not $_.IsEmpty })) { '*' } else { [string]::Join(';', [object[]]@($sf)) }; " +
             "[QopsModule.QopsModuleCommands+QopsShowExtensions]::SavedFilter = $saved; $sorted");
         _session.Behind("$config = $c.Configurator.GetConfigOrConfigure(); $savedFilter = $config.ExtensionsFilter; $config.ExtensionsFilter = [QopsModule.QopsModuleCommands+QopsShowExtensions]::SavedFilter; " +
-            $"if (-not ${noAppend} -and -not [string]::IsNullOrEmpty($savedFilter) -and $config.Filter -ne '*') {{ $config.ExtensionsFilter += ';' + $savedFilter }}; $c.Configurator.SaveLocalConfig($config, $false)");
+            $"if (-not ${noAppend} -and -not [string]::IsNullOrEmpty($savedFilter) -and $config.ExtensionsFilter -ne '*' -and $savedFilter -ne '*') {{ $config.ExtensionsFilter += ';' + $savedFilter }}; $c.Configurator.SaveLocalConfig($config, $false)");
         return (shown, ((string)JObject.Parse(File.ReadAllText(Path.Combine(_session.Repo, ".qopsconfig")))["ExtensionsFilter"]).Replace(_p, ""));
     }
 
     [Fact]
-    public void Extensions_BuildUploadsThem_ShowListsThem_AddExtensionsNoAppendReplacesTheFilter_ElseAppendsTheShownOne()
+    public void Extensions_BuildUploadsThem_ShowListsThem_AddExtensionsAppendsTheShownFilter_NoAppendReplacesIt()
     {
         Extensions();
 
         Assert.Equal(new[] { "-chart Done", "-map Done" }, Results(BuildExtensions + "$false)"));
-        // AddExtensions appends only under an app filter; -NoAppend replaces SetConfig's "*".
-        _session.Run("QOps-SetFilter 'Name=Budget*'");
-        var replaced = ShowThenAdd("{p}-c*;{p}-m*", noAppend: true);
+        // AddExtensions starts a new filter over SetConfig's "*", then appends; -NoAppend replaces.
+        var first = ShowThenAdd("{p}-c*;{p}-m*");
         var appended = ShowThenAdd("{p}-m*");
+        var replaced = ShowThenAdd("{p}-c*", noAppend: true);
 
-        Assert.Equal(("-map -chart", "Name=-c*;Name=-m*"), (string.Join(" ", replaced.Shown), replaced.Filter));
+        Assert.Equal(("-map -chart", "Name=-c*;Name=-m*"), (string.Join(" ", first.Shown), first.Filter));
         Assert.Equal("Name=-m*;Name=-c*;Name=-m*", appended.Filter);
+        Assert.Equal("Name=-c*", replaced.Filter);
         var chart = Record("extension", "{p}-chart");
         Assert.Equal((_p + " Gold", _p + "Env=Dev"), (Names(chart["tags"]), Names(chart["customProperties"])));
         Assert.Equal(new[] { $"/extensions/{_p}-chart/{_p}-chart.js", $"/extensions/{_p}-chart/{_p}-chart.qext", $"/extensions/{_p}-chart/lib/a.js" }, chart["references"].Select(x => (string)x["externalPath"]).Order());

@@ -59,9 +59,8 @@ namespace QopsModule
 					config.ExtensionsFilter = QopsModule.QopsModuleCommands.QopsShowExtensions.SavedFilter;
 
 					// When NoAppend is not set and an earlier extensions filter exists, it is kept
-					// after the new one, joined by ";". The check reads config.Filter, not
-					// ExtensionsFilter, so a "*" app filter stops the append here too.
-					if (!_noAppend && !string.IsNullOrEmpty(savedFilter) && config.Filter != "*")
+					// after the new one, joined by ";", unless either is "*" (no filter).
+					if (!_noAppend && !string.IsNullOrEmpty(savedFilter) && config.ExtensionsFilter != "*" && savedFilter != "*")
 					{
 						config.ExtensionsFilter += ";" + savedFilter;
 					}
