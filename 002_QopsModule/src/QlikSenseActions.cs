@@ -370,10 +370,14 @@ namespace QopsModule
                                 {
                                     PublishApp(qsApp, location, qrsHelper, app, appProperty.prjPath, baseApp);
 
-                                    // Publishing marked bookmarks
-                                    foreach (var bookmark in qsApp?.Bookmarks?.Where(x => x.Published))
+                                    // Publishing marked bookmarks, in the app that holds the content after
+                                    // PublishApp (baseApp.Id)
+                                    using (IApp publishedApp = location.App(location.AppWithId(baseApp.Id)))
                                     {
-                                        app.GetGenericBookmark(bookmark.Id).Publish();
+                                        foreach (var bookmark in qsApp?.Bookmarks?.Where(x => x.Published))
+                                        {
+                                            publishedApp.GetGenericBookmark(bookmark.Id).Publish();
+                                        }
                                     }
                                 }
 

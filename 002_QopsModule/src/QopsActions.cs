@@ -1531,7 +1531,7 @@ namespace QopsModule
                 x.Id.IsMatch(f.Id,WildcardOptions.IgnoreCase)
                 && x.Name.IsMatch(f.Name, WildcardOptions.IgnoreCase)
                 && x.Owner.name.IsMatch(f.Owner, WildcardOptions.IgnoreCase)
-                && (x.Stream??"").IsMatch(f.Stream, WildcardOptions.IgnoreCase)));
+                && (x.Stream ?? x.Space ?? "").IsMatch(f.Stream, WildcardOptions.IgnoreCase)));
 
             // Any filter with an id other than * also pulls in local entries with a matching id,
             // whatever the name, owner or stream.

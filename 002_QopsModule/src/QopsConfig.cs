@@ -22,16 +22,16 @@ namespace QopsModule
         public string Profile { get; set; } = "";
 
         [JsonProperty]
-        public string Filter { get; set; }
+        public string Filter { get; set; } = "*";
 
         [JsonProperty]
-        public string ExtensionsFilter { get; set; }
+        public string ExtensionsFilter { get; set; } = "*";
 
         [JsonProperty]
-        public string Ignore { get; set; }
+        public string Ignore { get; set; } = "";
 
         [JsonProperty]
-        public string Reduce { get; set; }
+        public string Reduce { get; set; } = "";
 
         [JsonProperty]
         public string AppSubfolders { get; set; } = "";

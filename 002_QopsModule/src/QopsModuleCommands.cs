@@ -1533,8 +1533,7 @@ namespace QopsModule
                     }
 
                     // Plain String.Split is used here, not SplitBySemicolon. Empty parts are kept,
-                    // so "" gives one empty entry and "a;;b" gives three entries. A null value
-                    // throws and is reported by ShowError.
+                    // so "" gives one empty entry and "a;;b" gives three entries.
                     var reduce = Reduce.Split(new char[] { ';' });
 
                     var filter = Filter.Split(new char[] { ';' });

@@ -85,7 +85,7 @@ public sealed class GitTests : IDisposable
         Directory.CreateDirectory(clone);
         _session.Cd(clone);
 
-        var result = (QopsActionResult)Job($"Pull($c.RootDir, 'main', @('Id={id}'), @(), @(), 'main', '{{remote}}', [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), '', $false)").Single;
+        var result = (QopsActionResult)Job($"Pull($c.RootDir, 'main', [QopsModule.QopsCmdlet]::SplitBySemicolon($cfg.Filter), @(), @(), 'main', '{{remote}}', [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), '', $false)").Single;
 
         Assert.Equal((id, "Done"), (result.Id, result.Status));
         Assert.Contains("LET vSource = 'prod';", SenseStandIn.Script(id));

@@ -15,7 +15,7 @@ public sealed class QlikViewTests : IDisposable
     {
         // The module's own setting that keeps the Windows-only window call off.
         Environment.SetEnvironmentVariable("QOps-ShowQlik", "true");
-        _session.Run($"Import-Module '{typeof(QlikView.Application).Assembly.Location}'; QOps-SetConfig -Mode QlikView");
+        _session.Run($"Import-Module '{typeof(QlikView.Application).Assembly.Location}'; QOps-SetMode QlikView");
     }
 
     public void Dispose()
@@ -47,7 +47,7 @@ public sealed class QlikViewTests : IDisposable
         Qvw(Path.Combine(_session.Repo, "sub", "Sales.qvw"), "");
         Write(Path.Combine(_session.Repo, "Notes.txt"), "");
 
-        var all = _session.Behind("[QopsModule.Helpers.ViewAppInfo]::Sort([QopsModule.Helpers.ViewAppInfo[]]$a.ShowApps($c.RootDir, @('*')), 'name=desc')");
+        var all = _session.Behind("[QopsModule.Helpers.ViewAppInfo]::Sort([QopsModule.Helpers.ViewAppInfo[]]$a.ShowApps($c.RootDir, [QopsModule.QopsCmdlet]::SplitBySemicolon($cfg.Filter)), 'name=desc')");
         var sales = _session.Behind("$a.ShowApps($c.RootDir, @('*Sales*'))");
 
         Assert.Equal(new[] { "Sales", "Budget" }, all.Objects.Select(x => (string)x.Properties["Name"].Value));
@@ -115,7 +115,7 @@ public sealed class QlikViewTests : IDisposable
         Write(Path.Combine(repo, "Sales_variables", "Sales_vA.xml"), Variable("vA", "1"));
         Write(Path.Combine(repo, "Sales-Reduce", "Sales.qv_"), "");
 
-        _session.Behind("$a.Release($c.RootDir, $null, @('*'), $false, @('*Sales*'), @(''), $null, $null, '" + final + "', " +
+        _session.Behind("$a.Release($c.RootDir, $null, @('*'), $false, @('*Sales*'), $cfg.Ignore.Split(';'), $null, $null, '" + final + "', " +
             "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $true, $false, $false, $null)");
 
         Assert.Equal(new[] { ".qopsconfig", "Sales.qvw" }, Directory.GetFiles(final, "*", SearchOption.AllDirectories).Select(x => Path.GetRelativePath(final, x)).Order());

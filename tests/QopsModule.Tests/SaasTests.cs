@@ -243,15 +243,16 @@ public class SaasTests : IDisposable
     }
 
     [Fact]
-    public void Build_MakesANewAppInTheSpaceOfTheFolder_WithPlaceholdersAndReload_ThenBuildsInplaceIntoIt()
+    public void Build_BySpace_MakesANewAppInTheSpaceOfTheFolder_WithPlaceholdersAndReload_ThenBuildsInplaceIntoIt()
     {
         var source = App("Cloud Stores");
         Fill(source);
         Prepare(source);
         var space = (string)AppAttributes(source)["spaceId"];
+        var spaceName = (string)Cloud(HttpMethod.Get, "spaces/" + space)["name"];
         Cloud(HttpMethod.Delete, "apps/" + source);
 
-        var built = Build(source, reload: true, placeholders: "@{ '$(Source)' = 'Warehouse' }");
+        var built = (QopsActionResult)_session.Build("Space=" + spaceName, includeBookmarks: true, allBookmarks: true, reload: true, placeholders: "@{ '$(Source)' = 'Warehouse' }").Single;
         string vSource;
         using (var app = Engine.Value.App(built.Id))
         {

@@ -1,4 +1,5 @@
 using Qlik.Engine;
+using Qlik.Sense.Client;
 using QopsModule.Helpers;
 
 namespace QopsModule.Tests;
@@ -68,7 +69,13 @@ public sealed class SenseAppsOnServerTests : IDisposable
     {
         var name = NewName();
         var published = MakeApp(name, stream: Stream);
+        using (var app = Location.App(Location.AppWithId(published)))
+        {
+            app.CreateBookmarkEx(SenseStandIn.J<GenericBookmarkProperties>("{qInfo:{qId:'b1',qType:'bookmark'},qMetaDef:{title:'First'}}"));
+        }
         _session.Prepare("Id=" + published, includeBookmarks: true, allBookmarks: true, allSheets: true, allVariables: true);
+        var bookmarkFile = Path.Combine(_session.Repo, name + "-prj", "Bookmarks", "b1.json");
+        File.WriteAllText(bookmarkFile, File.ReadAllText(bookmarkFile).Replace("\"Published\": false", "\"Published\": true"));
 
         var output = Results(Behind($"$a.Release($c.RootDir, $null, @('Name={name}'), $true, @(''), @(''), $null, $null, $null, " +
             $"[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, @{{ DB = 'prod' }}), $true, ${inplace}, ${removeArtefacts}, $null)")).Single();
@@ -76,6 +83,10 @@ public sealed class SenseAppsOnServerTests : IDisposable
         Assert.Equal((published, "Done"), (output.Id, output.Status));
         Assert.Contains("LET vSource = 'prod';", SenseStandIn.Script(published));
         Assert.Single(Named(name));
+        using (var app = Location.App(Location.AppWithId(published)))
+        {
+            Assert.True(app.GetGenericBookmark("b1").Layout.Meta.Get<bool>("published"));
+        }
         Assert.Equal(!removeArtefacts, Directory.Exists(Path.Combine(_session.Repo, name + "-prj")));
     }
 

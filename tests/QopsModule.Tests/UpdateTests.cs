@@ -24,14 +24,11 @@ public sealed class UpdateHost : IDisposable
         Environment.SetEnvironmentVariable("QopsUpdateRawUrl", _server.Urls.Single());
         Environment.SetEnvironmentVariable("QopsUpdateApiUrl", _server.Urls.Single());
         Updater.TempPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "QopsTemp/");
-        // The module goes to Documents/WindowsPowerShell/Modules; without a Documents folder .NET
-        // names no Documents path on Linux.
-        Directory.CreateDirectory(Path.Combine(session.Home, "Documents"));
     }
 
     public string Folder { get; }
 
-    public static string Installed => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "WindowsPowerShell", "Modules", "QOpsModule");
+    public static string Installed => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.DoNotVerify), "WindowsPowerShell", "Modules", "QOpsModule");
 
     /// <summary>
     /// Puts the module (its assembly and branch.txt naming the branch) and the stand-in update

@@ -480,11 +480,11 @@ namespace QopsModule.Helpers
                 {
                     if (QopsConfigurator.IsNetStandard)
                     {
-                        moveInfo.To = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "WindowsPowerShell", "Modules", "QOpsModule");
+                        moveInfo.To = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.DoNotVerify), "WindowsPowerShell", "Modules", "QOpsModule");
                     }
                     else if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                     {
-                        moveInfo.To = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "PowerShell", "Modules", "QOpsModule");
+                        moveInfo.To = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.DoNotVerify), "PowerShell", "Modules", "QOpsModule");
                     }
                     else
                     {
