@@ -26,7 +26,11 @@ namespace QopsModule
             }
             using (var process = Process.Start(startInfo))
             {
-                var branches = process.StandardOutput.ReadToEnd().Split('\n').Select(x => x.Trim()).Where(x => x != "").ToList();
+                var output = process.StandardOutput.ReadToEnd();
+                var branches = output.Split('\n')
+                    .Select(x => x.Trim())
+                    .Where(x => x != "")
+                    .ToList();
                 process.WaitForExit();
                 return branches
                     .Where(x => x.StartsWith(wordToComplete ?? "", System.StringComparison.OrdinalIgnoreCase))

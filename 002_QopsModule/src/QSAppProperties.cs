@@ -57,10 +57,18 @@ namespace QopsModule
             System.Func<QSAppProperties, string> key;
             switch (sortKeyValue[0].ToLower())
             {
-                case "id": key = o => o.Id; break;
-                case "stream": key = o => o.Stream; break;
-                case "owner": key = o => o.Owner?.name; break;
-                default: key = o => o.Name; break;
+                case "id":
+                    key = o => o.Id;
+                    break;
+                case "stream":
+                    key = o => o.Stream;
+                    break;
+                case "owner":
+                    key = o => o.Owner?.name;
+                    break;
+                default:
+                    key = o => o.Name;
+                    break;
             }
             return descending ? list.OrderByDescending(key).ToList() : list.OrderBy(key).ToList();
         }

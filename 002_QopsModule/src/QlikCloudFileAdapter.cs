@@ -20,7 +20,10 @@ namespace QopsModule
             return new QlikCloudFileAdapter(LegacyFileAdapter.Create(rootPath, logger)._rootPath, logger);
         }
 
-        public new IEnumerable<QlikSaasDataConnection> LoadDataConnections() => ReadFolder<QlikSaasDataConnection>("DataConnections/", null);
+        public new IEnumerable<QlikSaasDataConnection> LoadDataConnections()
+        {
+            return ReadFolder<QlikSaasDataConnection>("DataConnections/", null);
+        }
 
         /// <summary>
         /// The repository's extensions, each with its folder as a zip file, as the cloud takes them;
@@ -28,7 +31,8 @@ namespace QopsModule
         /// </summary>
         public override IEnumerable<QopsExtension> LoadExtensions(bool workWithApp, string server)
         {
-            return base.LoadExtensions(workWithApp, server).Select(x => x as QlikSaasExtensionWithFile ?? ToCloud(x, workWithApp)).ToList();
+            var extensions = base.LoadExtensions(workWithApp, server);
+            return extensions.Select(x => x as QlikSaasExtensionWithFile ?? ToCloud(x, workWithApp)).ToList();
         }
     }
 }

@@ -32,14 +32,20 @@ namespace QopsModule
         /// <summary>
         /// True when the common parameter -Verbose was given.
         /// </summary>
-        public bool Verbose => MyInvocation.BoundParameters.TryGetValue("Verbose", out var value) && ((SwitchParameter)value).IsPresent;
+        public bool Verbose
+        {
+            get
+            {
+                return MyInvocation.BoundParameters.TryGetValue("Verbose", out var value) && ((SwitchParameter)value).IsPresent;
+            }
+        }
 
         /// <summary>
         /// Setting the output of the command runs the after-hook with it as $result.
         /// </summary>
         public IEnumerable<object> Output
         {
-            get => _output;
+            get { return _output; }
             set
             {
                 _output = value;

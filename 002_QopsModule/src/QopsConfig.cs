@@ -70,7 +70,13 @@ namespace QopsModule
         /// Line endings to write: the repository style, else the profile's, else git's core.eol,
         /// else the system's.
         /// </summary>
-        public EOLStyle EOL => EOLStyle ?? GlobalEOLStyle ?? QopsConfigurator.GetGitEOLStyle() ?? QopsConfigurator.GetSystemEOLStyle();
+        public EOLStyle EOL
+        {
+            get
+            {
+                return EOLStyle ?? GlobalEOLStyle ?? QopsConfigurator.GetGitEOLStyle() ?? QopsConfigurator.GetSystemEOLStyle();
+            }
+        }
 
         /// <summary>
         /// The host name of SenseUrl; it names the server that stored properties belong to.
@@ -110,7 +116,9 @@ namespace QopsModule
         /// </summary>
         public QopsConfig AddProfileInfo(List<QopsConfigProfile> profiles, string cmdletProfile, string environmentProfile, string profilePath, bool newProfile)
         {
-            var name = (new[] { cmdletProfile, Profile, environmentProfile }.FirstOrDefault(x => !string.IsNullOrEmpty(x)) ?? "default").ToLower();
+            var names = new[] { cmdletProfile, Profile, environmentProfile };
+            var chosen = names.FirstOrDefault(x => !string.IsNullOrEmpty(x)) ?? "default";
+            var name = chosen.ToLower();
             var profile = profiles?.FirstOrDefault(x => x.ProfileName?.ToLower() == name);
             if (profile == null)
             {

@@ -17,7 +17,11 @@ namespace QopsModule
         /// <summary>
         /// Copies the app under the name given; gives the copy's id.
         /// </summary>
-        public string CopyApp(string appId, string name) => (string)Request(HttpMethod.Post, $"app/{appId}/copy?name={Uri.EscapeDataString(name)}")["id"];
+        public string CopyApp(string appId, string name)
+        {
+            var copy = Request(HttpMethod.Post, $"app/{appId}/copy?name={Uri.EscapeDataString(name)}");
+            return (string)copy["id"];
+        }
 
         /// <summary>
         /// The target app takes the content of the app appId and keeps its id, name, owner and
@@ -32,7 +36,10 @@ namespace QopsModule
             }
         }
 
-        public void RemoveApp(string appId) => Send(HttpMethod.Delete, "app/" + appId).Dispose();
+        public void RemoveApp(string appId)
+        {
+            Send(HttpMethod.Delete, "app/" + appId).Dispose();
+        }
 
         /// <summary>
         /// Uploads a QVF file as a new app named name, without its data when noData.
@@ -41,9 +48,12 @@ namespace QopsModule
         {
             var file = new ByteArrayContent(content);
             file.Headers.ContentType = new MediaTypeHeaderValue("application/vnd.qlik.sense.app");
-            using var response = Send(HttpMethod.Post, $"app/upload?name={Uri.EscapeDataString(name)}&keepData={!noData}", file);
-            var app = JToken.Parse(new StreamReader(response.Content.ReadAsStream()).ReadToEnd());
-            return new QopsActionResult { Id = (string)app["id"], Name = (string)app["name"], Status = "Done" };
+            using (var response = Send(HttpMethod.Post, $"app/upload?name={Uri.EscapeDataString(name)}&keepData={!noData}", file))
+            {
+                var text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+                var app = JToken.Parse(text);
+                return new QopsActionResult { Id = (string)app["id"], Name = (string)app["name"], Status = "Done" };
+            }
         }
 
         /// <summary>
@@ -57,11 +67,13 @@ namespace QopsModule
             foreach (var app in appIdentifiers)
             {
                 var export = Request(HttpMethod.Post, $"app/{app.AppId}/export/{Guid.NewGuid()}?skipData={noData}");
-                using var response = Send(HttpMethod.Get, ".." + (string)export["downloadPath"]);
-                var path = Path.Combine(folderPath, QsFileAdapter.GetSafeFilename(app.AppName) + ".qvf");
-                File.WriteAllBytes(path, response.Content.ReadAsByteArrayAsync().Result);
-                Logger.LogInformation("Saved " + path);
-                results.Add(new QopsActionResult { Id = app.AppId, Name = app.AppName, Status = "Done" });
+                using (var response = Send(HttpMethod.Get, ".." + (string)export["downloadPath"]))
+                {
+                    var path = Path.Combine(folderPath, QsFileAdapter.GetSafeFilename(app.AppName) + ".qvf");
+                    File.WriteAllBytes(path, response.Content.ReadAsByteArrayAsync().Result);
+                    Logger.LogInformation("Saved " + path);
+                    results.Add(new QopsActionResult { Id = app.AppId, Name = app.AppName, Status = "Done" });
+                }
             }
             return results;
         }
@@ -69,6 +81,10 @@ namespace QopsModule
         /// <summary>
         /// Ends the signed-in user's proxy sessions.
         /// </summary>
-        public void CleanSessions() => Logger.LogInformation($"Sessions ended: {Request(HttpMethod.Delete, ProxyUser).Count()}");
+        public void CleanSessions()
+        {
+            var sessions = Request(HttpMethod.Delete, ProxyUser);
+            Logger.LogInformation($"Sessions ended: {sessions.Count()}");
+        }
     }
 }

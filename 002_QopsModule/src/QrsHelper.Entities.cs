@@ -27,10 +27,15 @@ namespace QopsModule
         /// </summary>
         public void PutApp(string appId, IEnumerable<QlikSensePropery> properties)
         {
-            Request(HttpMethod.Put, "app/" + appId, WithProperties((JObject)Request(HttpMethod.Get, "app/" + appId), properties));
+            var app = (JObject)Request(HttpMethod.Get, "app/" + appId);
+            var record = WithProperties(app, properties);
+            Request(HttpMethod.Put, "app/" + appId, record);
         }
 
-        public IEnumerable<QrsExtensionInfo> GetExtensionsInfo() => Request(HttpMethod.Get, "extension").ToObject<List<QrsExtensionInfo>>();
+        public IEnumerable<QrsExtensionInfo> GetExtensionsInfo()
+        {
+            return Request(HttpMethod.Get, "extension").ToObject<List<QrsExtensionInfo>>();
+        }
 
         /// <summary>
         /// The server's extensions of the names given (all with null), sorted as outputs by name,
@@ -39,12 +44,15 @@ namespace QopsModule
         /// </summary>
         public IEnumerable<QrsExtensionFull> GetExtensions(string sortFilter, bool skipCustomProperties, string[] names)
         {
-            var extensions = Records<QrsExtensionFull>("extension/full", skipCustomProperties).Where(x => names == null || names.Contains(x.Name)).ToList();
+            var extensions = Records<QrsExtensionFull>("extension/full", skipCustomProperties)
+                .Where(x => names == null || names.Contains(x.Name))
+                .ToList();
             foreach (var reference in extensions.SelectMany(x => x.references))
             {
                 reference.Content = GetStaticContentFromUrl(reference.externalPath);
             }
-            return QlikSenseBaseOutputNoId.Sort(extensions, sortFilter, Logger).Cast<QrsExtensionFull>().ToList();
+            var sorted = QlikSenseBaseOutputNoId.Sort(extensions, sortFilter, Logger);
+            return sorted.Cast<QrsExtensionFull>().ToList();
         }
 
         /// <summary>
@@ -58,7 +66,8 @@ namespace QopsModule
         {
             var results = new List<ExtensionResult>();
             var all = extensions.ToList();
-            foreach (var extension in QlikSenseBaseOutputNoId.Sort(all.Select(x => x.Properties), sortFilter, Logger).Select(p => all.First(x => x.Properties == p)))
+            var sorted = QlikSenseBaseOutputNoId.Sort(all.Select(x => x.Properties), sortFilter, Logger);
+            foreach (var extension in sorted.Select(p => all.First(x => x.Properties == p)))
             {
                 var name = publish ? extension.Properties.Name : extension.LocalProperties?.Name ?? extension.Properties.Name;
                 try
@@ -68,14 +77,19 @@ namespace QopsModule
                     {
                         foreach (var reference in extension.References)
                         {
-                            var entry = Path.GetRelativePath(Path.Combine(rootDir, "Extensions", extension.Properties.Name), reference.Path).Replace('\\', '/');
+                            var extensionDir = Path.Combine(rootDir, "Extensions", extension.Properties.Name);
+                            var entry = Path.GetRelativePath(extensionDir, reference.Path).Replace('\\', '/');
                             if (Path.GetFileNameWithoutExtension(entry) == extension.Properties.Name)
                             {
                                 entry = entry.Substring(0, entry.Length - Path.GetFileName(entry).Length) + name + Path.GetExtension(entry);
                             }
-                            using var content = reference.Content ?? (Stream)File.OpenRead(reference.Path);
-                            using var target = archive.CreateEntry(entry).Open();
-                            content.CopyTo(target);
+                            using (var content = reference.Content ?? (Stream)File.OpenRead(reference.Path))
+                            {
+                                using (var target = archive.CreateEntry(entry).Open())
+                                {
+                                    content.CopyTo(target);
+                                }
+                            }
                         }
                     }
                     var properties = WithProperties(new JObject(), extension.Properties.Properties, skipCustomProperties);
@@ -84,11 +98,14 @@ namespace QopsModule
                         Send(HttpMethod.Delete, "extension/name/" + Uri.EscapeDataString(name)).Dispose();
                     }
                     zip.Position = 0;
-                    using var response = Send(HttpMethod.Post, "extension/upload", new StreamContent(zip));
-                    var uploaded = (JObject)JArray.Parse(new StreamReader(response.Content.ReadAsStream()).ReadToEnd())[0];
-                    uploaded.Merge(properties);
-                    Request(HttpMethod.Put, "extension/" + uploaded["id"], uploaded);
-                    results.Add(new ExtensionResult { Name = name, Status = "Done" });
+                    using (var response = Send(HttpMethod.Post, "extension/upload", new StreamContent(zip)))
+                    {
+                        var text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+                        var uploaded = (JObject)JArray.Parse(text)[0];
+                        uploaded.Merge(properties);
+                        Request(HttpMethod.Put, "extension/" + uploaded["id"], uploaded);
+                        results.Add(new ExtensionResult { Name = name, Status = "Done" });
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -129,53 +146,105 @@ namespace QopsModule
             return results;
         }
 
-        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsWithId() => Request(HttpMethod.Get, "dataconnection").ToObject<List<QlikSenseBaseOutput>>();
-        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsNames() => GetDataConnectionsWithId();
+        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsWithId()
+        {
+            return Request(HttpMethod.Get, "dataconnection").ToObject<List<QlikSenseBaseOutput>>();
+        }
+
+        public IEnumerable<QlikSenseBaseOutput> GetDataConnectionsNames()
+        {
+            return GetDataConnectionsWithId();
+        }
 
         public IEnumerable<QrsDataConnectionFull> GetDataConnectionsInfo(string sortFilter, params string[] names)
         {
-            return QlikSenseBaseOutputNoId.Sort(Records<QrsDataConnectionFull>("dataconnection/full").Where(x => names.Contains(x.Name)), sortFilter, Logger).Cast<QrsDataConnectionFull>().ToList();
+            var records = Records<QrsDataConnectionFull>("dataconnection/full").Where(x => names.Contains(x.Name));
+            var sorted = QlikSenseBaseOutputNoId.Sort(records, sortFilter, Logger);
+            return sorted.Cast<QrsDataConnectionFull>().ToList();
         }
 
         public List<ExtensionResult> CreateDataConnections(IEnumerable<DataConnection> dataConnections, string sortFilter)
         {
-            return CreateOrUpdate("dataconnection", QlikSenseBaseOutputNoId.Sort(dataConnections, sortFilter, Logger).Cast<DataConnection>(), x => WithProperties(new JObject
+            var sorted = QlikSenseBaseOutputNoId.Sort(dataConnections, sortFilter, Logger).Cast<DataConnection>();
+            return CreateOrUpdate("dataconnection", sorted, x =>
             {
-                ["name"] = x.Name, ["connectionstring"] = x.ConnectionString, ["type"] = x.Type, ["username"] = x.Username, ["logOn"] = x.LogOn, ["architecture"] = x.Architecture
-            }, x.Properties));
+                var record = new JObject
+                {
+                    ["name"] = x.Name,
+                    ["connectionstring"] = x.ConnectionString,
+                    ["type"] = x.Type,
+                    ["username"] = x.Username,
+                    ["logOn"] = x.LogOn,
+                    ["architecture"] = x.Architecture
+                };
+                return WithProperties(record, x.Properties);
+            });
         }
 
-        public IEnumerable<QrsCustomProperty> GetCustomProperties() => Request(HttpMethod.Get, "custompropertydefinition/full").ToObject<List<QrsCustomProperty>>();
-        public IEnumerable<QrsCustomPropertyFull> GetCustomPropertiesWithId() => Request(HttpMethod.Get, "custompropertydefinition/full").ToObject<List<QrsCustomPropertyFull>>();
+        public IEnumerable<QrsCustomProperty> GetCustomProperties()
+        {
+            return Request(HttpMethod.Get, "custompropertydefinition/full").ToObject<List<QrsCustomProperty>>();
+        }
+
+        public IEnumerable<QrsCustomPropertyFull> GetCustomPropertiesWithId()
+        {
+            return Request(HttpMethod.Get, "custompropertydefinition/full").ToObject<List<QrsCustomPropertyFull>>();
+        }
 
         public List<ExtensionResult> CreateCustomProperties(IEnumerable<QrsCustomProperty> customProperties)
         {
             return CreateOrUpdate("custompropertydefinition", customProperties, x => new JObject
             {
-                ["name"] = x.Name, ["valueType"] = x.ValueType, ["choiceValues"] = new JArray(x.ChoiceValues ?? new string[0]), ["objectTypes"] = new JArray(x.ObjectTypes ?? new string[0]), ["description"] = x.description
+                ["name"] = x.Name,
+                ["valueType"] = x.ValueType,
+                ["choiceValues"] = new JArray(x.ChoiceValues ?? new string[0]),
+                ["objectTypes"] = new JArray(x.ObjectTypes ?? new string[0]),
+                ["description"] = x.description
             });
         }
 
-        public IEnumerable<QlikSenseTag> GetTagsInfo() => Request(HttpMethod.Get, "tag/full").ToObject<List<QlikSenseTag>>();
-        public IEnumerable<TagWithId> GetTagsWithId() => Request(HttpMethod.Get, "tag").ToObject<List<TagWithId>>();
+        public IEnumerable<QlikSenseTag> GetTagsInfo()
+        {
+            return Request(HttpMethod.Get, "tag/full").ToObject<List<QlikSenseTag>>();
+        }
+
+        public IEnumerable<TagWithId> GetTagsWithId()
+        {
+            return Request(HttpMethod.Get, "tag").ToObject<List<TagWithId>>();
+        }
 
         public List<ExtensionResult> CreateTags(IEnumerable<QlikSenseTag> tags, string sortFilter)
         {
-            return CreateOrUpdate("tag", QlikSenseBaseOutputNoId.Sort(tags, sortFilter, Logger).Cast<QlikSenseTag>(), x => new JObject { ["name"] = x.Name });
+            var sorted = QlikSenseBaseOutputNoId.Sort(tags, sortFilter, Logger).Cast<QlikSenseTag>();
+            return CreateOrUpdate("tag", sorted, x => new JObject { ["name"] = x.Name });
         }
 
-        public IEnumerable<QrsReloadTaskFull> GetReloadTasksFull() => Records<QrsReloadTaskFull>("reloadtask/full");
+        public IEnumerable<QrsReloadTaskFull> GetReloadTasksFull()
+        {
+            return Records<QrsReloadTaskFull>("reloadtask/full");
+        }
 
         /// <summary>
         /// Creates or updates each task, bound to the app on this server that its app was built to.
         /// </summary>
         public List<ExtensionResult> CreateReloadTasks(IEnumerable<ReloadTask> reloadTasks, string sortFilter)
         {
-            return CreateOrUpdate("reloadtask", QlikSenseBaseOutputNoId.Sort(reloadTasks, sortFilter, Logger).Cast<ReloadTask>(), x => WithProperties(new JObject
+            var sorted = QlikSenseBaseOutputNoId.Sort(reloadTasks, sortFilter, Logger).Cast<ReloadTask>();
+            return CreateOrUpdate("reloadtask", sorted, x =>
             {
-                ["name"] = x.Name, ["app"] = new JObject { ["id"] = BuiltApp(x.app) }, ["enabled"] = x.enabled, ["isManuallyTriggered"] = x.isManuallyTriggered, ["isPartialReload"] = x.isPartialReload,
-                ["maxRetries"] = x.maxRetries, ["taskSessionTimeout"] = x.taskSessionTimeout, ["taskType"] = x.taskType
-            }, x.Properties));
+                var record = new JObject
+                {
+                    ["name"] = x.Name,
+                    ["app"] = new JObject { ["id"] = BuiltApp(x.app) },
+                    ["enabled"] = x.enabled,
+                    ["isManuallyTriggered"] = x.isManuallyTriggered,
+                    ["isPartialReload"] = x.isPartialReload,
+                    ["maxRetries"] = x.maxRetries,
+                    ["taskSessionTimeout"] = x.taskSessionTimeout,
+                    ["taskType"] = x.taskType
+                };
+                return WithProperties(record, x.Properties);
+            });
         }
 
         /// <summary>
@@ -204,7 +273,11 @@ namespace QopsModule
         /// <summary>
         /// The records of path as Entity gives them.
         /// </summary>
-        private List<T> Records<T>(string path, bool skipCustomProperties = false) => Request(HttpMethod.Get, path).Select(x => Entity<T>(x, skipCustomProperties)).ToList();
+        private List<T> Records<T>(string path, bool skipCustomProperties = false)
+        {
+            var records = Request(HttpMethod.Get, path);
+            return records.Select(x => Entity<T>(x, skipCustomProperties)).ToList();
+        }
 
         /// <summary>
         /// The record, each custom property value with its definition's name and this host (none
@@ -212,7 +285,17 @@ namespace QopsModule
         /// </summary>
         private T Entity<T>(JToken record, bool skipCustomProperties = false)
         {
-            record["customProperties"] = new JArray(skipCustomProperties ? new JObject[0] : record["customProperties"].Select(p => new JObject { ["name"] = p.SelectToken("definition.name"), ["value"] = p["value"], ["server"] = _config.GetHost() }));
+            IEnumerable<JObject> values = new JObject[0];
+            if (!skipCustomProperties)
+            {
+                values = record["customProperties"].Select(p => new JObject
+                {
+                    ["name"] = p.SelectToken("definition.name"),
+                    ["value"] = p["value"],
+                    ["server"] = _config.GetHost()
+                });
+            }
+            record["customProperties"] = new JArray(values);
             return record.ToObject<T>();
         }
 
@@ -223,17 +306,34 @@ namespace QopsModule
         /// </summary>
         private JObject WithProperties(JObject record, IEnumerable<QlikSensePropery> properties, bool skipCustomProperties = false)
         {
-            var own = (properties ?? new QlikSensePropery[0]).Where(x => x.server == _config.GetHost()).ToList();
+            var own = (properties ?? new QlikSensePropery[0])
+                .Where(x => x.server == _config.GetHost())
+                .ToList();
             var tags = Request(HttpMethod.Get, "tag").ToList();
-            record["tags"] = new JArray(own.SelectMany(x => x.tags).Distinct().Select(name => new JObject
+            var tagNames = own.SelectMany(x => x.tags).Distinct();
+            record["tags"] = new JArray(tagNames.Select(name =>
             {
-                ["id"] = (tags.FirstOrDefault(t => (string)t["name"] == name) ?? Request(HttpMethod.Post, "tag", new { name }))["id"]
+                var tag = tags.FirstOrDefault(t => (string)t["name"] == name);
+                if (tag == null)
+                {
+                    tag = Request(HttpMethod.Post, "tag", new { name });
+                }
+                return new JObject { ["id"] = tag["id"] };
             }));
             var definitions = Request(HttpMethod.Get, "custompropertydefinition").ToList();
-            record["customProperties"] = new JArray(own.Where(x => !skipCustomProperties).SelectMany(x => x.customProperties).SelectMany(p => p.values.Select(value => new JObject
+            var customProperties = own.Where(x => !skipCustomProperties).SelectMany(x => x.customProperties);
+            record["customProperties"] = new JArray(customProperties.SelectMany(p => p.values.Select(value =>
             {
-                ["value"] = value,
-                ["definition"] = new JObject { ["id"] = (definitions.FirstOrDefault(d => (string)d["name"] == p.name) ?? throw new Exception($"There is no custom property {p.name} on the server"))["id"] }
+                var definition = definitions.FirstOrDefault(d => (string)d["name"] == p.name);
+                if (definition == null)
+                {
+                    throw new Exception($"There is no custom property {p.name} on the server");
+                }
+                return new JObject
+                {
+                    ["value"] = value,
+                    ["definition"] = new JObject { ["id"] = definition["id"] }
+                };
             })));
             return record;
         }
@@ -251,7 +351,9 @@ namespace QopsModule
                 try
                 {
                     var id = existing.FirstOrDefault(x => string.Equals((string)x["name"], item.Name, StringComparison.OrdinalIgnoreCase))?["id"];
-                    Request(id == null ? HttpMethod.Post : HttpMethod.Put, id == null ? path : $"{path}/{id}", record(item));
+                    var method = id == null ? HttpMethod.Post : HttpMethod.Put;
+                    var target = id == null ? path : $"{path}/{id}";
+                    Request(method, target, record(item));
                     results.Add(item.GetActionResult("Done"));
                 }
                 catch (Exception ex)
@@ -270,12 +372,23 @@ namespace QopsModule
         /// </summary>
         private string BuiltApp(ShortcutApp app)
         {
-            var folders = (_config.AppSubfolders ?? "").Split(';').Select(x => Path.Combine(_cmdlet.RootDir, x)).Append(_cmdlet.RootDir);
-            var project = QopsActions.GetAllProjectDirs(folders).Distinct().FirstOrDefault(x => QsFileAdapter.ReadAppJson(x, Logger, true)?.Id == app.id);
+            var subfolders = (_config.AppSubfolders ?? "").Split(';');
+            var folders = subfolders.Select(x => Path.Combine(_cmdlet.RootDir, x)).Append(_cmdlet.RootDir);
+            var project = QopsActions.GetAllProjectDirs(folders)
+                .Distinct()
+                .FirstOrDefault(x => QsFileAdapter.ReadAppJson(x, Logger, true)?.Id == app.id);
             var id = project == null ? app.id : QsFileAdapter.ReadAppJson(project, Logger, false).Id;
             var apps = Request(HttpMethod.Get, "app/full").ToList();
-            return (string)(apps.FirstOrDefault(x => (string)x["id"] == id) ?? apps.FirstOrDefault(x => (string)x["name"] == app.name)
-                ?? throw new Exception($"There is no app {app.name} ({app.id}) on the server"))["id"];
+            var found = apps.FirstOrDefault(x => (string)x["id"] == id);
+            if (found == null)
+            {
+                found = apps.FirstOrDefault(x => (string)x["name"] == app.name);
+            }
+            if (found == null)
+            {
+                throw new Exception($"There is no app {app.name} ({app.id}) on the server");
+            }
+            return (string)found["id"];
         }
     }
 }

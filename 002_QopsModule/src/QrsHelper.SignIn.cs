@@ -20,8 +20,14 @@ namespace QopsModule
         /// </summary>
         public string GetSessionCookie()
         {
-            using var response = Send(HttpMethod.Get, ProxyUser);
-            return response.Headers.TryGetValues("Set-Cookie", out var cookies) ? cookies.First().Split(';')[0] : _config.SenseSessionCookie;
+            using (var response = Send(HttpMethod.Get, ProxyUser))
+            {
+                if (response.Headers.TryGetValues("Set-Cookie", out var cookies))
+                {
+                    return cookies.First().Split(';')[0];
+                }
+                return _config.SenseSessionCookie;
+            }
         }
 
         /// <summary>

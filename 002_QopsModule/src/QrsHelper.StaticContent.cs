@@ -19,15 +19,17 @@ namespace QopsModule
         public Stream GetStaticContentFromUrl(string url)
         {
             var root = _config.QlikSenseAuthMode == QlikSenseAuthMode.Certificate ? _config.SenseUrl.TrimEnd('/') : _baseUrl.Substring(0, _baseUrl.Length - "/qrs/".Length);
-            using var response = _client.Send(new HttpRequestMessage(HttpMethod.Get, root + url));
-            if (!response.IsSuccessStatusCode)
+            using (var response = _client.Send(new HttpRequestMessage(HttpMethod.Get, root + url)))
             {
-                return null;
+                if (!response.IsSuccessStatusCode)
+                {
+                    return null;
+                }
+                var stream = new MemoryStream();
+                response.Content.ReadAsStream().CopyTo(stream);
+                stream.Position = 0;
+                return stream;
             }
-            var stream = new MemoryStream();
-            response.Content.ReadAsStream().CopyTo(stream);
-            stream.Position = 0;
-            return stream;
         }
 
         /// <summary>
@@ -39,7 +41,10 @@ namespace QopsModule
             return new[] { new QsContentLibraryEntry { Location = "AppContent", Name = "AppHash.json", Content = GitHelper.ObjToStream(appHash) } };
         }
 
-        public string GetAppHashFromStream(Stream stream) => new StreamReader(stream).ReadToEnd();
+        public string GetAppHashFromStream(Stream stream)
+        {
+            return new StreamReader(stream).ReadToEnd();
+        }
 
         /// <summary>
         /// Puts the file into the app's content under its file name (the last part of
@@ -60,8 +65,14 @@ namespace QopsModule
         /// </summary>
         public string GetAppHashFromQlik(string appId)
         {
-            using var stream = GetStaticContentFromUrl($"/appcontent/{appId}/AppHash.json");
-            return stream == null ? null : GetAppHashFromStream(stream);
+            using (var stream = GetStaticContentFromUrl($"/appcontent/{appId}/AppHash.json"))
+            {
+                if (stream == null)
+                {
+                    return null;
+                }
+                return GetAppHashFromStream(stream);
+            }
         }
     }
 }

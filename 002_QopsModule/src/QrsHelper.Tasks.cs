@@ -20,7 +20,10 @@ namespace QopsModule
         /// <summary>
         /// Starts the app's manually triggered reload task (the server makes it on the first one).
         /// </summary>
-        public void ReloadApp(string appId) => Send(HttpMethod.Post, $"app/{appId}/reload").Dispose();
+        public void ReloadApp(string appId)
+        {
+            Send(HttpMethod.Post, $"app/{appId}/reload").Dispose();
+        }
 
         /// <summary>
         /// The last run's status of the reload tasks (manually triggered ones with isManual, the
@@ -29,7 +32,12 @@ namespace QopsModule
         /// </summary>
         public IEnumerable<QopsActionResult> GetTasksWithStatus(IEnumerable<QlikSenseTaskAppFilter> filters, bool wait, bool isManual)
         {
-            var tasks = GetReloadTasksFull().Where(x => x.isManuallyTriggered == isManual && filters.Any(f => x.app.id.IsMatch(f.Id) && x.app.name.IsMatch(f.Name) && x.app.StreamIsMatch(f.Stream))).ToList();
+            var tasks = GetReloadTasksFull().Where(x =>
+                x.isManuallyTriggered == isManual &&
+                filters.Any(f =>
+                    x.app.id.IsMatch(f.Id) &&
+                    x.app.name.IsMatch(f.Name) &&
+                    x.app.StreamIsMatch(f.Stream))).ToList();
             while (wait && tasks.Any(x => Running.Contains((QlikStatus)(x.operational?.lastExecutionResult?.status ?? 0))))
             {
                 Thread.Sleep(500);
@@ -55,9 +63,13 @@ namespace QopsModule
                     continue;
                 }
                 var reference = (string)Request(HttpMethod.Get, $"reloadtask/{id}/scriptlog?fileReferenceId={execution.fileReferenceID}")["value"];
-                using var response = Send(HttpMethod.Get, $"download/reloadtask/{reference}/scriptlog.txt");
-                var log = new StreamReader(response.Content.ReadAsStream()).ReadToEnd().TrimEnd().Split('\n').Select(x => x.TrimEnd('\r'));
-                Logger.LogInformation($"Script log of {task.Name}:{Environment.NewLine}{string.Join(Environment.NewLine, log.TakeLast(lines))}");
+                using (var response = Send(HttpMethod.Get, $"download/reloadtask/{reference}/scriptlog.txt"))
+                {
+                    var text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+                    var log = text.TrimEnd().Split('\n').Select(x => x.TrimEnd('\r'));
+                    var lastLines = string.Join(Environment.NewLine, log.TakeLast(lines));
+                    Logger.LogInformation($"Script log of {task.Name}:{Environment.NewLine}{lastLines}");
+                }
             }
         }
     }

@@ -72,15 +72,19 @@ namespace QopsModule
         /// </summary>
         private HttpResponseMessage Send(HttpMethod method, string path, HttpContent content = null)
         {
-            using var request = new HttpRequestMessage(method, _baseUrl + path + (path.Contains('?') ? "&" : "?") + "xrfkey=" + _xrfkey) { Content = content };
-            request.Headers.Add("X-Qlik-Xrfkey", _xrfkey);
-            SignInViaProxy(request);
-            var response = _client.Send(request);
-            if (!response.IsSuccessStatusCode)
+            var url = _baseUrl + path + (path.Contains('?') ? "&" : "?") + "xrfkey=" + _xrfkey;
+            using (var request = new HttpRequestMessage(method, url) { Content = content })
             {
-                throw new Exception($"Repository Service, {method} {path}: {(int)response.StatusCode} {response.ReasonPhrase}. {new StreamReader(response.Content.ReadAsStream()).ReadToEnd()}");
+                request.Headers.Add("X-Qlik-Xrfkey", _xrfkey);
+                SignInViaProxy(request);
+                var response = _client.Send(request);
+                if (!response.IsSuccessStatusCode)
+                {
+                    var answer = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+                    throw new Exception($"Repository Service, {method} {path}: {(int)response.StatusCode} {response.ReasonPhrase}. {answer}");
+                }
+                return response;
             }
-            return response;
         }
 
         /// <summary>
@@ -88,9 +92,16 @@ namespace QopsModule
         /// </summary>
         private JToken Request(HttpMethod method, string path, object body = null)
         {
-            using var response = Send(method, path, body == null ? null : new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json"));
-            var text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
-            return text == "" ? null : JToken.Parse(text);
+            StringContent content = null;
+            if (body != null)
+            {
+                content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+            }
+            using (var response = Send(method, path, content))
+            {
+                var text = new StreamReader(response.Content.ReadAsStream()).ReadToEnd();
+                return text == "" ? null : JToken.Parse(text);
+            }
         }
 
         /// <summary>
@@ -100,11 +111,19 @@ namespace QopsModule
         {
             var parts = user.Split('\\', StringSplitOptions.RemoveEmptyEntries);
             var filter = $"userDirectory eq '{parts[0].Replace("'", "''")}' and userId eq '{parts[1].Replace("'", "''")}'";
-            return Request(HttpMethod.Get, "user?filter=" + Uri.EscapeDataString(filter)).FirstOrDefault()
-                ?? throw new Exception($"There is no user {user} in the Repository Service");
+            var found = Request(HttpMethod.Get, "user?filter=" + Uri.EscapeDataString(filter)).FirstOrDefault();
+            if (found == null)
+            {
+                throw new Exception($"There is no user {user} in the Repository Service");
+            }
+            return found;
         }
 
-        public QrsAppFull GetAppFullById(string appId) => Entity<QrsAppFull>(Request(HttpMethod.Get, "app/" + appId));
+        public QrsAppFull GetAppFullById(string appId)
+        {
+            var record = Request(HttpMethod.Get, "app/" + appId);
+            return Entity<QrsAppFull>(record);
+        }
 
         /// <summary>
         /// The owner as the module names it: name is the owner's user id.
@@ -119,7 +138,19 @@ namespace QopsModule
         /// The user id of the signed-in user, as GetAppOwner names owners: SenseUser's with
         /// certificate sign-in, else the one the proxy signed in.
         /// </summary>
-        public string GetCurrentOwner() => (string)(_config.QlikSenseAuthMode == QlikSenseAuthMode.Certificate ? FindUser(_config.SenseUser) : Request(HttpMethod.Get, ProxyUser))["userId"];
+        public string GetCurrentOwner()
+        {
+            JToken user;
+            if (_config.QlikSenseAuthMode == QlikSenseAuthMode.Certificate)
+            {
+                user = FindUser(_config.SenseUser);
+            }
+            else
+            {
+                user = Request(HttpMethod.Get, ProxyUser);
+            }
+            return (string)user["userId"];
+        }
 
         /// <summary>
         /// Makes the user "UserDirectory\UserId" the app's owner.
@@ -132,6 +163,9 @@ namespace QopsModule
             Request(HttpMethod.Put, "app/" + appId, app);
         }
 
-        public void CreateStream(string name) => Request(HttpMethod.Post, "stream", new { name });
+        public void CreateStream(string name)
+        {
+            Request(HttpMethod.Post, "stream", new { name });
+        }
     }
 }

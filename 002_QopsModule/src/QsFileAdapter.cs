@@ -54,7 +54,8 @@ namespace QopsModule
         /// </summary>
         public static IEnumerable<QopsActionResult> SetLocalApp(string originAppId, string targetAppId, string rootDir, Logger logger, string appSubfolders)
         {
-            var folders = (appSubfolders ?? "").Split(';').Select(x => Path.Combine(rootDir, x)).Append(rootDir);
+            var subfolders = (appSubfolders ?? "").Split(';');
+            var folders = subfolders.Select(x => Path.Combine(rootDir, x)).Append(rootDir);
             var results = new List<QopsActionResult>();
             foreach (var prjPath in QopsActions.GetAllProjectDirs(folders).Distinct())
             {
@@ -103,7 +104,9 @@ namespace QopsModule
             {
                 genericObject.PropertiesJson = File.ReadAllText(_rootPath + "GenericObjects/" + genericObject.Id + "-Data.json");
             }
-            app.Bookmarks = ReadFolder<QSBookmark>("Bookmarks/").Where(x => allBookmarks || (includeBookmarks && x.Published)).ToList();
+            app.Bookmarks = ReadFolder<QSBookmark>("Bookmarks/")
+                .Where(x => allBookmarks || (includeBookmarks && x.Published))
+                .ToList();
 
             foreach (var placeholder in placeholders ?? new Dictionary<string, string>())
             {
@@ -114,15 +117,42 @@ namespace QopsModule
                 }
             }
 
-            foreach (var x in app.Dimensions) x.ShouldProcess = Changed("Dimensions/" + x.Id);
-            foreach (var x in app.Measures) x.ShouldProcess = Changed("Measures/" + x.Id);
-            foreach (var x in app.MasterObjects) x.ShouldProcess = Changed("MasterObjects/" + x.Id);
-            foreach (var x in app.GenericObjects) x.ShouldProcess = Changed("GenericObjects/" + x.Id);
-            foreach (var x in app.Stories) x.ShouldProcess = Changed("Stories/" + x.Id);
-            foreach (var x in app.Snapshots) x.ShouldProcess = Changed("Snapshots/" + x.Id);
-            foreach (var x in app.Bookmarks) x.ShouldProcess = Changed("Bookmarks/" + x.Id);
-            foreach (var x in app.Variables) x.ShouldProcess = Changed("Variables/" + GetSafeFilename(x.Name));
-            foreach (var x in app.SheetAndWidgets) x.ShouldProcess = Changed("Sheets/" + x.Sheet.Id);
+            foreach (var x in app.Dimensions)
+            {
+                x.ShouldProcess = Changed("Dimensions/" + x.Id);
+            }
+            foreach (var x in app.Measures)
+            {
+                x.ShouldProcess = Changed("Measures/" + x.Id);
+            }
+            foreach (var x in app.MasterObjects)
+            {
+                x.ShouldProcess = Changed("MasterObjects/" + x.Id);
+            }
+            foreach (var x in app.GenericObjects)
+            {
+                x.ShouldProcess = Changed("GenericObjects/" + x.Id);
+            }
+            foreach (var x in app.Stories)
+            {
+                x.ShouldProcess = Changed("Stories/" + x.Id);
+            }
+            foreach (var x in app.Snapshots)
+            {
+                x.ShouldProcess = Changed("Snapshots/" + x.Id);
+            }
+            foreach (var x in app.Bookmarks)
+            {
+                x.ShouldProcess = Changed("Bookmarks/" + x.Id);
+            }
+            foreach (var x in app.Variables)
+            {
+                x.ShouldProcess = Changed("Variables/" + GetSafeFilename(x.Name));
+            }
+            foreach (var x in app.SheetAndWidgets)
+            {
+                x.ShouldProcess = Changed("Sheets/" + x.Sheet.Id);
+            }
             return app;
         }
 
@@ -132,7 +162,8 @@ namespace QopsModule
         /// </summary>
         public void Save(QSApp app, string host, bool verbose = true)
         {
-            foreach (var folder in new[] { "GenericObjects", "Bookmarks" }.Select(x => _rootPath + x).Where(Directory.Exists))
+            var folders = new[] { "GenericObjects", "Bookmarks" }.Select(x => _rootPath + x).Where(Directory.Exists);
+            foreach (var folder in folders)
             {
                 Directory.Delete(folder, true);
             }
@@ -192,15 +223,17 @@ namespace QopsModule
         public IEnumerable<QSExtension> LoadExtensions(bool workWithApp, string host, bool loadContent)
         {
             var path = _rootPath + "Extensions/";
-            return base.LoadExtensions(workWithApp, host).Cast<QrsExtensionFull>().Select(x =>
+            var extensions = base.LoadExtensions(workWithApp, host).Cast<QrsExtensionFull>();
+            return extensions.Select(x =>
             {
                 var folder = workWithApp ? path + x.Name + "/" : path;
                 var local = folder + x.Name + ".local.json";
+                var files = x.references.Select(r => folder + r.externalPath.Replace("/extensions/", ""));
                 return new QSExtension
                 {
                     Properties = x.ToSenseExtension(host),
                     LocalProperties = File.Exists(local) ? JsonConvert.DeserializeObject<QlikSenseExtension>(File.ReadAllText(local)) : null,
-                    References = x.references.Select(r => folder + r.externalPath.Replace("/extensions/", "")).Select(file => new ExtensionReference
+                    References = files.Select(file => new ExtensionReference
                     {
                         Path = file,
                         Content = loadContent ? ReadStream(file) : null
@@ -215,7 +248,8 @@ namespace QopsModule
         /// </summary>
         public override IEnumerable<QopsExtension> LoadExtensions(bool workWithApp, string server)
         {
-            return base.LoadExtensions(workWithApp, server).Select(x => x.qopsExtensionType == "QopsCloud" ? ToCloud(x, workWithApp) : x).ToList();
+            var extensions = base.LoadExtensions(workWithApp, server);
+            return extensions.Select(x => x.qopsExtensionType == "QopsCloud" ? ToCloud(x, workWithApp) : x).ToList();
         }
 
         /// <summary>
@@ -240,13 +274,19 @@ namespace QopsModule
             using (var zip = new ZipArchive(extension.File, ZipArchiveMode.Read))
             {
                 var name = extension.Extension.Name;
+                var entries = zip.Entries.Where(x => x.Name != "");
+                var references = entries.Select(x => new Reference
+                {
+                    externalPath = "/extensions/" + name + "/" + x.FullName,
+                    Content = ReadStream(x.Open())
+                }).ToArray();
                 return new QrsExtensionFull
                 {
                     Name = name,
                     qopsExtensionType = extension.qopsExtensionType,
                     tags = new List<Tag>(),
                     customProperties = new List<QopsCustomProperty>(),
-                    references = zip.Entries.Where(x => x.Name != "").Select(x => new Reference { externalPath = "/extensions/" + name + "/" + x.FullName, Content = ReadStream(x.Open()) }).ToArray()
+                    references = references
                 };
             }
         }
@@ -276,9 +316,14 @@ namespace QopsModule
         protected List<T> ReadFolder<T>(string folder, string skip = "-Data.json")
         {
             var path = _rootPath + folder;
-            return !Directory.Exists(path) ? new List<T>() : Directory.GetFiles(path, "*.json")
+            if (!Directory.Exists(path))
+            {
+                return new List<T>();
+            }
+            return Directory.GetFiles(path, "*.json")
                 .Where(x => skip == null || !x.EndsWith(skip))
-                .Select(x => JsonConvert.DeserializeObject<T>(File.ReadAllText(x))).ToList();
+                .Select(x => JsonConvert.DeserializeObject<T>(File.ReadAllText(x)))
+                .ToList();
         }
 
         /// <summary>
@@ -291,7 +336,10 @@ namespace QopsModule
                 return true;
             }
             var path = Path.GetFullPath(_rootPath + part);
-            return _changedFiles.Any(x => x == path + ".json" || x == path + "-Data.json" || x.StartsWith(path + Path.DirectorySeparatorChar));
+            return _changedFiles.Any(x =>
+                x == path + ".json" ||
+                x == path + "-Data.json" ||
+                x.StartsWith(path + Path.DirectorySeparatorChar));
         }
 
         /// <summary>
@@ -361,7 +409,10 @@ namespace QopsModule
         /// The data connections of DataConnections/, each with its tags and custom properties per
         /// server.
         /// </summary>
-        public IEnumerable<DataConnection> LoadDataConnections() => ReadFolder<DataConnection>("DataConnections/", null);
+        public IEnumerable<DataConnection> LoadDataConnections()
+        {
+            return ReadFolder<DataConnection>("DataConnections/", null);
+        }
 
         /// <summary>
         /// Writes each data connection to DataConnections/Name.json, its tags and custom properties
@@ -372,7 +423,10 @@ namespace QopsModule
             return SaveEach("DataConnections/", dataConnections, hookHelper, x => x.ToQopsDataConnection(host));
         }
 
-        public IEnumerable<QrsCustomProperty> LoadCustomProperties() => ReadFolder<QrsCustomProperty>("CustomProperties/", null);
+        public IEnumerable<QrsCustomProperty> LoadCustomProperties()
+        {
+            return ReadFolder<QrsCustomProperty>("CustomProperties/", null);
+        }
 
         /// <summary>
         /// Writes each custom property definition to CustomProperties/Name.json.
@@ -382,7 +436,10 @@ namespace QopsModule
             return SaveEach("CustomProperties/", customProperties, hookHelper, x => x);
         }
 
-        public IEnumerable<QlikSenseTag> LoadTags() => ReadFolder<QlikSenseTag>("Tags/", null);
+        public IEnumerable<QlikSenseTag> LoadTags()
+        {
+            return ReadFolder<QlikSenseTag>("Tags/", null);
+        }
 
         /// <summary>
         /// Writes each tag to Tags/Name.json.
@@ -396,7 +453,10 @@ namespace QopsModule
         /// The reload tasks of ReloadTasks/, each with its app and its tags and custom properties
         /// per server.
         /// </summary>
-        public IEnumerable<ReloadTask> LoadReloadTasks() => ReadFolder<ReloadTask>("ReloadTasks/", null);
+        public IEnumerable<ReloadTask> LoadReloadTasks()
+        {
+            return ReadFolder<ReloadTask>("ReloadTasks/", null);
+        }
 
         /// <summary>
         /// Writes each reload task to ReloadTasks/Name.json, its tags and custom properties as those

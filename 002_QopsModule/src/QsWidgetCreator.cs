@@ -27,7 +27,8 @@ namespace QopsModule
             var patch = new NxPatch();
             patch.Set("qOp", "replace");
             patch.Set("qPath", "/cells");
-            patch.Set("qValue", JsonConvert.SerializeObject((sheet.Properties.Cells ?? new SheetCell[] { }).Append(cell)));
+            var cells = (sheet.Properties.Cells ?? new SheetCell[] { }).Append(cell);
+            patch.Set("qValue", JsonConvert.SerializeObject(cells));
             sheet.ApplyPatches(new[] { patch }, false);
         }
 

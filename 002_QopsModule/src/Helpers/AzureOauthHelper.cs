@@ -41,28 +41,40 @@ namespace QopsModule.Helpers
             free.Start();
             var redirectUri = $"http://localhost:{((IPEndPoint)free.LocalEndpoint).Port}/";
             free.Stop();
-            using var listener = new HttpListener();
-            listener.Prefixes.Add(redirectUri);
-            listener.Start();
-
-            var url = $"{_oauthUrl}{(_oauthUrl.Query == "" ? "?" : "&")}response_type=code&redirect_uri={Uri.EscapeDataString(redirectUri)}";
-            _logger.LogInformation("Sign in on the page that opens in the browser (or open it yourself): " + url);
-            try
+            using (var listener = new HttpListener())
             {
-                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true })?.Dispose();
-            }
-            catch (Exception ex)
-            {
-                _logger.LogDebug(ex.Message);
-            }
+                listener.Prefixes.Add(redirectUri);
+                listener.Start();
 
-            var context = await listener.GetContextAsync().WaitAsync(TimeSpan.FromMinutes(5));
-            var query = context.Request.QueryString;
-            var page = Encoding.UTF8.GetBytes(query["code"] != null ? "Signed in to QOps. You can close this page." : "QOps sign-in failed.");
-            context.Response.OutputStream.Write(page);
-            context.Response.Close();
-            var code = query["code"] ?? throw new Exception($"Sign-in failed: {query["error"]} {query["error_description"]}");
-            return await RequestTokens(new Dictionary<string, string> { ["grant_type"] = "authorization_code", ["code"] = code, ["redirect_uri"] = redirectUri });
+                var url = $"{_oauthUrl}{(_oauthUrl.Query == "" ? "?" : "&")}response_type=code&redirect_uri={Uri.EscapeDataString(redirectUri)}";
+                _logger.LogInformation("Sign in on the page that opens in the browser (or open it yourself): " + url);
+                try
+                {
+                    Process.Start(new ProcessStartInfo(url) { UseShellExecute = true })?.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    _logger.LogDebug(ex.Message);
+                }
+
+                var context = await listener.GetContextAsync().WaitAsync(TimeSpan.FromMinutes(5));
+                var query = context.Request.QueryString;
+                var page = Encoding.UTF8.GetBytes(query["code"] != null ? "Signed in to QOps. You can close this page." : "QOps sign-in failed.");
+                context.Response.OutputStream.Write(page);
+                context.Response.Close();
+                var code = query["code"];
+                if (code == null)
+                {
+                    throw new Exception($"Sign-in failed: {query["error"]} {query["error_description"]}");
+                }
+                var form = new Dictionary<string, string>
+                {
+                    ["grant_type"] = "authorization_code",
+                    ["code"] = code,
+                    ["redirect_uri"] = redirectUri
+                };
+                return await RequestTokens(form);
+            }
         }
 
         public Task<TokenPair> RefreshToken(string refreshToken)
@@ -84,14 +96,18 @@ namespace QopsModule.Helpers
                 }
             }
             var path = _oauthUrl.AbsolutePath;
-            var tokenUrl = new UriBuilder(_oauthUrl) { Path = path.Substring(0, path.LastIndexOf('/') + 1) + "token", Query = "" }.Uri;
-            using var response = await Client.PostAsync(tokenUrl, new FormUrlEncodedContent(form));
-            var answer = JObject.Parse(await response.Content.ReadAsStringAsync());
-            if (!response.IsSuccessStatusCode)
+            var tokenPath = path.Substring(0, path.LastIndexOf('/') + 1) + "token";
+            var tokenUrl = new UriBuilder(_oauthUrl) { Path = tokenPath, Query = "" }.Uri;
+            using (var response = await Client.PostAsync(tokenUrl, new FormUrlEncodedContent(form)))
             {
-                throw new Exception($"Token request refused: {answer["error"]} {answer["error_description"]}");
+                var text = await response.Content.ReadAsStringAsync();
+                var answer = JObject.Parse(text);
+                if (!response.IsSuccessStatusCode)
+                {
+                    throw new Exception($"Token request refused: {answer["error"]} {answer["error_description"]}");
+                }
+                return new TokenPair { AccessToken = (string)answer["access_token"], RefreshToken = (string)answer["refresh_token"] };
             }
-            return new TokenPair { AccessToken = (string)answer["access_token"], RefreshToken = (string)answer["refresh_token"] };
         }
     }
 

@@ -18,7 +18,14 @@ namespace QopsModule.Helpers
             _cmdlet = cmdlet;
         }
 
-        public static string LogDirectory => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Qops");
+        public static string LogDirectory
+        {
+            get
+            {
+                var localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                return Path.Combine(localAppData, "Qops");
+            }
+        }
 
         public void LogInformation(object message = null)
         {
@@ -63,7 +70,9 @@ namespace QopsModule.Helpers
                     toConsole(ui);
                 }
                 Directory.CreateDirectory(LogDirectory);
-                File.AppendAllText(Path.Combine(LogDirectory, $"qops-{DateTime.Now:yyyy-MM-dd}.log"), $"{DateTime.Now:HH:mm:ss.fff} {level} {message}{Environment.NewLine}");
+                var logFile = Path.Combine(LogDirectory, $"qops-{DateTime.Now:yyyy-MM-dd}.log");
+                var line = $"{DateTime.Now:HH:mm:ss.fff} {level} {message}{Environment.NewLine}";
+                File.AppendAllText(logFile, line);
             }
         }
     }

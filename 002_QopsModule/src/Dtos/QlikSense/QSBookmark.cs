@@ -30,7 +30,8 @@ namespace QopsModule.Dtos.QlikSense
                 return new List<QSBookmark>();
             }
 
-            return app.GetAllInfos().Where(x => x.Type == "bookmark").Select(x =>
+            var bookmarkInfos = app.GetAllInfos().Where(x => x.Type == "bookmark");
+            var bookmarks = bookmarkInfos.Select(x =>
             {
                 var layout = app.GetGenericBookmark(x.Id).Layout;
                 var state = layout.Get<JArray>("qBookmark.qStateData")?.FirstOrDefault(s => (string)s["qStateName"] == "$");
@@ -42,7 +43,8 @@ namespace QopsModule.Dtos.QlikSense
                     Selections = (state?["qFieldItems"] ?? new JArray()).Select(ToSelection).ToList(),
                     Patches = layout.Get<NxPatches[]>("qBookmark.qPatches") ?? Array.Empty<NxPatches>()
                 };
-            }).Where(x => allBookmarks || x.Published).ToList();
+            });
+            return bookmarks.Where(x => allBookmarks || x.Published).ToList();
         }
 
         /// <summary>
@@ -58,7 +60,9 @@ namespace QopsModule.Dtos.QlikSense
                 OneAndOnlyOne = (bool?)item["qOneAndOnlyOne"] ?? false,
                 IsNumeric = values.Any(v => (bool?)v["qIsNumeric"] == true),
                 IsExpression = !string.IsNullOrEmpty(search),
-                Values = !string.IsNullOrEmpty(search) ? new List<string> { search } : values.Select(v => (string)v["qText"] ?? (string)v["qNumber"]).ToList()
+                Values = !string.IsNullOrEmpty(search)
+                    ? new List<string> { search }
+                    : values.Select(v => (string)v["qText"] ?? (string)v["qNumber"]).ToList()
             };
         }
 

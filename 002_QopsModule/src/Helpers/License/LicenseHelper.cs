@@ -89,7 +89,8 @@ namespace QopsModule.Helpers.License
         {
             CustomMachineProfile.LicenseId = licenseId;
             var content = new PatchedLicense().Activate(Key, false);
-            PatchedLicenseManager.SaveNewFile(content, Directory.CreateDirectory(GetLicenseFolder(licenseId)).FullName);
+            var folder = Directory.CreateDirectory(GetLicenseFolder(licenseId));
+            PatchedLicenseManager.SaveNewFile(content, folder.FullName);
         }
 
         public static void Deactivate()

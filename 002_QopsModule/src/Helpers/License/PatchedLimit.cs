@@ -62,7 +62,13 @@ namespace QopsModule.Helpers.License
         {
         }
 
-        public DateTime EndDate => DateValue("EndDate");
+        public DateTime EndDate
+        {
+            get
+            {
+                return DateValue("EndDate");
+            }
+        }
 
         public override bool Validate(Type type, object instance)
         {
@@ -93,9 +99,21 @@ namespace QopsModule.Helpers.License
         {
         }
 
-        public string HardwareId => Value("HardwareId");
+        public string HardwareId
+        {
+            get
+            {
+                return Value("HardwareId");
+            }
+        }
 
-        public bool IsActivated => !string.IsNullOrEmpty(HardwareId) && HardwareId == License.HardwareID;
+        public bool IsActivated
+        {
+            get
+            {
+                return !string.IsNullOrEmpty(HardwareId) && HardwareId == License.HardwareID;
+            }
+        }
 
         public override bool Validate(Type type, object instance)
         {
@@ -128,11 +146,29 @@ namespace QopsModule.Helpers.License
         {
         }
 
-        public string TrackingType => Value("TrackingType");
+        public string TrackingType
+        {
+            get
+            {
+                return Value("TrackingType");
+            }
+        }
 
-        public DateTime EndDate => DateValue("EndDate");
+        public DateTime EndDate
+        {
+            get
+            {
+                return DateValue("EndDate");
+            }
+        }
 
-        public int Duration => int.Parse(Value("Duration") ?? "0");
+        public int Duration
+        {
+            get
+            {
+                return int.Parse(Value("Duration") ?? "0");
+            }
+        }
 
         public override bool Validate(Type type, object instance)
         {
