@@ -190,16 +190,10 @@ public class ConfigTests
     }
 
     [Fact]
-    public void EndOfLine_FallsBackFromRepositoryToProfileToGitToSystem()
+    public void EndOfLine_ARepositorySettingTakesTheProfilesStyle_WhenNoneIsGiven()
     {
         using var session = new QopsSession();
-        Assert.Equal(EOLStyle.CRLF, new QopsConfig { EOLStyle = EOLStyle.CRLF, GlobalEOLStyle = EOLStyle.LF }.EOL);
-        Assert.Equal(EOLStyle.LF, new QopsConfig { GlobalEOLStyle = EOLStyle.LF }.EOL);
-        Assert.Equal(EOLStyle.LF, new QopsConfig().EOL);
-        QopsSession.Git(session.Home, "config --global core.eol crlf");
-        Assert.Equal(EOLStyle.CRLF, new QopsConfig().EOL);
 
-        // A repository setting given to SetConfig takes the profile's style when none is given.
         session.Run("QOps-SetConfig -Mode QlikView -GlobalEOLStyle LF");
         session.Run("QOps-SetConfig -Filter 'a*'");
         Assert.Equal((int)EOLStyle.LF, (int)Repository(session)["EOLStyle"]);

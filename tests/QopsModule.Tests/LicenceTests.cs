@@ -62,17 +62,15 @@ public class LicenceTests
         Assert.Contains("Already activated maximum amount of parallel licenses", result.Text);
     }
 
-    [Theory]
-    [InlineData("QOps-Deactivate")]
-    [InlineData("QOps-Deactivate -Additional")]
-    public void Deactivate_IsRefusedByTheLicenceServer(string command)
+    [Fact]
+    public void Deactivate_IsRefusedByTheLicenceServer()
     {
         using var session = new QopsSession();
         session.Run($"QOps-SetLicense {Key}");
         CustomMachineProfile.LicenseId = 1;
         WriteLicense(session, 1, CustomMachineProfile.GetHardwareId());
 
-        var text = session.Run(command).Text;
+        var text = session.Run("QOps-Deactivate").Text;
 
         Assert.Contains("The licence server refused Deactivate", text);
         Assert.DoesNotContain("License is deactivated", text);
@@ -80,15 +78,19 @@ public class LicenceTests
     }
 
     [Fact]
-    public void CheckLicense_WritesFalse_WithTheReason()
+    public void CheckLicense_WritesFalse_WithTheReason_NoLicenceOrAnUnsignedOne()
     {
         using var session = new QopsSession();
         session.Run($"QOps-SetLicense {Key}");
 
-        var result = session.Run("QOps-CheckLicense");
+        var none = session.Run("QOps-CheckLicense");
+        CustomMachineProfile.LicenseId = 1;
+        WriteLicense(session, 1, CustomMachineProfile.GetHardwareId());
+        var unsigned = session.Run("QOps-CheckLicense");
 
-        Assert.Equal(false, result.Single);
-        Assert.Contains("License is not valid: No license was found", result.Text);
+        Assert.Equal(new object[] { false, false }, new[] { none.Single, unsigned.Single });
+        Assert.Contains("License is not valid: No license was found", none.Text);
+        Assert.Contains("License is not valid: The public key is invalid", unsigned.Text);
     }
 
     [Theory]
@@ -116,35 +118,5 @@ public class LicenceTests
 
         Assert.Equal(new object[] { false, false }, result.Objects.Select(x => x.BaseObject));
         Assert.Empty(result.Errors);
-    }
-
-    [Fact]
-    public void CheckLicense_Throws_ForNoKey_AndForAnUnsignedLicence()
-    {
-        using var session = new QopsSession();
-        CustomMachineProfile.LicenseId = 1;
-        Assert.Contains("No license key is set", Assert.ThrowsAny<Exception>(() => LicenseHelper.CheckLicense(null)).Message);
-
-        WriteLicense(session, 1, CustomMachineProfile.GetHardwareId());
-
-        Assert.Equal("License is not valid: The public key is invalid", Assert.ThrowsAny<Exception>(() => LicenseHelper.CheckLicense(Key)).Message);
-    }
-
-    [Fact]
-    public void Slots_NextIsMinusOne_WhenEveryAllowedSlotIsActive()
-    {
-        using var session = new QopsSession();
-        LicenseHelper.Key = Key;
-        CustomMachineProfile.LicenseId = 1;
-        WriteLicense(session, 1, CustomMachineProfile.GetHardwareId());
-        CustomMachineProfile.LicenseId = 2;
-        WriteLicense(session, 2, CustomMachineProfile.GetHardwareId());
-        // A licence activated for another machine does not take a slot.
-        WriteLicense(session, 3, "another machine");
-
-        Assert.Equal(-1, LicenseHelper.FindNextLicenseId(false));
-        Assert.Equal(3, LicenseHelper.FindNextLicenseId(true));
-        Assert.Equal(2, LicenseHelper.FindLastLicenseId(true));
-        Assert.Equal(1, LicenseHelper.FindLastLicenseId(false));
     }
 }

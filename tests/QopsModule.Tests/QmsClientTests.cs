@@ -3,7 +3,7 @@ namespace QopsModule.Tests;
 public class QmsClientTests
 {
     [Fact]
-    public void StartQmcRunner_PrintsTheServiceKeyAndTheSchedulersId()
+    public void StartQmcRunner_TheClientGivesTheDistributionService_WithTheServiceKey()
     {
         using var session = new QopsSession(typeof(InvokeBehindLicence));
         var address = QlikViewTests.LoopbackUrl();
@@ -11,14 +11,13 @@ public class QmsClientTests
         using var server = new QmsServer.Server(address, session.Repo);
         server.Start();
 
-        // As QOps-StartQmcRunner does past its licence check; the stand-in refuses calls without the key.
-        var result = session.Run("Invoke-BehindLicence { $c = $args[0]; $qms = [QmsApi.QMSHelper]::GetClient('" + url + "'); " +
-            "$key = $qms.GetTimeLimitedServiceKeyAsync().Result; $c.Logger.LogInformation('ServiceKey: ' + $key); $qms.SetServiceKey($key); " +
-            "$qvsid = ($qms.GetServicesAsync([QMS.ServiceTypes]::QlikViewDistributionService).Result | Select-Object -First 1).ID; " +
-            "$c.Logger.LogInformation('QvsID: ' + $qvsid) }");
+        // The QMS client's calls, as QOps-StartQmcRunner makes them past its licence check; the
+        // stand-in refuses calls without the key.
+        var result = session.Run("Invoke-BehindLicence { $qms = [QmsApi.QMSHelper]::GetClient('" + url + "'); $qms.SetServiceKey($qms.GetTimeLimitedServiceKeyAsync().Result); " +
+            "$qms.GetServicesAsync([QMS.ServiceTypes]::QlikViewDistributionService).Result }");
 
         Assert.Empty(result.Errors);
-        Assert.Matches(@"ServiceKey: \S+\s+QvsID: [0-9a-f]{8}-[0-9a-f-]{27}\s*$", result.Text);
+        Assert.StartsWith("QDS@", (string)Assert.Single(result.Objects).Properties["Name"].Value);
         // The cmdlet itself takes -Host and stops at the licence check.
         Assert.Contains("No license key is set", session.Run("QOps-StartQmcRunner -Host " + url).Text);
     }

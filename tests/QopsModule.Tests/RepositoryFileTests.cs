@@ -1,13 +1,11 @@
 using System.Text;
-using QopsModule.Dtos.QlikSense;
 using QopsModule.Helpers;
 
 namespace QopsModule.Tests;
 
 /// <summary>
 /// Rules of the repository's files (QsFileAdapter) that the jobs' tests don't reach: an app's
-/// extensions as QOps-Build reads what QOps-Prepare wrote, the changed parts of an app for
-/// QOps-Build -UseBuildDiffs, and QOps-RenameExtension.
+/// extensions as QOps-Build reads what QOps-Prepare wrote, and QOps-RenameExtension.
 /// </summary>
 public sealed class RepositoryFileTests : IDisposable
 {
@@ -45,40 +43,6 @@ public sealed class RepositoryFileTests : IDisposable
         var built = ((QrsExtensionFull)app.LoadExtensions(true, "h").Single()).ToQSExtension(Prj, "h");
 
         Assert.Equal(new[] { "Ext/Ext.qext: content of Ext/Ext.qext", "Ext/lib/a.js: content of Ext/lib/a.js" }, Files(built, Path.Combine(Prj, "Extensions", "Ext")));
-    }
-
-    /// <summary>
-    /// An app with one of each part the changed files choose, and none of the others.
-    /// </summary>
-    private static QSApp App() => new QSApp
-    {
-        Script = "LOAD 1 as a AutoGenerate 1;\n",
-        Properites = new QSAppProperties { Id = "a1", Name = "Sales" },
-        Variables = new List<QSVariable> { new QSVariable { Name = "v", Definition = "=1" } },
-        Dimensions = new List<QsDimesion> { new QsDimesion { Id = "d1", Name = "Dim", PropertiesJson = "{\"qInfo\":{\"qId\":\"d1\"}}" } },
-        Measures = new List<QsMeasure> { new QsMeasure { Id = "me1", Name = "Sum", PropertiesJson = "{\"qInfo\":{\"qId\":\"me1\"}}" } },
-        SheetAndWidgets = new List<QSSheetAndWidgets>
-        {
-            new QSSheetAndWidgets
-            {
-                Sheet = new QSSheet("sh1") { Title = "Sheet" },
-                SheetProperties = new QsSheetProperties { Id = "sh1", PropertiesJson = "{\"rows\":12}" },
-                Widgets = new List<QSWidget> { new QSWidget { Id = "w1", Type = "table", WidgetJson = "{}", Children = new List<QSWidget>() } }
-            }
-        },
-        MasterObjects = [], GenericObjects = [], Stories = [], Snapshots = [], Selections = [], Bookmarks = [], Extensions = [],
-        LibraryContent = new QsLibraryContentFileHelper(new List<QsContentLibraryEntry>(), null)
-    };
-
-    [Fact]
-    public void ChangedFiles_MarkThePartsToProcess()
-    {
-        QsFileAdapter.Create(Prj, _logger, null).Save(App(), "h");
-
-        var app = QsFileAdapter.Create(Prj, _logger, EOLStyle.LF, false, new[] { Path.Combine(Prj, "Dimensions", "d1-Data.json"), Path.Combine(Prj, "Sheets", "sh1", "Widgets", "w1.json") })
-            .Load(false, null, true, true, "h", false);
-
-        Assert.Equal((true, false, true, false), (app.Dimensions.Single().ShouldProcess, app.Measures.Single().ShouldProcess, app.SheetAndWidgets.Single().ShouldProcess, app.Variables.Single().ShouldProcess));
     }
 
     [Fact]

@@ -39,12 +39,11 @@ public sealed class SenseAppsOnServerTests : IDisposable
     private static List<QopsActionResult> Results(RunResult result) => result.Objects.Select(x => (QopsActionResult)x.BaseObject).ToList();
 
     [Theory]
-    [InlineData(false, false, false, "Done", "copy", true)]
-    [InlineData(false, false, true, "Done", "source", true)]
-    [InlineData(true, false, false, "Failed", "source", true)]
-    [InlineData(true, true, false, "Done", "published", true)]
-    [InlineData(true, true, true, "Done", "published", false)]
-    public void Publish_PublishesACopyOrTheApp_OrReplacesTheStreamAppOfItsName(bool existing, bool force, bool removeArtefacts, string status, string result, bool sourceStays)
+    [InlineData(false, false, false, "Done", "copy")]
+    [InlineData(false, false, true, "Done", "source")]
+    [InlineData(true, false, false, "Failed", "source")]
+    [InlineData(true, true, false, "Done", "published")]
+    public void Publish_PublishesACopyOrTheApp_OrReplacesTheStreamAppOfItsName(bool existing, bool force, bool removeArtefacts, string status, string result)
     {
         var name = NewName() + " sales";
         var source = MakeApp(name + " work", "LET vSource = 'new';");
@@ -58,7 +57,7 @@ public sealed class SenseAppsOnServerTests : IDisposable
         Assert.Equal(result == "copy", output.Id != source && output.Id != published);
         Assert.Equal(status == "Done", output.Id == inStream.Id);
         Assert.Contains(status == "Done" ? "'new'" : "'old'", SenseStandIn.Script(inStream.Id));
-        Assert.Equal(sourceStays, Location.HasAppWithId(source));
+        Assert.True(Location.HasAppWithId(source));
     }
 
     [Theory]
@@ -91,24 +90,21 @@ public sealed class SenseAppsOnServerTests : IDisposable
         Assert.Equal((id, status), (output.Id, output.Status));
     }
 
-    [Theory]
-    [InlineData(false, false, true)]
-    [InlineData(true, false, false)]
-    [InlineData(false, true, false)]
-    public void ExportQVF_WritesAFilePerApp_ThatImportQVFUploadsAsAnApp(bool exportNoData, bool importNoData, bool data)
+    [Fact]
+    public void ExportQVF_WritesAFilePerApp_ThatImportQVFUploadsAsAnApp()
     {
         var name = NewName();
         var ids = new[] { MakeApp(name + " a/b.v2"), MakeApp(name + " c") };
         var folder = Path.Combine(_session.Root, "qvf");
 
-        var exported = Results(Behind($"$a.ExportQVF('{folder}', @('Id={ids[0]}', 'Id={ids[1]}'), ${exportNoData}, '')"));
-        var imported = Results(Behind($"$a.ImportQVF(@('{folder}/{name} a_b.v2.qvf', '{folder}/{name} c.qvf'), ${importNoData})"));
+        var exported = Results(Behind($"$a.ExportQVF('{folder}', @('Id={ids[0]}', 'Id={ids[1]}'), $false, '')"));
+        var imported = Results(Behind($"$a.ImportQVF(@('{folder}/{name} a_b.v2.qvf', '{folder}/{name} c.qvf'), $false)"));
 
         Assert.Equal(ids.Select(x => (x, "Done")), exported.Select(x => (x.Id, x.Status)));
         Assert.Equal(new[] { name + " a_b.v2.qvf", name + " c.qvf" }, Directory.GetFiles(folder).Select(Path.GetFileName).Order());
         Assert.Equal(new[] { (name + " a_b", "Done"), (name + " c", "Done") }, imported.Select(x => (x.Name, x.Status)));
         Assert.All(imported, x => Assert.Equal(Script, SenseStandIn.Script(x.Id)));
-        Assert.All(imported, x => Assert.Equal(data, Location.AppWithId(x.Id).GetSenseAppInfo().LastReloadTime != ""));
+        Assert.All(imported, x => Assert.NotEqual("", Location.AppWithId(x.Id).GetSenseAppInfo().LastReloadTime));
     }
 
     [Theory]

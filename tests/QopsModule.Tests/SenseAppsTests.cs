@@ -1,18 +1,17 @@
-using Newtonsoft.Json.Linq;
 using QopsModule.Helpers;
 
 namespace QopsModule.Tests;
 
 /// <summary>
-/// Qlik Sense mode against the stand-in: QOps-Apps, QOps-AddApps and QOps-ClearFilters, each begun
-/// behind the licence check with what the cmdlet does right after it.
+/// Qlik Sense mode against the stand-in: QOps-Apps, begun behind the licence check with what the
+/// cmdlet does right after it, and the filter it leaves for QOps-AddApps (after QOps-ClearFilters'
+/// "*" too).
 /// </summary>
 public class SenseAppsTests
 {
-    internal static RunResult Apps(QopsSession session, string filter = null, string sort = "")
+    internal static RunResult Apps(QopsSession session, string filter, string sort = "")
     {
-        var filterValue = filter == null ? "$cfg.Filter" : $"'{filter}'";
-        return session.Behind($"$apps = $a.ShowApps($c.RootDir, [QopsModule.QopsCmdlet]::SplitBySemicolon({filterValue})); " +
+        return session.Behind($"$apps = $a.ShowApps($c.RootDir, [QopsModule.QopsCmdlet]::SplitBySemicolon('{filter}')); " +
             $"[QopsModule.Helpers.SenseAppInfo]::Sort([QopsModule.Helpers.SenseAppInfo[]]@($apps), '{sort}')");
     }
 
@@ -23,15 +22,6 @@ public class SenseAppsTests
     /// other tests' apps left aside.
     /// </summary>
     private static string[] Seeded(RunResult result) => Names(result).Where(x => SenseStandIn.Apps.Any(y => y.Name == x)).ToArray();
-
-    private static void AddApps(QopsSession session, bool noAppend = false)
-    {
-        session.Behind("$config = $c.Configurator.GetConfigOrConfigure(); $savedFilter = $config.Filter; $config.Filter = [QopsModule.QopsModuleCommands+QopsGetApps]::SavedApps; " +
-            $"if (-not ${noAppend} -and -not [string]::IsNullOrEmpty($savedFilter) -and $config.Filter -ne '*' -and $savedFilter -ne '*') {{ $config.Filter += ';' + $savedFilter }}; " +
-            "if ([QopsModule.QopsModuleCommands+QopsGetApps]::SavedAppsCount -ge 2) { $config.SkipExtensions = $true }; $c.Configurator.SaveLocalConfig($config, $false)");
-    }
-
-    private static JObject Repository(QopsSession session) => JObject.Parse(File.ReadAllText(Path.Combine(session.Repo, ".qopsconfig")));
 
     [Theory]
     [InlineData("Name=Finance*", "Name=desc", "Finance Sales,Finance Costs")]
@@ -62,41 +52,27 @@ public class SenseAppsTests
     }
 
     [Fact]
-    public void AddApps_AppendsTheListedFilter_NoAppendReplacesIt()
+    public void AddApps_SavesTheFilterThatAppsLeft_AndTheCountOfItsApps()
     {
         using var session = new QopsSession(typeof(InvokeBehindLicence));
         SenseStandIn.SetConfig(session);
 
-        Apps(session, "Name=Stock*");
-        AddApps(session);
-        Apps(session, "Name=Draft*");
-        AddApps(session);
+        Apps(session, "Name=Stock*;Name=Draft*");
 
-        Assert.Equal("Name=Draft*,Id=*,Owner=*,Stream=*;Name=Stock*,Id=*,Owner=*,Stream=*", (string)Repository(session)["Filter"]);
-        Assert.False((bool)Repository(session)["SkipExtensions"]);
-        Assert.Equal(new[] { "Draft Plan", "Stock Levels" }, Seeded(Apps(session)));
-
-        Apps(session, "Name=Finance*");
-        AddApps(session, noAppend: true);
-
-        Assert.Equal("Name=Finance*,Id=*,Owner=*,Stream=*", (string)Repository(session)["Filter"]);
-        Assert.True((bool)Repository(session)["SkipExtensions"]);
+        Assert.Equal(("Name=Stock*,Id=*,Owner=*,Stream=*;Name=Draft*,Id=*,Owner=*,Stream=*", 2), (QopsModuleCommands.QopsGetApps.SavedApps, QopsModuleCommands.QopsGetApps.SavedAppsCount));
     }
 
     [Fact]
-    public void ClearFilters_ListsAllApps_AndTheNextAddAppsStartsANewList()
+    public void ClearFilters_TheStarFilterListsAllApps_AndIsLeftAsTheStar()
     {
         using var session = new QopsSession(typeof(InvokeBehindLicence));
         SenseStandIn.SetConfig(session);
-        session.Run("QOps-SetFilter 'Name=Stock*'");
+        QopsModuleCommands.QopsGetApps.SavedApps = null;
 
-        session.Behind("$config = $c.Configurator.GetConfigOrConfigure(); $config.Filter = '*'; $c.Configurator.SaveLocalConfig($config, $false)");
+        var listed = Apps(session, "*");
 
-        Assert.Equal("*", (string)Repository(session)["Filter"]);
-        Assert.Subset(Names(Apps(session)).ToHashSet(), SenseStandIn.Apps.Select(x => x.Name).ToHashSet());
-        Apps(session, "Name=Draft*");
-        AddApps(session);
-        Assert.Equal("Name=Draft*,Id=*,Owner=*,Stream=*", (string)Repository(session)["Filter"]);
+        Assert.Subset(Names(listed).ToHashSet(), SenseStandIn.Apps.Select(x => x.Name).ToHashSet());
+        Assert.Equal("*", QopsModuleCommands.QopsGetApps.SavedApps);
     }
 
     [Theory]

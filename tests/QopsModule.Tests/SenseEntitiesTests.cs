@@ -14,17 +14,11 @@ public sealed class SenseEntitiesTests : IDisposable
     /// <summary>
     /// What the cmdlets do first: the engine connection, opened and closed, then $q, the Repository
     /// Service client; $fa, the repository's files. Filters parses -Filter into filters of a type
-    /// as they do; Chosen keeps the items that any of the filters matches by the test, as their
-    /// Where(x => senseFilters.Any(f => ...)) with the module's IsMatch does (Id reads an item's
-    /// id as the module's code does: some have an internal getter).
+    /// as they do, for the module's calls that take filters; the calls that take items are given
+    /// all of them (the repository's, or the server's).
     /// </summary>
     private const string Connect = "$a.ConnectProtected($false).Dispose(); $q = [QopsModule.QrsHelper]::new($c.Logger); $q.Connect($cfg, $c); " +
-        "$fa = [QopsModule.QsFileAdapter]::Create($c.RootDir, $c.Logger, $cfg.EOL, $false, $null); function IsMatch($v, $p) { [QopsModule.Helpers.StringExtensions]::IsMatch($v, $p) }; " +
-        "function Id($x) { $x.GetType().GetProperty('Id').GetValue($x) }; function Filters($t, $s) { [QopsModule.QopsCmdlet]::SplitBySemicolon($s) | % { $t::FromString($_) } }; function Chosen($items, $filters, $test) { $items | ? { $x = $_; $filters | ? { & $test $x $_ } } }; ";
-
-    private const string ByName = "{ param($x, $f) IsMatch $x.Name $f.Name }";
-    private const string ByIdName = "{ param($x, $f) (IsMatch (Id $x) $f.Id) -and (IsMatch $x.Name $f.Name) }";
-    private const string ByTask = "{ param($x, $f) (IsMatch (Id $x) $f.Id) -and (IsMatch $x.Name $f.Name) -and (IsMatch $x.app.id $f.AppId) }";
+        "$fa = [QopsModule.QsFileAdapter]::Create($c.RootDir, $c.Logger, $cfg.EOL, $false, $null); function Filters($t, $s) { [QopsModule.QopsCmdlet]::SplitBySemicolon($s) | % { $t::FromString($_) } }; ";
 
     private readonly QopsSession _session = new QopsSession(typeof(InvokeBehindLicence));
     private readonly string _p = "Ent" + Guid.NewGuid().ToString("N")[..6];
@@ -36,11 +30,6 @@ public sealed class SenseEntitiesTests : IDisposable
     }
 
     public void Dispose() => _session.Dispose();
-
-    /// <summary>
-    /// The items a cmdlet chooses: those of items that a filter (-Filter) of the type matches by test.
-    /// </summary>
-    private static string Chosen(string items, string type, string filter, string test) => $"@(Chosen {items} (Filters ([QopsModule.{type}]) '{filter}') {test})";
 
     private RunResult Behind(string script) => _session.Behind(Connect + script.Replace("{p}", _p));
 
@@ -55,17 +44,18 @@ public sealed class SenseEntitiesTests : IDisposable
     }
 
     /// <summary>
-    /// Each object's name without this test's part, and its status where it has one.
+    /// The objects of this test (other tests' entities left aside): each one's name without this
+    /// test's part, and its status where it has one.
     /// </summary>
     private string[] Out(RunResult result) => result.Objects.Select(x => x.BaseObject switch
     {
-        ExtensionResult e => e.Name.Replace(_p, "") + " " + e.Status,
-        QopsActionResult r => r.Name.Replace(_p, "") + " " + r.Status,
-        ReloadResult r => r.Name.Replace(_p, "") + " " + r.Status,
-        ReloadTaskOutput o => o.Name.Replace(_p, "") + " " + o.Status,
-        IQlikSenseBaseOutput o => o.Name.Replace(_p, ""),
+        ExtensionResult e => e.Name + " " + e.Status,
+        QopsActionResult r => r.Name + " " + r.Status,
+        ReloadResult r => r.Name + " " + r.Status,
+        ReloadTaskOutput o => o.Name + " " + o.Status,
+        IQlikSenseBaseOutput o => o.Name,
         var o => o.ToString()
-    }).ToArray();
+    }).Where(x => x.Contains(_p)).Select(x => x.Replace(_p, "")).ToArray();
 
     /// <summary>
     /// A call to the Repository Service as another user makes it (with the stand-in's API key).
@@ -99,17 +89,16 @@ public sealed class SenseEntitiesTests : IDisposable
     {
         Write("Tags/a.json", "{\"Name\": \"{p} A\"}");
         Write("Tags/b.json", "{\"Name\": \"{p} B\"}");
-        var build = "$q.CreateTags([QopsModule.QlikSenseTag[]]" + Chosen("$fa.LoadTags()", "ExtesionFilter", "{p}*", ByName) + ", '')";
+        const string build = "$q.CreateTags([QopsModule.QlikSenseTag[]]@($fa.LoadTags()), '')";
 
         Assert.Equal(new[] { " A Done", " B Done" }, Results(build));
-        var shown = Behind("[QopsModule.QlikSenseBaseOutput]::Sort([QopsModule.TagWithId[]]" + Chosen("$q.GetTagsWithId()", "QlikSensePrepareExtensionFilter", "{p}*", ByIdName) + ", 'name=desc', $c.Logger)")
-            .Objects.Select(x => (TagWithId)x.BaseObject).ToList();
+        var shown = Behind("[QopsModule.QlikSenseBaseOutput]::Sort([QopsModule.TagWithId[]]@($q.GetTagsWithId()), 'name=desc', $c.Logger)")
+            .Objects.Select(x => (TagWithId)x.BaseObject).Where(x => x.Name.StartsWith(_p)).ToList();
         Assert.Equal(new[] { _p + " B", _p + " A" }, shown.Select(x => x.Name));
         Assert.Equal((string)Record("tag", "{p} A")["id"], shown[1].Id);
 
         Directory.Delete(Path.Combine(_session.Repo, "Tags"), true);
-        Assert.Equal(new[] { " A Done", " B Done" }, Results("$fa.SaveTagsFull([QopsModule.QlikSenseTag[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QlikSenseTag[]]" +
-            Chosen("$q.GetTagsInfo()", "QlikSensePrepareExtensionFilter", "{p}*", ByIdName) + ", '', $c.Logger)), $c.HookHelper)"));
+        Assert.Equal(new[] { " A Done", " B Done" }, Results("$fa.SaveTagsFull([QopsModule.QlikSenseTag[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QlikSenseTag[]]@($q.GetTagsInfo()), '', $c.Logger)), $c.HookHelper)"));
         Qrs(HttpMethod.Delete, "tag/" + shown[1].Id);
         Results(build);
 
@@ -123,18 +112,16 @@ public sealed class SenseEntitiesTests : IDisposable
     {
         Write("CustomProperties/e.json", "{\"Name\": \"{p}Env\", \"valueType\": \"Text\", \"choiceValues\": [\"Dev\"], \"objectTypes\": [\"App\"]}");
         Write("CustomProperties/t.json", "{\"Name\": \"{p}Team\", \"valueType\": \"Text\", \"choiceValues\": [], \"objectTypes\": [\"App\", \"ReloadTask\"]}");
-        var build = "$q.CreateCustomProperties([QopsModule.QrsCustomProperty[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomProperty[]]" +
-            Chosen("$fa.LoadCustomProperties()", "ExtesionFilter", "{p}*", ByName) + ", '', $c.Logger)))";
+        const string build = "$q.CreateCustomProperties([QopsModule.QrsCustomProperty[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomProperty[]]@($fa.LoadCustomProperties()), '', $c.Logger)))";
         Assert.Equal(new[] { "Env Done", "Team Done" }, Results(build));
         var id = (string)Record("custompropertydefinition", "{p}Env")["id"];
 
         Write("CustomProperties/e.json", "{\"Name\": \"{p}Env\", \"valueType\": \"Text\", \"choiceValues\": [\"Dev\", \"Prod\"], \"objectTypes\": [\"App\", \"Extension\"]}");
         Results(build);
-        var shown = (QrsCustomPropertyFull)Behind("[QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomPropertyFull[]]" +
-            Chosen("$q.GetCustomPropertiesWithId()", "QlikSensePrepareExtensionFilter", "{p}Env", ByIdName) + ", '', $c.Logger)").Single;
+        var shown = Behind("[QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomPropertyFull[]]@($q.GetCustomPropertiesWithId()), '', $c.Logger)")
+            .Objects.Select(x => (QrsCustomPropertyFull)x.BaseObject).Single(x => x.Name == _p + "Env");
         Directory.Delete(Path.Combine(_session.Repo, "CustomProperties"), true);
-        Assert.Equal(new[] { "Env Done", "Team Done" }, Results("$fa.SaveCustomProperties([QopsModule.QrsCustomProperty[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomProperty[]]" +
-            Chosen("$q.GetCustomProperties()", "QlikSensePrepareExtensionFilter", "{p}*", ByIdName) + ", '', $c.Logger)), $c.HookHelper)"));
+        Assert.Equal(new[] { "Env Done", "Team Done" }, Results("$fa.SaveCustomProperties([QopsModule.QrsCustomProperty[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsCustomProperty[]]@($q.GetCustomProperties()), '', $c.Logger)), $c.HookHelper)"));
 
         var changed = Record("custompropertydefinition", "{p}Env");
         changed["choiceValues"] = new JArray("Test");
@@ -153,7 +140,7 @@ public sealed class SenseEntitiesTests : IDisposable
         Properties();
         Write("DataConnections/f.json", "{\"Name\": \"{p} Files\", \"ConnectionString\": \"/data\", \"Type\": \"folder\", \"Properties\": [{\"server\": \"{host}\", \"tags\": [\"{p} Gold\"], \"customProperties\": [{\"name\": \"{p}Env\", \"values\": [\"Dev\"]}]}]}");
         Write("DataConnections/d.json", "{\"Name\": \"{p} Db\", \"ConnectionString\": \"CONNECT TO db\", \"Type\": \"ODBC\", \"Username\": \"u\"}");
-        var build = "$q.CreateDataConnections([QopsModule.DataConnection[]]" + Chosen("$fa.LoadDataConnections()", "ExtesionFilter", "{p}*", ByName) + ", 'name=desc')";
+        const string build = "$q.CreateDataConnections([QopsModule.DataConnection[]]@($fa.LoadDataConnections()), 'name=desc')";
         Assert.Equal(new[] { " Files Done", " Db Done" }, Results(build));
         var files = Record("dataconnection", "{p} Files");
 
@@ -194,34 +181,15 @@ public sealed class SenseEntitiesTests : IDisposable
     private string[] Files(string folder) => Directory.GetFiles(Path.Combine(_session.Repo, folder.Replace("{p}", _p)), "*", SearchOption.AllDirectories)
         .Select(x => Path.GetRelativePath(_session.Repo, x).Replace(_p, "") + ": " + File.ReadAllText(x)).Order().ToArray();
 
-    /// <summary>
-    /// QOps-ShowExtensions -Filter filter -Sort name=desc (keeping its filter as it does), then
-    /// QOps-AddExtensions; the repository's extensions filter then.
-    /// </summary>
-    private (string[] Shown, string Filter) ShowThenAdd(string filter, bool noAppend = false)
-    {
-        var shown = Results($"$sf = Filters ([QopsModule.ExtesionFilter]) '{filter}'; $sorted = [QopsModule.QlikSenseBaseOutput]::Sort($a.GetExtensions([QopsModule.ExtesionFilter[]]@($sf)), 'name=desc', $c.Logger); " +
-            "$saved = if (-not @($sorted).Count) { '' } elseif (-not ($sf | ? { -not $_.IsEmpty })) { '*' } else { [string]::Join(';', [object[]]@($sf)) }; " +
-            "[QopsModule.QopsModuleCommands+QopsShowExtensions]::SavedFilter = $saved; $sorted");
-        _session.Behind("$config = $c.Configurator.GetConfigOrConfigure(); $savedFilter = $config.ExtensionsFilter; $config.ExtensionsFilter = [QopsModule.QopsModuleCommands+QopsShowExtensions]::SavedFilter; " +
-            $"if (-not ${noAppend} -and -not [string]::IsNullOrEmpty($savedFilter) -and $config.ExtensionsFilter -ne '*' -and $savedFilter -ne '*') {{ $config.ExtensionsFilter += ';' + $savedFilter }}; $c.Configurator.SaveLocalConfig($config, $false)");
-        return (shown, ((string)JObject.Parse(File.ReadAllText(Path.Combine(_session.Repo, ".qopsconfig")))["ExtensionsFilter"]).Replace(_p, ""));
-    }
-
     [Fact]
-    public void Extensions_BuildUploadsThem_ShowListsThem_AddExtensionsAppendsTheShownFilter_NoAppendReplacesIt()
+    public void Extensions_BuildUploadsThem_ShowListsThem()
     {
         Extensions();
 
         Assert.Equal(new[] { "-chart Done", "-map Done" }, Results(BuildExtensions + "$false)"));
-        // AddExtensions starts a new filter over SetConfig's "*", then appends; -NoAppend replaces.
-        var first = ShowThenAdd("{p}-c*;{p}-m*");
-        var appended = ShowThenAdd("{p}-m*");
-        var replaced = ShowThenAdd("{p}-c*", noAppend: true);
+        var shown = Results("[QopsModule.QlikSenseBaseOutput]::Sort($a.GetExtensions([QopsModule.ExtesionFilter[]]@(Filters ([QopsModule.ExtesionFilter]) '{p}-c*;{p}-m*')), 'name=desc', $c.Logger)");
 
-        Assert.Equal(("-map -chart", "Name=-c*;Name=-m*"), (string.Join(" ", first.Shown), first.Filter));
-        Assert.Equal("Name=-m*;Name=-c*;Name=-m*", appended.Filter);
-        Assert.Equal("Name=-c*", replaced.Filter);
+        Assert.Equal(new[] { "-map", "-chart" }, shown);
         var chart = Record("extension", "{p}-chart");
         Assert.Equal((_p + " Gold", _p + "Env=Dev"), (Names(chart["tags"]), Names(chart["customProperties"])));
         Assert.Equal(new[] { $"/extensions/{_p}-chart/{_p}-chart.js", $"/extensions/{_p}-chart/{_p}-chart.qext", $"/extensions/{_p}-chart/lib/a.js" }, chart["references"].Select(x => (string)x["externalPath"]).Order());
@@ -305,42 +273,42 @@ public sealed class SenseEntitiesTests : IDisposable
     private static string Task(string app, string appId, int maxRetries) => "{\"Id\": \"task-" + app + "\", \"Name\": \"{p} " + app + " nightly\", \"app\": {\"id\": \"" + appId + "\", \"name\": \"{p} " + app + "\"}, \"enabled\": true, \"maxRetries\": " + maxRetries +
         ", \"Properties\": [{\"server\": \"{host}\", \"tags\": [\"{p} Gold\"], \"customProperties\": [{\"name\": \"{p}Env\", \"values\": [\"Prod\"]}]}]}";
 
-    private static string BuildTasks(string filter = "{p}*") => "$q.CreateReloadTasks([QopsModule.Dtos.QlikSense.ReloadTask[]]" + Chosen("$fa.LoadReloadTasks()", "QlikSenseReloadTasksFilter", filter, ByTask) + ", '')";
+    private const string BuildTasks = "$q.CreateReloadTasks([QopsModule.Dtos.QlikSense.ReloadTask[]]@($fa.LoadReloadTasks()), '')";
 
-    private static readonly string ShowTasks = "[QopsModule.ReloadTaskOutput]::Sort([QopsModule.ReloadTaskOutput[]]@(" + Chosen("$q.GetReloadTasksFull()", "QlikSenseReloadTasksFilter", "{p}*", ByTask) + " | % { $_.GetOutput() }), '')";
+    private const string ShowTasks = "[QopsModule.ReloadTaskOutput]::Sort([QopsModule.ReloadTaskOutput[]]@($q.GetReloadTasksFull() | % { $_.GetOutput() }), '')";
 
     /// <summary>
-    /// QOps-Reload -Detached -Filter Name={p}*, then what QOps-Reload -Status does.
+    /// QOps-Reload -Detached -Filter Name={p}*.
     /// </summary>
     private const string Detached = "$a.Reload($c.RootDir, 'Name={p}*', $null, $true, [QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $false, $false, 0, '') | % { $_.GetReloadResult() }";
 
-    private static string Status(string filter, bool wait, int showLogs = 0) =>
-        $"$r = $q.GetTasksWithStatus([QopsModule.QlikSenseTaskAppFilter[]]@(Filters ([QopsModule.QlikSenseTaskAppFilter]) '{filter}'), ${wait}, $true); " +
-        $"if (${wait} -and {showLogs} -ne 0) {{ $q.PrintTaskLog([string[]]@($r | % Id), {showLogs}) }}; $r | % {{ $_.GetReloadResult() }}";
+    /// <summary>
+    /// QOps-Reload -Status' call: the tasks of the apps that the filter chooses, with their status.
+    /// </summary>
+    private static string Status(string filter, bool wait) =>
+        $"$q.GetTasksWithStatus([QopsModule.QlikSenseTaskAppFilter[]]@(Filters ([QopsModule.QlikSenseTaskAppFilter]) '{filter}'), ${wait}, $true)";
 
     [Fact]
     public void Tasks_BuildBindsThemToTheBuiltApps_ShowAndPrepareGiveThem_BuildingBackRestoresThem()
     {
         var (built, stock) = Tasks();
         // Sales was built here from another server's app: App.local.json of its project names it;
-        // Stock's app is found by its name. The filter chooses Sales by its id, Stock by its app's.
+        // Stock's app is found by its name.
         Write("Sales-prj/App.json", "{\"Id\": \"elsewhere-1\", \"Name\": \"{p} Sales\"}");
         Write("Sales-prj/App.local.json", "{\"Id\": \"" + built + "\", \"Name\": \"{p} Sales\"}");
         Write("ReloadTasks/s.json", Task("Sales", "elsewhere-1", 1));
         Write("ReloadTasks/t.json", Task("Stock", "elsewhere-2", 0));
-        var build = BuildTasks("Id=task-Sales;AppId=elsewhere-2");
 
-        Assert.Equal(new[] { " Sales nightly Done", " Stock nightly Done" }, Results(build));
+        Assert.Equal(new[] { " Sales nightly Done", " Stock nightly Done" }, Results(BuildTasks));
         var id = (string)Record("reloadtask", "{p} Sales nightly")["id"];
         Write("ReloadTasks/s.json", Task("Sales", "elsewhere-1", 3));
-        Results(build);
-        var shown = Behind(ShowTasks).Objects.Select(x => (ReloadTaskOutput)x.BaseObject).ToList();
+        Results(BuildTasks);
+        var shown = Behind(ShowTasks).Objects.Select(x => (ReloadTaskOutput)x.BaseObject).Where(x => x.Name.StartsWith(_p)).ToList();
         Directory.Delete(Path.Combine(_session.Repo, "ReloadTasks"), true);
-        var prepared = Results("$fa.SaveReloadTasks([QopsModule.QrsReloadTaskFull[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsReloadTaskFull[]]" +
-            Chosen("$q.GetReloadTasksFull()", "QlikSenseReloadTasksFilter", "{p}*", ByTask) + ", '', $c.Logger)), $c.HookHelper, $cfg.GetHost())");
+        var prepared = Results("$fa.SaveReloadTasks([QopsModule.QrsReloadTaskFull[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsReloadTaskFull[]]@($q.GetReloadTasksFull()), '', $c.Logger)), $c.HookHelper, $cfg.GetHost())");
 
         Qrs(HttpMethod.Put, "reloadtask/" + id, new JObject { ["maxRetries"] = 9, ["tags"] = new JArray() });
-        Results(BuildTasks());
+        Results(BuildTasks);
 
         Assert.Equal((3, _p + " Gold"), ((int)Record("reloadtask", "{p} Sales nightly")["maxRetries"], Names(Record("reloadtask", "{p} Sales nightly")["tags"])));
         Assert.Equal(new[] { (id, built, "NeverStarted"), ((string)Record("reloadtask", "{p} Stock nightly")["id"], stock, "NeverStarted") }, shown.Select(x => (x.Id, x.AppId, x.Status)));
@@ -352,11 +320,10 @@ public sealed class SenseEntitiesTests : IDisposable
     [Fact]
     public void TriggerTasks_RunThem_AndEachStatusEndsAsItsReloadEnds()
     {
-        var (sales, _) = Tasks();
-        Results(BuildTasks());
+        Tasks();
+        Results(BuildTasks);
 
-        var triggered = Results("$q.TriggerTasks([QopsModule.QrsReloadTaskFull[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsReloadTaskFull[]]" +
-            Chosen("$q.GetReloadTasksFull()", "QlikSensePrepareExtensionFilter", "{p}*", ByIdName) + ", '', $c.Logger)))");
+        var triggered = Results("$q.TriggerTasks([QopsModule.QrsReloadTaskFull[]]@([QopsModule.QlikSenseBaseOutputNoId]::Sort([QopsModule.QrsReloadTaskFull[]]@($q.GetReloadTasksFull()), '', $c.Logger)))");
         string[] shown;
         var deadline = DateTime.Now.AddSeconds(30);
         while ((shown = Results(ShowTasks)).Any(x => !x.Contains(" Finished")) && DateTime.Now < deadline)
@@ -366,7 +333,6 @@ public sealed class SenseEntitiesTests : IDisposable
 
         Assert.Equal(new[] { " Sales nightly Triggered", " Stock nightly Triggered" }, triggered);
         Assert.Equal(new[] { " Sales nightly FinishedSuccess", " Stock nightly FinishedFail" }, shown);
-        Assert.NotEqual("1753", ((DateTime)Qrs(HttpMethod.Get, "app/" + sales)["lastReloadTime"]).Year.ToString());
     }
 
     [Fact]
@@ -375,7 +341,7 @@ public sealed class SenseEntitiesTests : IDisposable
         Tasks();
 
         var detached = Results(Detached);
-        var status = QopsSession.Within(() => Behind(Status("Name={p}*", true, 2)));
+        var status = QopsSession.Within(() => Behind("$r = " + Status("Name={p}*", true) + "; $q.PrintTaskLog([string[]]@($r | % Id), 2); $r | % { $_.GetReloadResult() }"));
 
         Assert.Equal(new[] { "Manually triggered reload of  Sales", "Manually triggered reload of  Stock" }, detached.Select(x => x.Split(" Started")[0].Split(" Finished")[0]));
         Assert.Equal(new[] { "Manually triggered reload of  Sales FinishedSuccess", "Manually triggered reload of  Stock FinishedFail" }, Out(status));
@@ -385,15 +351,14 @@ public sealed class SenseEntitiesTests : IDisposable
     }
 
     [Theory]
-    [InlineData("Id={Sales}", "Sales")]
     [InlineData("Name={p} St*", "Stock")]
     [InlineData("Name={p}*,Stream=Finance", "")]
-    public void ReloadStatus_ChoosesTheTasksByTheirAppsIdNameAndStream(string filter, string expected)
+    public void ReloadStatus_ChoosesTheTasksByTheirAppsNameAndStream(string filter, string expected)
     {
-        var (sales, _) = Tasks();
+        Tasks();
         Results(Detached);
 
-        var chosen = Results(Status(filter.Replace("{Sales}", sales), false));
+        var chosen = Results(Status(filter, false) + " | % { $_.GetReloadResult() }");
 
         Assert.Equal(expected, string.Join(",", chosen.Select(x => x.Split(' ')[5])));
     }

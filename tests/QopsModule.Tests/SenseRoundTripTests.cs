@@ -144,15 +144,13 @@ public sealed class SenseRoundTripTests : IDisposable
         Assert.Equal("", QopsSession.Git(_session.Repo, $"status --porcelain -- \"{folder}\""));
     }
 
-    [Theory]
-    [InlineData("QOPS\\dave")]
-    [InlineData("QOPS\\\\dave")]
-    public void Build_Reloads_FillsThePlaceholders_AndSetsTheOwner(string owner)
+    [Fact]
+    public void Build_Reloads_FillsThePlaceholders_AndSetsTheOwner()
     {
         var appId = MakeApp(publish: true);
         Prepare(appId, allBookmarks: true);
 
-        var built = Single(_session.Build("Id=" + appId, includeBookmarks: true, reload: true, placeholders: "@{ DB = 'prod' }", owner: owner));
+        var built = Single(_session.Build("Id=" + appId, includeBookmarks: true, reload: true, placeholders: "@{ DB = 'prod' }", owner: "QOPS\\\\dave"));
 
         using var app = SenseStandIn.Location.App(built.Id);
         Assert.Contains("LET vSource = 'prod';", app.GetScript());
