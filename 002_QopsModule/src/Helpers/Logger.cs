@@ -22,7 +22,7 @@ namespace QopsModule.Helpers
         {
             get
             {
-                var localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                var localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify);
                 return Path.Combine(localAppData, "Qops");
             }
         }
