@@ -71,7 +71,13 @@ public class GitHelper
         // Porcelain lines carry a two-letter status and a space, so Substring(3) keeps only the
         // path; git quotes paths with special characters, hence the trimming.
         var result = RunScript($"git status --porcelain {QuoteArgument(AppPath)}")
-            .Select(x => x.ToString().Substring(3).TrimStart('"').TrimEnd('"'));
+            .Select(x =>
+            {
+                // A rename line holds "old -> new"; only the new path is kept.
+                var path = x.ToString().Substring(3);
+                var arrow = path.IndexOf(" -> ", StringComparison.Ordinal);
+                return (arrow >= 0 ? path.Substring(arrow + 4) : path).TrimStart('"').TrimEnd('"');
+            });
         SessionState.Path.SetLocation(CurrentLocation);
         return result;
     }
