@@ -48,6 +48,7 @@ public class LockfileMutex : IDisposable
             // The handle must close before the delete, or File.Delete fails on the file this
             // instance still holds.
             _stream.Dispose();
+            _stream = null;
             try
             {
                 File.Delete(_fileName);
