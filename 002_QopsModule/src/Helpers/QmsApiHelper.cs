@@ -104,15 +104,16 @@ namespace QopsModule.Helpers
                     // Check the status of the task.
                     QMS.TaskStatus taskStatus = qmsClient.GetTaskStatusAsync(taskId, TaskStatusScope.All).Result;
 
-                    // If task exists and it's either simply completed or disabled, unrunnable or failed; the check is finished
+                    // If task exists and it's either simply completed, completed with warnings, or disabled, unrunnable or failed; the check is finished
                     // (of course, the task has to exist - hence task != null, which is the first condition).
                     return (taskStatus != null
                         && (taskStatus.General.Status == TaskStatusValue.Completed
+                            || taskStatus.General.Status == TaskStatusValue.Warning
                             || taskStatus.General.Status == TaskStatusValue.Unrunnable
                             || taskStatus.General.Status == TaskStatusValue.Disabled
                             || taskStatus.General.Status == TaskStatusValue.Failed));
                 });
-                // Logged only after the task ends as Completed, Unrunnable, Disabled or Failed, so
+                // Logged only after the task ends as Completed, Warning, Unrunnable, Disabled or Failed, so
                 // it does not by itself mean success.
                 Logger.LogInformation(doc.Name);
             }
