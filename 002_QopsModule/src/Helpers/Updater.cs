@@ -554,6 +554,11 @@ namespace QopsModule.Helpers
             }
             Logger.LogInformation($"Updating update tool to {serverVersion}. Local version: {localVersion}");
             var filesInRepository = GetRepositoryFilesInfo($"QopsUpdateTool", architectureString, beta).GetAwaiter().GetResult();
+            if (filesInRepository == null)
+            {
+                Logger.LogInformation($"Nothing to update");
+                return;
+            }
             GetFiles(filesInRepository, $"QopsUpdateTool", architectureString, beta).GetAwaiter().GetResult();
             string source = Path.Combine(TempPath, "QopsUpdateTool/");
             string destination = Path.GetDirectoryName(updateToolPath);
@@ -582,7 +587,7 @@ namespace QopsModule.Helpers
             {
                 Logger.LogInformation("Setting permissions for update tool");
                 var processInfo = new ProcessStartInfo("pwsh");
-                processInfo.Arguments = "-Command chmod 777 ./QopsUpdateTool";
+                processInfo.Arguments = "-Command chmod 755 ./QopsUpdateTool";
                 processInfo.WorkingDirectory = destination;
                 var process = Process.Start(processInfo);
                 process.WaitForExit();
