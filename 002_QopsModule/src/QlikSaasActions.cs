@@ -328,9 +328,9 @@ namespace QopsModule
 
                     IAppIdentifier appIdentifier = GetCurrentAppId(qlikHelper, location, qsApp, inplace, publish, currentOwner, ref createdNewApp);
                     // Once a fresh app has been created there is nothing to update in place, so
-                    // the in-place flag is cleared here. Script, bookmarks and save then treat the
+                    // the in-place flag for this app is cleared here. Script, bookmarks and save then treat the
                     // target as a new app.
-                    inplace = inplace && !createdNewApp;
+                    var appInplace = inplace && !createdNewApp;
                     var appIdInfo = appIdentifier.GetSenseAppInfo(qlikHelper);
                     baseApp.Name = appIdentifier.AppName;
                     baseApp.Id = appIdentifier.AppId;
@@ -399,8 +399,8 @@ namespace QopsModule
                         SetAppStories(mainApp, qsApp);
                         SetAppVariables(mainApp, qsApp);
                         SetAppSheets(mainApp, qsApp, useLocalExtensions, RootDir, createdNewApp);
-                        SetAppScript(mainApp, qsApp, inplace);
-                        SetAppBookmarks(mainApp, qsApp, inplace);
+                        SetAppScript(mainApp, qsApp, appInplace);
+                        SetAppBookmarks(mainApp, qsApp, appInplace);
                         RestoreFieldSelections(mainApp, qsApp.Selections);
                         
                         // The space is assigned directly only for unpublished apps. Apps marked as
@@ -410,7 +410,7 @@ namespace QopsModule
                         }
                         // The app is saved only after all metadata has been written. Publishing,
                         // the hash and the optional reload all run after the save.
-                        SaveApp(mainApp, inplace);
+                        SaveApp(mainApp, appInplace);
 
                         if (publish) {
                             PublishApp(qsApp, location, qlikHelper, appIdentifier, app.prjPath, baseApp);
