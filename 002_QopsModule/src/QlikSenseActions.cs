@@ -289,7 +289,7 @@ namespace QopsModule
                             var appId = GetCurrentAppId(qrsHelper, location, qsApp, inplace, publish, currentOwner, ref createdNewApp);
 
                             // there is no sense in inplace build if it was new app
-                            inplace = inplace && (!createdNewApp);
+                            bool appInplace = inplace && (!createdNewApp);
 
                             SenseAppInfo appInfo = appId.GetSenseAppInfo(qrsHelper);
 
@@ -360,10 +360,10 @@ namespace QopsModule
                                 SetAppStories(app, qsApp);
                                 SetAppVariables(app, qsApp);
                                 SetAppSheets(app, qsApp, useLocalExtensions, RootDir);
-                                SetAppScript(app, qsApp, inplace);
-                                SetAppBookmarks(app, qsApp, inplace);
+                                SetAppScript(app, qsApp, appInplace);
+                                SetAppBookmarks(app, qsApp, appInplace);
                                 RestoreFieldSelections(app, qsApp.Selections);
-                                SaveApp(app, inplace);
+                                SaveApp(app, appInplace);
 
                                 // Publish
                                 if (publish)
@@ -1102,13 +1102,13 @@ namespace QopsModule
                         replacedApp = appIds.Where(x => x.AppName == filter.Name).Select(x => x.GetSenseAppInfo(qrsHelper)).Where(x => x.Stream == filter.Stream).FirstOrDefault();
 
                         // A published source, or a new target without removeArtefacts, is
-                        // published as a copy. A published source also turns removeArtefacts on
-                        // for the rest of the loop.
-                        if ((replacedApp == null && !removeArtefacts) || appInfo.Published)
+                        // published as a copy. A published source also turns source removal on
+                        // for this filter.
+                        bool removeSource = removeArtefacts;
+                        if ((replacedApp == null && !removeSource) || appInfo.Published)
                         {
-                            // removeArtefacts is a parameter, so this value carries over to the
-                            // following filters.
-                            removeArtefacts = appInfo.Published;
+                            // removeSource is local, so this value applies to this filter only.
+                            removeSource = appInfo.Published;
                             string newAppId = qrsHelper.CopyApp(appInfo.Id, appInfo.Name);
                             appId = location.AppWithId(newAppId);
                         }
@@ -1155,7 +1155,7 @@ namespace QopsModule
                                 if (replacedApp != null && Cmdlet.Force)
                                 {
                                     Logger.LogInformation($"Replacing app {replacedApp.Id}");
-                                    qrsHelper.ReplaceApp(appId.AppId, replacedApp.Id, removeArtefacts);
+                                    qrsHelper.ReplaceApp(appId.AppId, replacedApp.Id, removeSource);
                                     qsBase.Id = replacedApp.Id;
                                     qsBase.Name = replacedApp.Name;
                                     res.Add(qsBase.GetActionResult("Done"));
