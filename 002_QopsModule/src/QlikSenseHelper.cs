@@ -102,6 +102,7 @@ namespace QopsModule
             using (var httpResponse = http.GetAsync(url).Result)
             using (var httpStream = httpResponse.Content.ReadAsStreamAsync().Result)
             {
+                httpResponse.EnsureSuccessStatusCode();
                 httpStream.CopyTo(stream);
                 // Rewinds so the caller reads from the start.
                 stream.Seek(0, SeekOrigin.Begin);
