@@ -668,7 +668,7 @@ namespace QopsModule
             if (!rewriteProfile && !string.IsNullOrEmpty(result))
             {
                 QopsConfig prevConfig = JsonConvert.DeserializeObject<QopsConfig>(result);
-                config.Profile = (prevConfig.Profile).ToLower();
+                config.Profile = (prevConfig.Profile)?.ToLower();
             }
 
             File.WriteAllText(
@@ -814,7 +814,7 @@ namespace QopsModule
             var profiles = QopsConfigurator.GetProfiles();
 
             string result = "";
-            if (profiles == null)
+            if (profiles == null || !profiles.Any())
             {
                 return null;
             }
