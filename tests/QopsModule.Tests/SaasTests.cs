@@ -296,6 +296,29 @@ public class SaasTests : IDisposable
     }
 
     [Fact]
+    public void BuildInplace_AfterAnAppItHadToCreate_BuildsTheNextInplace()
+    {
+        var created = App("Cloud Inplace A");
+        var kept = App("Cloud Inplace B");
+        _session.Prepare($"Id={created};Id={kept}", skipCustomProperties: true);
+        Cloud(HttpMethod.Delete, "apps/" + created);
+        using (var app = Engine.Value.App(kept))
+        {
+            app.CreateBookmarkEx(SenseStandIn.J<GenericBookmarkProperties>("{qInfo:{qId:'b1',qType:'bookmark'},qMetaDef:{title:'First'}}"));
+            app.DoSave();
+        }
+
+        var output = Behind($"$a.BuildDocuments($false, $false, $c.RootDir, $false, @(''), $false, $false, @('Id={created}', 'Id={kept}'), $true, " +
+            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $true, $false, $false, 'Name=asc', [NullString]::Value)");
+
+        Assert.Equal(new[] { "Done", "Done" }, output.Objects.Select(x => ((QopsActionResult)x.BaseObject).Status));
+        using (var app = Engine.Value.App(kept))
+        {
+            Assert.NotNull(app.GetGenericBookmark("b1"));
+        }
+    }
+
+    [Fact]
     public void ReleaseNoPull_PublishesTheBuildToTheManagedSpaceOfTheFolder_WithItsBookmarksAndHash()
     {
         var source = App("Cloud Shelf");

@@ -61,6 +61,20 @@ public sealed class SenseAppsOnServerTests : IDisposable
         Assert.True(Location.HasAppWithId(source));
     }
 
+    [Fact]
+    public void Publish_AfterAPublishedSource_KeepsTheNextSource()
+    {
+        var name = NewName();
+        var first = MakeApp(name + " one work", stream: Stream);
+        var second = MakeApp(name + " two work");
+        MakeApp(name + " two", stream: Stream);
+
+        var output = Results(Behind($"$a.PublishDocuments(@('Id={first},Name={name} one,Stream={Stream}', 'Id={second},Name={name} two,Stream={Stream}'), 'Name=asc', $false)", true));
+
+        Assert.Equal(new[] { "Done", "Done" }, output.Select(x => x.Status));
+        Assert.True(Location.HasAppWithId(second));
+    }
+
     [Theory]
     [InlineData(false, false)]
     [InlineData(true, true)]
@@ -87,6 +101,29 @@ public sealed class SenseAppsOnServerTests : IDisposable
             Assert.True(app.GetGenericBookmark("b1").Layout.Meta.Get<bool>("published"));
         }
         Assert.Equal(!removeArtefacts, Directory.Exists(Path.Combine(_session.Repo, name + "-prj")));
+    }
+
+    [Fact]
+    public void Release_InPlace_AfterAnAppItHadToCreate_BuildsTheNextInPlace()
+    {
+        var name = NewName();
+        var created = MakeApp(name + " a", stream: Stream);
+        var published = MakeApp(name + " b", stream: Stream);
+        _session.Prepare($"Name={name}*");
+        SenseStandIn.Qrs.RemoveApp(created);
+        using (var app = Location.App(Location.AppWithId(published)))
+        {
+            app.CreateBookmarkEx(SenseStandIn.J<GenericBookmarkProperties>("{qInfo:{qId:'b1',qType:'bookmark'},qMetaDef:{title:'First'}}"));
+        }
+
+        var output = Results(Behind($"$a.Release($c.RootDir, $null, @('Name={name}*'), $true, @(''), @(''), $null, $null, $null, " +
+            "[QopsModule.QopsCmdlet]::ConvertHashtable($cfg.Placeholders, $null), $true, $true, $false, 'Name=asc')"));
+
+        Assert.Equal(new[] { "Done", "Done" }, output.Select(x => x.Status));
+        using (var app = Location.App(Location.AppWithId(published)))
+        {
+            Assert.NotNull(app.GetGenericBookmark("b1"));
+        }
     }
 
     [Theory]
