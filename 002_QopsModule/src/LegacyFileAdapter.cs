@@ -112,7 +112,7 @@ namespace QopsModule
             }
 
             var sheets = LoadSheets();
-            var app = new QSApp
+            return new QSApp
             {
                 Properites = properites,
                 LocalProperties = localProperties,
@@ -128,7 +128,6 @@ namespace QopsModule
                 LibraryContent = libraryContents,
                 Selections = selections
             };
-            return app;
         }
 
         public virtual IEnumerable<QsDimesion> LoadDimensions()

@@ -135,7 +135,7 @@ namespace QopsModule
                 var currentInstanceInfo = currentInstance?.GetSenseAppInfo(qlikHelper);
 
                 IAppIdentifier nextInstance = null;
-                var appIdenfifiers = location.GetAppIdentifiers(qlikHelper);
+                location.GetAppIdentifiers(qlikHelper);
                 // An in-place publish copies the current instance and builds into the copy.
                 // Without a current instance, or without in-place, a new empty app with the
                 // project's name is created.
@@ -683,7 +683,7 @@ namespace QopsModule
             var allUserDataconnections = qlikHelper.GetDataConnectionsNames();
             var mathingDataconnections = allUserDataconnections.Where(x => filters.Any(f => x.Id.IsMatch(f.Id) &&
                                                                                              x.Name.IsMatch(f.Name)));
-            var result = qlikHelper.GetDataConnectionsInfo(sortFilter, mathingDataconnections.Select(x => x.Name).ToArray());
+            qlikHelper.GetDataConnectionsInfo(sortFilter, mathingDataconnections.Select(x => x.Name).ToArray());
             
             // The connection info is fetched, but the method returns null.
             return null;

@@ -483,7 +483,7 @@ namespace QopsModule
                 }
                 else
                 {
-                    var appIds = result.GetAppIdentifiers();
+                    result.GetAppIdentifiers();
                     throw new Exception("QlikSense connection is not alive. Please, try again");
                 }
             }
@@ -515,7 +515,7 @@ namespace QopsModule
                 return null;
             }
 
-            using (var l = location)
+            using (location)
             {
                 using (QrsHelper qrsHelper = new QrsHelper(Logger))
                 {
@@ -690,9 +690,7 @@ namespace QopsModule
 
                 var qrsConns = qrsHelper.GetDataConnectionsInfo(sortFilter, filteredConns.Select(x => x.Name).ToArray());
 
-                var results = QsFileAdapter.Create(rootDir, Logger, Config.EOL).SaveDataConnections(qrsConns, Cmdlet.HookHelper, Config.GetHost());
-
-                return results;
+                return QsFileAdapter.Create(rootDir, Logger, Config.EOL).SaveDataConnections(qrsConns, Cmdlet.HookHelper, Config.GetHost());
             }
         }
 
@@ -722,9 +720,7 @@ namespace QopsModule
                 var locConns = QsFileAdapter.Create(rootDir, Logger, Config.EOL).LoadDataConnections();
                 var filteredLocConns = locConns.Where(x => filters.Any(f => x.Name.IsMatch(f.Name)));
 
-                var results = qrsHelper.CreateDataConnections(filteredLocConns, sortFilter);
-
-                return results;
+                return qrsHelper.CreateDataConnections(filteredLocConns, sortFilter);
             }
         }
 
@@ -741,9 +737,7 @@ namespace QopsModule
                 // Filter is after load, cause there is custom properties
                 cachedExtensions = FilterAndDispose(cachedExtensions, filters);
 
-                var results = qrsHelper.CreateExtensions(cachedExtensions, rootDir, skipCustomProperties, publish, sortFilter);
-
-                return results;
+                return qrsHelper.CreateExtensions(cachedExtensions, rootDir, skipCustomProperties, publish, sortFilter);
             }
         }
 
@@ -1039,8 +1033,7 @@ namespace QopsModule
                     extension.Name = origin ?? extension.Name;
                 }
 
-                var results = QsFileAdapter.Create(rootDir, Logger, Config.EOL).SaveExtensions(resultExtensions, false, Config.GetHost(), Cmdlet.HookHelper);
-                return results;
+                return QsFileAdapter.Create(rootDir, Logger, Config.EOL).SaveExtensions(resultExtensions, false, Config.GetHost(), Cmdlet.HookHelper);
             }
         }
         public override IEnumerable<QopsActionResult> PublishDocuments(string[] filters, string sortFilter, bool removeArtefacts = false)
@@ -1472,7 +1465,7 @@ namespace QopsModule
                 return new List<IAppInfo>();
             }
 
-            using (var l = location)
+            using (location)
             {
                 using (QrsHelper qrsHelper = new QrsHelper(Logger))
                 {
@@ -1543,7 +1536,6 @@ namespace QopsModule
                     }
                     var configor = new QopsConfigurator(Cmdlet, Logger);
                     var conf = configor.GetConfigOrConfigure(true, false);
-                    var prevFilter = conf.Filter;
                     // All-empty filters are saved as "*", so the saved filter still stands for
                     // every app.
                     if (senseFilters.All(x => x.IsEmpty))

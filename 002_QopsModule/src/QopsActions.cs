@@ -71,9 +71,6 @@ namespace QopsModule
 
             foreach (string path in pathes)
             {
-                var search_path = Path.GetFullPath(path);
-                if (!search_path.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                    search_path += Path.DirectorySeparatorChar;
                 // Only direct children count as projects, and only if they contain App.json.
                 var curResult = Directory.GetDirectories(path, "*", SearchOption.TopDirectoryOnly);
                 foreach (var curPath in curResult)
@@ -498,7 +495,6 @@ namespace QopsModule
             }
 
             var uri = new Uri(Folder);
-            var isUNC = uri.IsUnc;
 
 
             var configurator = new QopsConfigurator(Cmdlet, Logger);
@@ -1257,7 +1253,7 @@ namespace QopsModule
 
                     Logger.LogInformation("Creating snapshot " + snapshot.Id);
                     app.CreateGenericBookmark(snapshot.ToProperties());
-                    var bookmark = app.GetGenericBookmark(snapshot.Id);
+                    app.GetGenericBookmark(snapshot.Id);
                 }
             }
         }

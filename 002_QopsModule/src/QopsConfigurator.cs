@@ -785,14 +785,13 @@ namespace QopsModule
 
             // Combines the repository file with the profile list, choosing by the cmdlet's
             // profile, the environment profile and newProfile.
-            var result = JsonConvert
+            return JsonConvert
                 .DeserializeObject<QopsConfig>(localConfigJs)
                 .AddProfileInfo(JsonConvert.DeserializeObject<List<QopsConfigProfile>>(globalConfigJs),
                                     Cmdlet.Profile,
                                     EnvironmentProfile,
                                     ProfilePath,
                                     newProfile);
-            return result;
         }
 
         private string GetEnvironmentProfile()

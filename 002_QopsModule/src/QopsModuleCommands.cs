@@ -267,8 +267,6 @@ namespace QopsModule
 
                     var filter = SplitBySemicolon(Filter);
 
-                    string location = SessionState.Path.CurrentFileSystemLocation.Path;
-
                     // The non-short-circuit '|' makes the option on when either the switch or the
                     // config enables it. The switch can switch it on but never switch off a config
                     // value of true. Placeholders passed on the command line are merged with the
@@ -895,7 +893,6 @@ namespace QopsModule
 
                     var ignore = SplitBySemicolon(Ignore);
 
-                    string location = SessionState.Path.CurrentFileSystemLocation.Path;
                     // noprepare is passed through so the commit can skip the prepare step.
                     var output = actions.Commit(RootDir, Branch, Message, filter, reduce, ignore, Sort, noprepare);
 
@@ -1539,8 +1536,6 @@ namespace QopsModule
                     var filter = Filter.Split(new char[] { ';' });
 
                     var ignore = Ignore.Split(new char[] { ';' });
-
-                    String location = SessionState.Path.CurrentFileSystemLocation.Path;
 
                     // Quotes are stripped from the path, so an input of "C:\out" written with its
                     // surrounding quotes becomes C:\out. A null FinalPath stays null.
@@ -2364,8 +2359,6 @@ namespace QopsModule
                     }
 
                     var actions = QlikActionsFactory.Create(Mode.Value, localConfig, this, Logger);
-
-                    String location = SessionState.Path.CurrentFileSystemLocation.Path;
 
                     try
                     {

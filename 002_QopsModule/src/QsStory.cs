@@ -32,15 +32,13 @@ namespace QopsModule
             var jsonTextWriter = new JsonTextWriter(stringWriter) {Formatting = Formatting.Indented};
             story.Properties.WriteJson(jsonTextWriter);
 
-            var storyObject = new QsStory
+            return new QsStory
             {
                 Id = story.Layout.Info.Id,
                 PropertiesJson = stringBuilder.ToString(),
                 Properties = JObject.Parse(stringBuilder.ToString()),
                 Slides = story.GetChildInfos().Select(x => QsStorySlide.Create(x.AsObject<GenericObject>())).ToList()
             };
-
-            return storyObject;
         }
 
         /// <summary>
@@ -74,13 +72,11 @@ namespace QopsModule
                 .ToList();
 
             // Slides keep the engine's properties object directly instead of a JSON copy.
-            var storyObject = new QsStorySlide
+            return new QsStorySlide
             {
                 Items = slideItems,
                 Properties = slide.Properties,
             };
-
-            return storyObject;
         }
     }
 
@@ -99,13 +95,11 @@ namespace QopsModule
                 .Select(x => Create(x.AsObject<GenericObject>()))
                 .ToList();
 
-            var storyObject = new QsStorySlideItem
+            return new QsStorySlideItem
             {
                 Items = slideItems,
                 Properties = slideItem.Properties,
             };
-
-            return storyObject;
         }
     }
 }

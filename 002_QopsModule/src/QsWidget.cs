@@ -58,8 +58,7 @@ namespace QopsModule
         {
             try
             {
-                var widget = CreateWidget(genericObject, sheet, app);
-                return widget;
+                return CreateWidget(genericObject, sheet, app);
             }
             catch (Exception)
             {
@@ -157,7 +156,7 @@ namespace QopsModule
             
             var visBaseProps = genericObject.Properties.As<VisualizationBaseProperties>();
           
-            var widget = new QSWidget
+            return new QSWidget
             {
                 Row = sheetCell != null ? sheetCell.Row : 0,
                 Column = sheetCell != null ? sheetCell.Col : 0,
@@ -170,7 +169,6 @@ namespace QopsModule
                 Children = childrenWidgets,
                 Properties = JObject.Parse(stringBuilder.ToString().Replace(app.GetAppIdentifier().AppId, "_self"))
             };
-            return widget;
         }
     }
 }

@@ -113,8 +113,6 @@ public class GitHelper
     public IEnumerable<string> LoadChangedFiles(string appId)
     {
         var dirName = new DirectoryInfo(AppPath).Name;
-        //get root dir
-        var parentDir = new DirectoryInfo(AppPath).Parent;
 
         var appHashString = QOpsHelper.GetAppHashFromQlik(appId);
 
@@ -172,8 +170,7 @@ public class GitHelper
     {
         ScriptBlock scriptBlock = ScriptBlock.Create(script);
         Logger.LogDebug($"Running script: \n{script}");
-        var scriptResult = SessionState.InvokeCommand.InvokeScript(SessionState, scriptBlock);
-        return scriptResult;
+        return SessionState.InvokeCommand.InvokeScript(SessionState, scriptBlock);
     }
 
     private static string QuoteArgument(string value)

@@ -68,7 +68,7 @@ namespace QopsModule.Helpers
                         if (!existExts.Any(x => x.Name == extension.Extension.Name))
                         {
                             Logger.LogInformation("Uploading extension: " + extension.Extension.Name);
-                            var i = SendFile(_serverUrl, "/api/v1/extensions", "", (new System.IO.BinaryReader(extension.File)).ReadBytes((int)extension.File.Length), "POST");
+                            SendFile(_serverUrl, "/api/v1/extensions", "", (new System.IO.BinaryReader(extension.File)).ReadBytes((int)extension.File.Length), "POST");
                         }
                         extension.File.Close();
                     }
@@ -116,7 +116,7 @@ namespace QopsModule.Helpers
         public void SetAppSpace(string appId, string spaceName)
         {
             var id = GetSpaceId(spaceName);
-            var r = MakeRequest(_serverUrl, "/api/v1/apps/" + appId + "/space", "", "PUT", "{ \"spaceId\": \"" + id + "\" }");
+            MakeRequest(_serverUrl, "/api/v1/apps/" + appId + "/space", "", "PUT", "{ \"spaceId\": \"" + id + "\" }");
 
         }
 
@@ -142,7 +142,7 @@ namespace QopsModule.Helpers
         {
             // This overwrites the data of the existing published app targetAppId. The origin-app
             // check is disabled.
-            var r = MakeRequest(_serverUrl, "/api/v1/apps/" + appId + "/publish", "", "PUT",
+            MakeRequest(_serverUrl, "/api/v1/apps/" + appId + "/publish", "", "PUT",
                 "{\"targetId\":\"" + targetAppId + "\",\"checkOriginAppId\":false,\"attributes\":{\"name\":\"" + appName + "\",\"description\":\"desc\"},\"data\":\"target\"}");
             if (removeArtefacts)
             {
@@ -196,12 +196,12 @@ namespace QopsModule.Helpers
                     if (existDataConnections.Any())
                     {
                         Logger.LogDebug("/qrs/dataconnection/" + existDataConnections.First().Id);
-                        var r = MakeRequest(_serverUrl, "/api/v1/data-connections/" + existDataConnections.First().Id, "",
+                        MakeRequest(_serverUrl, "/api/v1/data-connections/" + existDataConnections.First().Id, "",
                             "DELETE");
                     }
 
                     v = "create";
-                    var r2 = MakeRequest(_serverUrl, "/api/v1/data-connections", "", "POST", JsonConvert.SerializeObject(dataConnection));
+                    MakeRequest(_serverUrl, "/api/v1/data-connections", "", "POST", JsonConvert.SerializeObject(dataConnection));
 
                     result.Add(dataConnection.GetActionResult("Done"));
                     
@@ -241,7 +241,7 @@ namespace QopsModule.Helpers
                 // is then assigned to that owner. Any failure is logged, not thrown.
                 if (!string.IsNullOrEmpty(appOwnerId) && appOwnerId != currentUserId)
                 {
-                    var r = MakeRequest(_serverUrl, "/api/v1/apps/" + appId + "/owner", "", "PUT",
+                    MakeRequest(_serverUrl, "/api/v1/apps/" + appId + "/owner", "", "PUT",
                         "{\r\n  \"ownerId\": \"" + appOwnerId + "\"\r\n}");
                 }
             }
@@ -267,7 +267,7 @@ namespace QopsModule.Helpers
 
         public void DeleteApp(string appId)
         {
-            var r = MakeRequest(_serverUrl, "/api/v1/apps/" + appId, "", "DELETE");
+            MakeRequest(_serverUrl, "/api/v1/apps/" + appId, "", "DELETE");
         }
 
         public IEnumerable<QlikSaasApp> GetApps()
@@ -315,15 +315,13 @@ namespace QopsModule.Helpers
         public IEnumerable<Space> GetSpaces()
         {
             var r = MakeRequest(_serverUrl, "/api/v1/spaces", "", "GET");
-            var result= JsonConvert.DeserializeObject<IEnumerable<Space>>(r.Body);
-            return result;
+            return JsonConvert.DeserializeObject<IEnumerable<Space>>(r.Body);
         }
 
         public IEnumerable<QlikSaasItem> GetItems()
         {
             var r = MakeRequest(_serverUrl, "/api/v1/items", "", "GET");
-            var result = JsonConvert.DeserializeObject<IEnumerable<QlikSaasItem>>(r.Body);
-            return result;
+            return JsonConvert.DeserializeObject<IEnumerable<QlikSaasItem>>(r.Body);
         }
 
         public IEnumerable<Space> GetManagedSpaces()
@@ -360,7 +358,7 @@ namespace QopsModule.Helpers
         {
             try
             {
-                var r = MakeRequest(_serverUrl, "/api/v1/apps/" + appId, "", "DELETE");
+                MakeRequest(_serverUrl, "/api/v1/apps/" + appId, "", "DELETE");
 
             }
             catch (WebException wex)
@@ -391,8 +389,7 @@ namespace QopsModule.Helpers
         public IEnumerable<QlikSaasExtension> GetExtensions()
         {
             var r = MakeRequest(_serverUrl, "/api/v1/extensions", "", "GET");
-            var res = JsonConvert.DeserializeObject<IEnumerable<QlikSaasExtension>>(r.Body);
-            return res;
+            return JsonConvert.DeserializeObject<IEnumerable<QlikSaasExtension>>(r.Body);
         }
 
         public IEnumerable<QopsExtension> GetExtensionsInfo(string[] extensionNames)
@@ -563,17 +560,14 @@ namespace QopsModule.Helpers
         public IEnumerable<QlikSaasDataConnection> GetDataConnectionsNames()
         {
             var r = MakeRequest(_serverUrl, "/api/v1/data-connections", "", "GET");
-            var result = JsonConvert.DeserializeObject<QlikSaasDataConnection[]>(r.Body);
-
-            return result;
+            return JsonConvert.DeserializeObject<QlikSaasDataConnection[]>(r.Body);
         }
 
         public IEnumerable<QlikSenseBaseOutput> GetExtensionsNames()
         {
             var r = MakeRequest(_serverUrl, "/api/v1/extensions", "", "GET");
 
-            var result = JsonConvert.DeserializeObject<IEnumerable<QlikSenseBaseOutput>>(r.Body);
-            return result;
+            return JsonConvert.DeserializeObject<IEnumerable<QlikSenseBaseOutput>>(r.Body);
 
         }
 
@@ -628,7 +622,7 @@ namespace QopsModule.Helpers
             {
                 // This starts a full reload. A failure is only logged at debug level, so the
                 // caller is not told about it.
-                var r = MakeRequest(_serverUrl, "/api/v1/reloads", "", "POST",
+                MakeRequest(_serverUrl, "/api/v1/reloads", "", "POST",
                     "{\r\n  \"appId\": \"" + id + "\",\r\n  \"partial\": false\r\n}");
             }
             catch(Exception e)

@@ -380,11 +380,10 @@ namespace QopsModule.Helpers
         /// <returns></returns>
         public static Dictionary<string, Version> GetModulesWithVersions()
         {
-            var modules = new Dictionary<string, Version>
+            return new Dictionary<string, Version>
             {
                 {"QOpsModule", new Version(QopsVersion.Version()) }
             };
-            return modules;
         }
 
         /// <summary>
@@ -408,8 +407,7 @@ namespace QopsModule.Helpers
                 var json = await response.Content.ReadAsStringAsync();
                 // The contents API returns a JSON array for a folder; an error body or any
                 // exception ends as null.
-                var files = JsonConvert.DeserializeObject<List<FileInfo>>(json);
-                return files;
+                return JsonConvert.DeserializeObject<List<FileInfo>>(json);
             }
             catch (Exception ex)
             {
@@ -425,9 +423,7 @@ namespace QopsModule.Helpers
             using (ManagementObject wmiService = new ManagementObject("Win32_Service.Name='" + serviceName + "'"))
             {
                 wmiService.Get();
-                string text = wmiService["PathName"].ToString();
-                string text2 = wmiService["PathName"].ToString();
-                return text2;
+                return wmiService["PathName"].ToString();
             }
         }
 
