@@ -166,7 +166,7 @@ namespace QopsModule
         public virtual IEnumerable<QopsExtension> LoadExtensions(bool workWithApp, string server)
         {
             string path = _rootPath + "Extensions/";
-            List<QrsExtensionFull> dims = new List<QrsExtensionFull>();
+            List<QrsExtensionFull> extensions = new List<QrsExtensionFull>();
             if (Directory.Exists(path))
             {
                 foreach (var extensionFolder in Directory.GetDirectories(path, "*", SearchOption.TopDirectoryOnly))
@@ -200,11 +200,11 @@ namespace QopsModule
                     }
 
                     extension.references = refsToUpload.ToArray();
-                    dims.Add(extension);
+                    extensions.Add(extension);
                 }
             }
 
-            return dims;
+            return extensions;
         }
 
         public IQsLibraryContentHelper LoadLibraryContents()
@@ -217,13 +217,13 @@ namespace QopsModule
                 return availableContentHelper;
             }
 
-            var lds = Directory.GetDirectories(path);
-            foreach (var foldle in lds)
+            var libraryFolders = Directory.GetDirectories(path);
+            foreach (var libraryFolder in libraryFolders)
             {
-                var files = Directory.GetFiles(foldle, "*", SearchOption.AllDirectories);
+                var files = Directory.GetFiles(libraryFolder, "*", SearchOption.AllDirectories);
                 foreach (var file in files)
                 {
-                    entries.Add(new QsContentLibraryEntry() { Name = file.Replace(foldle, "") , Location = foldle.Replace(path, "")});
+                    entries.Add(new QsContentLibraryEntry() { Name = file.Replace(libraryFolder, "") , Location = libraryFolder.Replace(path, "")});
                 }
             }
             return availableContentHelper;
@@ -250,7 +250,7 @@ namespace QopsModule
         public virtual IEnumerable<QsMasterObject> LoadMasterObjects()
         {
             string path = _rootPath + "MasterObjects/";
-            List<QsMasterObject> dims = new List<QsMasterObject>();
+            List<QsMasterObject> masterObjects = new List<QsMasterObject>();
             if (Directory.Exists(path))
             {
 
@@ -260,28 +260,28 @@ namespace QopsModule
                     if (file.ToLower().EndsWith(".json") && !file.ToLower().EndsWith("-data.json"))
                     {
                         string json = File.ReadAllText(file);
-                        QsMasterObject dim = JsonConvert.DeserializeObject<QsMasterObject>(json);
+                        QsMasterObject masterObject = JsonConvert.DeserializeObject<QsMasterObject>(json);
                         //Get prop json
                         string dataFile = file.Replace(".json", "-Data.json");
                         if (!File.Exists(dataFile))
                         {
-                            Logger.LogInformation("Cant get data of measure " + dim.Name);
+                            Logger.LogInformation("Cant get data of measure " + masterObject.Name);
                             continue;
                         }
                         string datajson = File.ReadAllText(dataFile);
-                        dim.PropertiesJson = datajson;
-                        dims.Add(dim);
+                        masterObject.PropertiesJson = datajson;
+                        masterObjects.Add(masterObject);
                     }
                 }
             }
 
-            return dims;
+            return masterObjects;
         }
 
         public virtual IEnumerable<QsMeasure> LoadMeasures()
         {
             string path = _rootPath + "Measures/";
-            List<QsMeasure> dims = new List<QsMeasure>();
+            List<QsMeasure> measures = new List<QsMeasure>();
             if (Directory.Exists(path))
             {
 
@@ -291,22 +291,22 @@ namespace QopsModule
                     if (file.ToLower().EndsWith(".json") && !file.ToLower().EndsWith("-data.json"))
                     {
                         string json = File.ReadAllText(file);
-                        QsMeasure dim = JsonConvert.DeserializeObject<QsMeasure>(json);
+                        QsMeasure measure = JsonConvert.DeserializeObject<QsMeasure>(json);
                         //Get prop json
                         string dataFile = file.Replace(".json", "-Data.json");
                         if (!File.Exists(dataFile))
                         {
-                            Logger.LogInformation("Cant get data of measure " + dim.Name);
+                            Logger.LogInformation("Cant get data of measure " + measure.Name);
                             continue;
                         }
                         string datajson = File.ReadAllText(dataFile);
-                        dim.PropertiesJson = datajson;
-                        dims.Add(dim);
+                        measure.PropertiesJson = datajson;
+                        measures.Add(measure);
                     }
                 }
             }
 
-            return dims;
+            return measures;
         }
 
         public virtual QSAppProperties LoadProperties(string prjPath)
@@ -382,7 +382,7 @@ namespace QopsModule
         public IEnumerable<QsSnapshot> LoadSnapshots()
         {
             string path = _rootPath + "Snapshots/";
-            List<QsSnapshot> dims = new List<QsSnapshot>();
+            List<QsSnapshot> snapshots = new List<QsSnapshot>();
             if (Directory.Exists(path))
             {
 
@@ -392,19 +392,19 @@ namespace QopsModule
                     if (file.ToLower().EndsWith(".json"))
                     {
                         string json = File.ReadAllText(file);
-                        QsSnapshot dim = JsonConvert.DeserializeObject<QsSnapshot>(json, new GenericBookmarkPropertiesJsonConverter());
-                        dims.Add(dim);
+                        QsSnapshot snapshot = JsonConvert.DeserializeObject<QsSnapshot>(json, new GenericBookmarkPropertiesJsonConverter());
+                        snapshots.Add(snapshot);
                     }
                 }
             }
 
-            return dims;
+            return snapshots;
         }
 
         public virtual IEnumerable<QsStory> LoadStories()
         {
             string path = _rootPath + "Stories/";
-            List<QsStory> dims = new List<QsStory>();
+            List<QsStory> stories = new List<QsStory>();
             if (Directory.Exists(path))
             {
 
@@ -414,14 +414,14 @@ namespace QopsModule
                     if (file.ToLower().EndsWith(".json") && !file.ToLower().EndsWith("-data.json"))
                     {
                         string json = File.ReadAllText(file);
-                        QsStory dim = JsonConvert.DeserializeObject<QsStory>(json,
+                        QsStory story = JsonConvert.DeserializeObject<QsStory>(json,
                             new GenericObjectPropertiesJsonConverter());
-                        dims.Add(dim);
+                        stories.Add(story);
                     }
                 }
             }
 
-            return dims;
+            return stories;
         }
 
         public virtual IEnumerable<QSVariable> LoadVariables()
@@ -436,8 +436,8 @@ namespace QopsModule
                 {
 
                     string json = File.ReadAllText(file);
-                    QSVariable var = JsonConvert.DeserializeObject<QSVariable>(json);
-                    variableList.Add(var);
+                    QSVariable variable = JsonConvert.DeserializeObject<QSVariable>(json);
+                    variableList.Add(variable);
                 }
             }
 
@@ -624,13 +624,13 @@ namespace QopsModule
         {
             var path = _rootPath + "MasterObjects/";
             Directory.CreateDirectory(path);
-            foreach (var dimesion in qsMasterObjects)
+            foreach (var masterObject in qsMasterObjects)
             {
-                var propPath = path + dimesion.Id + ".json";
-                var propDataPath = path + dimesion.Id + "-Data.json";
-                File.WriteAllText(propDataPath, dimesion.PropertiesJson);
-                dimesion.PropertiesJson = "./" + dimesion.Id + "-Data.json";
-                File.WriteAllText(propPath, JsonConvert.SerializeObject(dimesion, Formatting.Indented));
+                var propPath = path + masterObject.Id + ".json";
+                var propDataPath = path + masterObject.Id + "-Data.json";
+                File.WriteAllText(propDataPath, masterObject.PropertiesJson);
+                masterObject.PropertiesJson = "./" + masterObject.Id + "-Data.json";
+                File.WriteAllText(propPath, JsonConvert.SerializeObject(masterObject, Formatting.Indented));
             }
 
             Logger.LogInformation(" Written measures");
@@ -640,13 +640,13 @@ namespace QopsModule
         {
             var path = _rootPath + "Measures/";
             Directory.CreateDirectory(path);
-            foreach (var dimesion in measures)
+            foreach (var measure in measures)
             {
-                var propPath = path + dimesion.Id + ".json";
-                var propDataPath = path + dimesion.Id + "-Data.json";
-                File.WriteAllText(propDataPath, dimesion.PropertiesJson);
-                dimesion.PropertiesJson = "./" + dimesion.Id + "-Data.json";
-                File.WriteAllText(propPath, JsonConvert.SerializeObject(dimesion, Formatting.Indented));
+                var propPath = path + measure.Id + ".json";
+                var propDataPath = path + measure.Id + "-Data.json";
+                File.WriteAllText(propDataPath, measure.PropertiesJson);
+                measure.PropertiesJson = "./" + measure.Id + "-Data.json";
+                File.WriteAllText(propPath, JsonConvert.SerializeObject(measure, Formatting.Indented));
             }
 
             Logger.LogInformation(" Written measures");
@@ -715,10 +715,10 @@ namespace QopsModule
         {
             var path = _rootPath + "Stories/";
             Directory.CreateDirectory(path);
-            foreach (var dimesion in stories)
+            foreach (var story in stories)
             {
-                var propPath = path + dimesion.Id + ".json";
-                File.WriteAllText(propPath, JsonConvert.SerializeObject(dimesion, Formatting.Indented));
+                var propPath = path + story.Id + ".json";
+                File.WriteAllText(propPath, JsonConvert.SerializeObject(story, Formatting.Indented));
             }
 
             Logger.LogInformation(" Written stories");
@@ -728,9 +728,9 @@ namespace QopsModule
         {
             string path = _rootPath + "Variables/";
             Directory.CreateDirectory(path);
-            foreach (QSVariable var in variables)
+            foreach (QSVariable variable in variables)
             {
-                File.WriteAllText(path + var.Name + ".json", JsonConvert.SerializeObject(var, Formatting.Indented));
+                File.WriteAllText(path + variable.Name + ".json", JsonConvert.SerializeObject(variable, Formatting.Indented));
             }
 
             Logger.LogInformation(" Written vars");
@@ -827,15 +827,15 @@ namespace QopsModule
 
         private static void SaveQsWidget(QSWidget widget, string path)
         {
-            foreach (var widget1 in widget.Children)
+            foreach (var child in widget.Children)
             {
-                string newWWidgetFolder = path + widget.Id + "/";
-                if (!Directory.Exists(newWWidgetFolder))
+                string childFolder = path + widget.Id + "/";
+                if (!Directory.Exists(childFolder))
                 {
-                    Directory.CreateDirectory(newWWidgetFolder);
+                    Directory.CreateDirectory(childFolder);
                 }
 
-                SaveQsWidget(widget1, newWWidgetFolder);
+                SaveQsWidget(child, childFolder);
             }
 
             var widgetFile = path + widget.Id + ".json";

@@ -239,24 +239,24 @@ namespace QopsModule
                     }
                 }
 
-                var createdSheet = sheet.SheetProperties.ToProperties(app, QopsMode.QlikSaaS);
+                var sheetProps = sheet.SheetProperties.ToProperties(app, QopsMode.QlikSaaS);
                 // The cell list starts empty because the widgets are added one by one by
                 // CreateWidget below.
-                createdSheet.Cells = new SheetCell[0];
+                sheetProps.Cells = new SheetCell[0];
                 if (sheet.Widgets.Any()) {
                     Logger.LogInformation("Caclulating sheet size...");
                     // The grid grows to fit the furthest widget but never shrinks below the stored
                     // size. For example, a widget at row 10 with height 4 needs 14 rows, so a
                     // stored value of 12 becomes 14.
-                    createdSheet.Rows = Math.Max(sheet.Widgets.Max(x => x.Row + x.Height), createdSheet.Rows);
-                    createdSheet.Columns = Math.Max(sheet.Widgets.Max(x => x.Column + x.Width), createdSheet.Columns);
+                    sheetProps.Rows = Math.Max(sheet.Widgets.Max(x => x.Row + x.Height), sheetProps.Rows);
+                    sheetProps.Columns = Math.Max(sheet.Widgets.Max(x => x.Column + x.Width), sheetProps.Columns);
                 }
                 else {
-                    createdSheet.Rows = createdSheet.Rows;
-                    createdSheet.Columns = createdSheet.Columns;
+                    sheetProps.Rows = sheetProps.Rows;
+                    sheetProps.Columns = sheetProps.Columns;
                 }
 
-                var createdsheet = app.CreateSheet(sheet.Sheet.Id, createdSheet);
+                var createdsheet = app.CreateSheet(sheet.Sheet.Id, sheetProps);
                 Logger.LogInformation("Creating sheet: " + sheet.Sheet.Title);
                 QsWidgetCreator.Logger = Logger;
 
@@ -299,16 +299,16 @@ namespace QopsModule
             var result = new List<QopsActionResult>();
             if (!appsAreMoreThanTen) return null;
             new RepositoryInfoHelper(Logger).RegisterProject(RootDir);
-            foreach (var app in filteredAppProperties) {
+            foreach (var appProperty in filteredAppProperties) {
                 QlikSenseBaseOutput baseApp = new QlikSenseBaseOutput() {
-                    Name = app.Name,
-                    Id = app.Id
+                    Name = appProperty.Name,
+                    Id = appProperty.Id
                 };
                 try {
-                    Logger.LogInformation("Reading app: " + app.prjPath);
+                    Logger.LogInformation("Reading app: " + appProperty.prjPath);
                     QSApp qsApp = null;
                     try {
-                        qsApp = QsFileAdapter.Create(app.prjPath, Logger, Config.EOL, true).Load(
+                        qsApp = QsFileAdapter.Create(appProperty.prjPath, Logger, Config.EOL, true).Load(
                             skipCustomProperties,
                             placeholders, includeBookmarks, allBookmarks, Config.GetHost(), !Config.SkipExtensions);
                         Cmdlet.HookHelper.StartBeforeScriptInLoop(qsApp.GetSaasParameters());
@@ -335,7 +335,7 @@ namespace QopsModule
                     baseApp.Name = appIdentifier.AppName;
                     baseApp.Id = appIdentifier.AppId;
 
-                    GitHelper gitHelper = new GitHelper(Cmdlet.SessionState, Cmdlet.Configurator.RepositoryPath, app.prjPath, qlikHelper);
+                    GitHelper gitHelper = new GitHelper(Cmdlet.SessionState, Cmdlet.Configurator.RepositoryPath, appProperty.prjPath, qlikHelper);
 
                     using (var mainApp = location.App(appIdentifier.AppId)) {
                         string[] changes = new[]{"*"};
@@ -358,11 +358,11 @@ namespace QopsModule
                         // Local properties are written before the second load so the reload below
                         // reads them back. The second load is restricted to the changed files in
                         // `changes`.
-                        this.SetLocalProperies(appIdInfo, qsApp, app.prjPath, publish);
+                        this.SetLocalProperies(appIdInfo, qsApp, appProperty.prjPath, publish);
                         //Change props files only if we will overwrite scrips, sheets and other metadata
-                        Logger.LogInformation("Reading app: " + app.prjPath);
+                        Logger.LogInformation("Reading app: " + appProperty.prjPath);
                         try {
-                            qsApp = QsFileAdapter.Create(app.prjPath, Logger, Config.EOL, false, changes).Load(
+                            qsApp = QsFileAdapter.Create(appProperty.prjPath, Logger, Config.EOL, false, changes).Load(
                                 skipCustomProperties,
                                 placeholders, includeBookmarks, allBookmarks, Config.GetHost(),
                                 !Config.SkipExtensions);
@@ -413,7 +413,7 @@ namespace QopsModule
                         SaveApp(mainApp, appInplace);
 
                         if (publish) {
-                            PublishApp(qsApp, location, qlikHelper, appIdentifier, app.prjPath, baseApp);
+                            PublishApp(qsApp, location, qlikHelper, appIdentifier, appProperty.prjPath, baseApp);
                             // Bookmarks flagged as published in the files are published after the
                             // app itself, in the published app.
                             using (var publishedApp = location.App(baseApp.Id)) {
@@ -442,7 +442,7 @@ namespace QopsModule
                         // build and a successful or skipped reload. A failed reload skips the
                         // deletion.
                         if (removeArtefacts) {
-                            Directory.Delete(app.prjPath, recursive: true);
+                            Directory.Delete(appProperty.prjPath, recursive: true);
                         }
                         result.Add(baseApp.GetActionResult("Done"));
                         Cmdlet.HookHelper.StartAfterScriptInLoop(baseApp.GetDictionary(null, "Done"));
@@ -724,8 +724,8 @@ namespace QopsModule
             IEnumerable<IAppIdentifier> appIds = location.GetAppIdentifiers(qlikHelper);
             IEnumerable<SenseAppInfo> filteredApps = qlikHelper.GetAllSenseAppsInfo(location);
 
-            var appWihList = this.GetAppsWithDirectories(Filter, RootDir, filteredApps, Config.AppSubfolders).ToList();
-            var availableApps = appWihList.Select(x => x.Item2);
+            var appsWithDirectories = this.GetAppsWithDirectories(Filter, RootDir, filteredApps, Config.AppSubfolders).ToList();
+            var availableApps = appsWithDirectories.Select(x => x.Item2);
             bool hasDuplicates = availableApps.GroupBy(x => x.Name).Any(g => g.Count() > 1);
             // Duplicate app names would map onto the same folder. Without Force the export stops;
             // with Force only the first app of each name is kept.
@@ -751,7 +751,7 @@ namespace QopsModule
 
                     // The folder comes from the pairing made by GetAppsWithDirectories, looked up
                     // by app id.
-                    appFolder = appWihList.FirstOrDefault(x => x.Item2.Id == app.Id).Item1;
+                    appFolder = appsWithDirectories.FirstOrDefault(x => x.Item2.Id == app.Id).Item1;
 
                     QSApp qsApp = null;
                     // Without an existing folder the app is exported as it is. With one, the
@@ -870,10 +870,10 @@ namespace QopsModule
                         List<QSSheetAndWidgets> sheetsAndWidgets = ExtractSheetsAndWidgets(appOpened, !appInfo.Published | allSheets);
 
                         var appBookmark = QSBookmark.GetAppBookmarks(appOpened, includeBookmarks, allBookmarks, Config.Mode);
-                        ICurrentSelection the = appOpened.GetCurrentSelection();
+                        ICurrentSelection currentSelection = appOpened.GetCurrentSelection();
 
                         // Only fields with exactly one selected value are kept as selections.
-                        var selected = the.Select(QsSelection.Create).Where(x => x.OneAndOnlyOne);
+                        var selected = currentSelection.Select(QsSelection.Create).Where(x => x.OneAndOnlyOne);
                         IEnumerable<QopsExtension> extensions = new List<QopsExtension>();
                         if (!Config.SkipExtensions) {
                             // Extension info is fetched for every widget type used on the exported
@@ -1019,7 +1019,7 @@ namespace QopsModule
                     Id = app.Id
                 };
                 Cmdlet.HookHelper.StartBeforeScriptInLoop(baseapp.GetDictionary(null,null));
-                string myLine = QopsActions.CreateTableLine(app.Id, app.Name, app.Owner.name, app.Stream);
+                string tableLine = QopsActions.CreateTableLine(app.Id, app.Name, app.Owner.name, app.Stream);
                 string shortLine =
                     $"Id: {app.Id}, Name: {app.Name}, Owner: {app.Owner.name}, Space: {app.Stream}, Status: ";
 
@@ -1035,7 +1035,7 @@ namespace QopsModule
                         // the stored app unchanged.
                         bool reloadResult = reloadApp.DoReload(0, false, false);
                         if (!reloadResult) {
-                            output.Append(myLine + "Failed   \n");
+                            output.Append(tableLine + "Failed   \n");
                             if (!Cmdlet.Verbose)
                                 Console.Write("\r" + shortLine + "Failed   \n");
                             result.Add(baseapp.GetActionResult("Failed"));
@@ -1044,7 +1044,7 @@ namespace QopsModule
                         }
 
                         reloadApp.DoSave();
-                        output.Append(myLine + "Done\n");
+                        output.Append(tableLine + "Done\n");
                         if (!Cmdlet.Verbose)
                             Console.Write("\r" + shortLine + "Done     \n");
                         result.Add(baseapp.GetActionResult("Done"));
@@ -1052,7 +1052,7 @@ namespace QopsModule
                     }
                 }
                 catch {
-                    output.Append(myLine + "Failed   \n");
+                    output.Append(tableLine + "Failed   \n");
                     if (!Cmdlet.Verbose)
                         Console.Write("\r" + shortLine + "Failed   \n");
                     result.Add(baseapp.GetActionResult("Failed"));

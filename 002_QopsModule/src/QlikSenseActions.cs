@@ -494,8 +494,8 @@ namespace QopsModule
             // commands can reuse the session.
             Config.SenseSessionCookie = location.SessionCookie;
             Logger.LogInformation("Saving cookie...");
-            var configor = new QopsConfigurator(Cmdlet, Logger);
-            configor.SaveConfig(Config, false, false);
+            var configurator = new QopsConfigurator(Cmdlet, Logger);
+            configurator.SaveConfig(Config, false, false);
             return result;
         }
 
@@ -765,8 +765,8 @@ namespace QopsModule
 
                     var appIds = location.GetAppIdentifiers();
                     var allApps = appIds.Select(x => x.GetSenseAppInfo(qrsHelper));
-                    var sportAppInfo = GetAppsWithDirectories(Filter, RootDir, allApps, Config.AppSubfolders);
-                    var filteredApps = sportAppInfo.Select(x => x.senseAppInfo);
+                    var appsWithDirectories = GetAppsWithDirectories(Filter, RootDir, allApps, Config.AppSubfolders);
+                    var filteredApps = appsWithDirectories.Select(x => x.senseAppInfo);
 
                     // Check for duplicates
                     var hasDuplicateNames = filteredApps.GroupBy(x => x.Name)
@@ -792,7 +792,7 @@ namespace QopsModule
 
                     foreach (var appInfo in filteredApps)
                     {
-                        var currSheet = "";
+                        var prjPath = "";
                         var qsBase = new QlikSenseBaseOutput
                         {
                             Id = appInfo.Id,
@@ -804,22 +804,22 @@ namespace QopsModule
                             var appId = appIds.FirstOrDefault(x => appInfo.Id == x.AppId);
                             // The project folder for this app, computed by GetAppsWithDirectories;
                             // it is also the save target at the end.
-                            currSheet = sportAppInfo.FirstOrDefault(x => x.senseAppInfo.Id == appInfo.Id).prjPath;
-                            QSApp sheetApp = null;
+                            prjPath = appsWithDirectories.FirstOrDefault(x => x.senseAppInfo.Id == appInfo.Id).prjPath;
+                            QSApp projectApp = null;
 
-                            if (!Directory.Exists(currSheet))
+                            if (!Directory.Exists(prjPath))
                             {
                                 Logger.LogInformation($"Working with app: {appId.AppName}({appId.AppId}) ");
                             }
                             else
                             {
-                                sheetApp = QsFileAdapter.Create(currSheet, Logger, Config.EOL, true).Load(skipCustomProperties, includeBookmarks: includeBookmarks, allBookmarks: allBookmarks, host: Config.GetHost());
-                                Logger.LogInformation($"Working with app: {sheetApp.Properites.Name}({sheetApp.Properites.Id}) ");
+                                projectApp = QsFileAdapter.Create(prjPath, Logger, Config.EOL, true).Load(skipCustomProperties, includeBookmarks: includeBookmarks, allBookmarks: allBookmarks, host: Config.GetHost());
+                                Logger.LogInformation($"Working with app: {projectApp.Properites.Name}({projectApp.Properites.Id}) ");
 
                                 // If the project remembers a work-copy id that still exists, that
                                 // app is exported instead of the matched one, so edits made there
                                 // are picked up.
-                                var sourceId = sheetApp?.LocalProperties?.Id;
+                                var sourceId = projectApp?.LocalProperties?.Id;
                                 if (sourceId != null)
                                 {
                                     var workAppId = location.GetAppIdentifiers().FirstOrDefault(x => x.AppId == sourceId);
@@ -831,7 +831,7 @@ namespace QopsModule
                                 }
                             }
 
-                            Cmdlet.HookHelper.StartBeforeScriptInLoop(qsBase.GetDictionary(currSheet, null, sheetApp?.Properites?.Id));
+                            Cmdlet.HookHelper.StartBeforeScriptInLoop(qsBase.GetDictionary(prjPath, null, projectApp?.Properites?.Id));
                             var appSenseInfo = appId.GetSenseAppInfo(qrsHelper);
                             using (var app = location.App(appId, noData: noData))
                             {
@@ -854,11 +854,11 @@ namespace QopsModule
                                 // Server properties from this host are merged with stored
                                 // properties from other hosts, so one project keeps settings for
                                 // several servers.
-                                if (((sheetApp?.LocalProperties != null) || (sheetApp?.Properites != null)))
+                                if (((projectApp?.LocalProperties != null) || (projectApp?.Properites != null)))
                                 {
-                                    if ((sheetApp.Properites.Properties.Any()))
+                                    if ((projectApp.Properites.Properties.Any()))
                                     {
-                                        res.Properties.AddRange(sheetApp.Properites.Properties.Where(x => x.server != Config.GetHost()));
+                                        res.Properties.AddRange(projectApp.Properites.Properties.Where(x => x.server != Config.GetHost()));
                                     }
 
                                     respLocal = new QSAppProperties
@@ -876,7 +876,7 @@ namespace QopsModule
                                     // The existing project properties are kept, apart from
                                     // properties, thumbnail and description, which come from the
                                     // server.
-                                    res = sheetApp.Properites;
+                                    res = projectApp.Properites;
                                     res.Properties = respLocal.Properties;
                                     res.ThumbnailUrl = respLocal.ThumbnailUrl;
                                     res.Description = respLocal.Description;
@@ -977,18 +977,18 @@ namespace QopsModule
                                     Bookmarks = bookmarks
                                 };
 
-                                QsFileAdapter.Create(currSheet, Logger, Config.EOL).Save(result, Config.GetHost());
+                                QsFileAdapter.Create(prjPath, Logger, Config.EOL).Save(result, Config.GetHost());
                             }
 
                             output.Add(qsBase.GetActionResult("Done"));
-                            Cmdlet.HookHelper.StartAfterScriptInLoop(qsBase.GetDictionary(currSheet, "Done", sheetApp?.Properites?.Id));
+                            Cmdlet.HookHelper.StartAfterScriptInLoop(qsBase.GetDictionary(prjPath, "Done", projectApp?.Properites?.Id));
                         }
                         catch (Exception ex)
                         {
                             Logger.LogError(ex.Message);
                             Logger.LogDebug(ex);
                             output.Add(qsBase.GetActionResult("Failed"));
-                            Cmdlet.HookHelper.StartAfterScriptInLoop(qsBase.GetDictionary(currSheet, "Failed"));
+                            Cmdlet.HookHelper.StartAfterScriptInLoop(qsBase.GetDictionary(prjPath, "Failed"));
                             return output;
                         }
                     }
@@ -1411,25 +1411,25 @@ namespace QopsModule
 
                     foreach (var filter in appFilters)
                     {
-                        IAppIdentifier appN = appIds.Where(x => x.AppId == filter.Id).FirstOrDefault();
+                        IAppIdentifier appIdentifier = appIds.Where(x => x.AppId == filter.Id).FirstOrDefault();
                         var qsBase = new QlikSenseBaseOutput
                         {
-                            Id = appN?.AppId ?? filter.Id,
-                            Name = appN?.AppName
+                            Id = appIdentifier?.AppId ?? filter.Id,
+                            Name = appIdentifier?.AppName
                         };
 
                         Cmdlet.HookHelper.StartBeforeScriptInLoop(qsBase.GetDictionary());
 
-                        if (appN != null && Cmdlet.Force)
+                        if (appIdentifier != null && Cmdlet.Force)
                         {
-                            Logger.LogInformation("Removing " + appN.AppName);
+                            Logger.LogInformation("Removing " + appIdentifier.AppName);
                             qrsHelper.RemoveApp(filter.Id);
                             results.Add(qsBase.GetActionResult("Done"));
                             Cmdlet.HookHelper.StartAfterScriptInLoop(qsBase.GetDictionary(status: "Done"));
                         }
-                        else if (appN != null & !Cmdlet.Force)
+                        else if (appIdentifier != null & !Cmdlet.Force)
                         {
-                            founded += appN.AppName + ", ";
+                            founded += appIdentifier.AppName + ", ";
                         }
                         else
                         {
@@ -1530,12 +1530,12 @@ namespace QopsModule
 
                     Logger.LogInformation($"Available applications: {filteredApps.Count()}");
                     Logger.LogDebug("AppId" + Spaces(firstSpace - 2) + "| AppName" + Spaces(maxAppNameLength) + "| Owner" + Spaces(maxOwnerLength) + "| Published |Stream ");
-                    foreach (var appN in filteredApps)
+                    foreach (var app in filteredApps)
                     {
-                        Logger.LogDebug($"{appN.Id}   | {appN.Name}{Spaces(maxAppNameLength - appN.Name.Length + 7)}| {appN.Owner}{Spaces(maxOwnerLength - appN.Owner.name.Length + 4)} | {appN.Published}{Spaces(9 - appN.Published.ToString().Length)} | {appN.Stream}");
+                        Logger.LogDebug($"{app.Id}   | {app.Name}{Spaces(maxAppNameLength - app.Name.Length + 7)}| {app.Owner}{Spaces(maxOwnerLength - app.Owner.name.Length + 4)} | {app.Published}{Spaces(9 - app.Published.ToString().Length)} | {app.Stream}");
                     }
-                    var configor = new QopsConfigurator(Cmdlet, Logger);
-                    var conf = configor.GetConfigOrConfigure(true, false);
+                    var configurator = new QopsConfigurator(Cmdlet, Logger);
+                    var conf = configurator.GetConfigOrConfigure(true, false);
                     // All-empty filters are saved as "*", so the saved filter still stands for
                     // every app.
                     if (senseFilters.All(x => x.IsEmpty))

@@ -406,9 +406,9 @@ namespace QopsModule
                     Logger.LogError($"Path {FlattenedDir} is invalid");
                 }
 
-                var DateFinish = DateTime.Now - DateStart;
+                var elapsed = DateTime.Now - DateStart;
 
-                Logger.LogInformation($"Processed {i + 1} docs of {FilterFlatten.Length} in {DateFinish.TotalSeconds}s");
+                Logger.LogInformation($"Processed {i + 1} docs of {FilterFlatten.Length} in {elapsed.TotalSeconds}s");
 
                 report.Add(result.GetActionResult("Done"));
             }
@@ -492,25 +492,25 @@ namespace QopsModule
 
 
             IEnumerable<QlikViewPrepareFilter> filters = Filter.Select(x => QlikViewPrepareFilter.FromString(x));
-            string[] DirectoriesFlatten = Directory.GetFiles(RootDir, "*.qvw", SearchOption.AllDirectories).Where(x=>filters.FirstOrDefault(f=> new WildcardPattern(f.Name, WildcardOptions.IgnoreCase).IsMatch(x))!=null).ToArray();
+            string[] qvwFiles = Directory.GetFiles(RootDir, "*.qvw", SearchOption.AllDirectories).Where(x=>filters.FirstOrDefault(f=> new WildcardPattern(f.Name, WildcardOptions.IgnoreCase).IsMatch(x))!=null).ToArray();
          
-            for (var i = 0; i < DirectoriesFlatten.Length; i++)
+            for (var i = 0; i < qvwFiles.Length; i++)
             {
-                Logger.LogInformation(DirectoriesFlatten[i]);
+                Logger.LogInformation(qvwFiles[i]);
             }
 
 
             dynamic qv = GetQlik();
 
             var report = new List<QopsActionResult>();
-            for (var i = 0; i < DirectoriesFlatten.Length; i++)
+            for (var i = 0; i < qvwFiles.Length; i++)
             {
                 QlikSenseBaseOutput result = new QlikSenseBaseOutput()
                 {
-                    Name = DirectoriesFlatten[i]
+                    Name = qvwFiles[i]
                 };
                 DateTime DateStart = DateTime.Now;
-                string FlattenedFile = DirectoriesFlatten[i];
+                string FlattenedFile = qvwFiles[i];
                 if (FlattenedFile.StartsWith("Microsoft.PowerShell.Core\\FileSystem::"))
                 {
                     FlattenedFile = FlattenedFile.Replace("Microsoft.PowerShell.Core\\FileSystem::", "");
@@ -627,7 +627,7 @@ namespace QopsModule
                         {
                             Logger.LogError($"Vars is null");
                         }
-                        Dictionary<string, string> hashtable = new Dictionary<string, string>();
+                        Dictionary<string, string> variableContents = new Dictionary<string, string>();
                         int variableCounter = 0;
                         int VarsCount = 0;
                         try
@@ -650,9 +650,9 @@ namespace QopsModule
                             string content = (string)variable.GetRawContent();
 
                             // If a name repeats, the first content read is kept.
-                            if (!(hashtable.ContainsKey(currentName)))
+                            if (!(variableContents.ContainsKey(currentName)))
                             {
-                                hashtable.Add(currentName, content);
+                                variableContents.Add(currentName, content);
                             }
                             Logger.LogInformation($"[{variableCounter + 1}/{VarsCount}] Found variable {currentName}");
                         }
@@ -660,11 +660,11 @@ namespace QopsModule
                         Logger.LogInformation("");
                         Logger.LogInformation("Saving variables");
                         variableCounter = 0;
-                        foreach (string key in hashtable.Keys)
+                        foreach (string key in variableContents.Keys)
                         {
                             XmlDocument xmldoc = new XmlDocument();
                             var xmlMainElement = xmldoc.AppendChild(xmldoc.CreateElement("Variables"));
-                            string value = hashtable[key];
+                            string value = variableContents[key];
 
                             var XmlVariablesNode = xmlMainElement.AppendChild(xmldoc.CreateElement("Variable"));
                             var XmlVariableName = XmlVariablesNode.AppendChild(xmldoc.CreateElement("Name"));
@@ -683,13 +683,13 @@ namespace QopsModule
                             // Unchanged variables leave their files untouched.
                             if (File.Exists(xmlVariablePath))
                             {
-                                var str1 = xmldoc.InnerXml;
+                                var newXml = xmldoc.InnerXml;
 
-                                XmlDocument xmldoc2 = new XmlDocument();
-                                xmldoc2.XmlResolver = null;
-                                xmldoc2.Load(xmlVariablePath);
-                                var str2 = xmldoc2.InnerXml;
-                                if (!str1.Equals(str2))
+                                XmlDocument existingXmlDoc = new XmlDocument();
+                                existingXmlDoc.XmlResolver = null;
+                                existingXmlDoc.Load(xmlVariablePath);
+                                var existingXml = existingXmlDoc.InnerXml;
+                                if (!newXml.Equals(existingXml))
                                 {
                                     //if there is a difference then save it
                                     xmldoc.Save(xmlVariablePath);
@@ -713,25 +713,25 @@ namespace QopsModule
                         Logger.LogInformation("");
 
                         Logger.LogInformation("Folder with xml " + FlattenedFile.Replace(".qvw", "_variables"));
-                        string[] arr1 = Directory.GetFiles(FlattenedFile.Replace(".qvw", "_variables"), "*");
+                        string[] variableFolderFiles = Directory.GetFiles(FlattenedFile.Replace(".qvw", "_variables"), "*");
 
                         Logger.LogInformation("");
                         Logger.LogInformation("Starting searching deleted vars in");
 
-                        Dictionary<string, string> hashtable2 = new Dictionary<string, string>();
+                        Dictionary<string, string> existingVariableFiles = new Dictionary<string, string>();
 
-                        foreach (string s in arr1)
+                        foreach (string s in variableFolderFiles)
                         {
-                            hashtable2.Add(s, "");
+                            existingVariableFiles.Add(s, "");
                         }
 
                         int deletedVarsCounter = 1;
-                        int deletedVarsCount = arr1.Length;
+                        int deletedVarsCount = variableFolderFiles.Length;
 
                         // Any file in the variables folder that was not written or matched in this
                         // run is deleted. Paths are compared without regard to case. This removes
                         // files for variables that no longer exist in the document.
-                        foreach (string key in hashtable2.Keys)
+                        foreach (string key in existingVariableFiles.Keys)
                         {
                             bool deleted = true; //true - var with this name does not exist
 
@@ -774,8 +774,8 @@ namespace QopsModule
                     Logger.LogError($"Path {FlattenedFile} is invalid");
                 }
 
-                var DateFinish = DateTime.Now - DateStart;
-                Logger.LogInformation($"Processed {i + 1} docs of {DirectoriesFlatten.Length} in {DateFinish.TotalSeconds}s");
+                var elapsed = DateTime.Now - DateStart;
+                Logger.LogInformation($"Processed {i + 1} docs of {qvwFiles.Length} in {elapsed.TotalSeconds}s");
 
                 report.Add(result.GetActionResult("Done"));
             }
@@ -791,7 +791,7 @@ namespace QopsModule
             Logger.LogInformation("Finished processing files");
 
             // Null unless every matched document was counted as processed.
-            if (apps == DirectoriesFlatten.Length)
+            if (apps == qvwFiles.Length)
             {
                 return report;
             }

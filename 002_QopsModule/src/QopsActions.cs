@@ -201,7 +201,7 @@ namespace QopsModule
             var streamSpacesCount = 27 - stream.Length;
             streamSpacesCount = streamSpacesCount < 0 ? 0 : streamSpacesCount;
 
-            var b = builder.Append(id)
+            var line = builder.Append(id)
                 .Append("|")
                 .Append(name)
                 .Append(new string(' ', nameSpacesCount))
@@ -213,7 +213,7 @@ namespace QopsModule
                 .Append(new string(' ', streamSpacesCount))
                 .Append("|").ToString();
             builder.Clear();
-            return b;
+            return line;
         }
 
         public virtual IEnumerable<IQlikSenseBaseOutput> GetDataconnections(IEnumerable<QlikSensePrepareExtensionFilter> filters)
@@ -1203,16 +1203,16 @@ namespace QopsModule
                             Logger.LogInformation("Deleting generic object " + info.Id);
                             app.DestroyGenericObject(info.Id);
                         }
-                        foreach (var mo in qsApp.GenericObjects?.Where(x=>x.ShouldProcess))
+                        foreach (var genericObject in qsApp.GenericObjects?.Where(x=>x.ShouldProcess))
                         {
-                            if (infos.Where(x => x.Id == mo.Id).Any())
+                            if (infos.Where(x => x.Id == genericObject.Id).Any())
                             {
-                                Logger.LogInformation("Deleting generic object " + mo.Id);
-                                app.DestroyGenericObject(mo.Id);
+                                Logger.LogInformation("Deleting generic object " + genericObject.Id);
+                                app.DestroyGenericObject(genericObject.Id);
                             }
             
-                            Logger.LogInformation("Creating generic object: " + mo.Id);
-                            CreateGenericObjects(app, infos, mo);
+                            Logger.LogInformation("Creating generic object: " + genericObject.Id);
+                            CreateGenericObjects(app, infos, genericObject);
                         }
         }
 
@@ -1281,12 +1281,12 @@ namespace QopsModule
 
                 Logger.LogInformation("Creating story: " + story.Id);
                 app.CreateGenericObject(story.ToProperties());
-                var doc = app.GetGenericObject(story.Id);
+                var storyObject = app.GetGenericObject(story.Id);
                 foreach (var slide in story.Slides)
                 {
                     // A slide is created as a child of the story and then fetched by its id, so
                     // its items can be attached.
-                    doc.CreateChild<GenericObject>(slide.Properties);
+                    storyObject.CreateChild<GenericObject>(slide.Properties);
                     var slideObj = app.GetGenericObject(slide.Properties.Info.Id);
                     foreach (var item in slide.Items)
                     {

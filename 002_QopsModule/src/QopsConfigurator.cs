@@ -411,12 +411,12 @@ namespace QopsModule
                 currentConfig.Filter = "*";
             Logger.LogInformation("");
 
-            var hints2 = new List<string>() { "QlikSense", "QlikCloud", "QlikView" };
+            var modeHints = new List<string>() { "QlikSense", "QlikCloud", "QlikView" };
             var mode = "";
             Logger.LogInformation("3) Set QOps working mode.Leave empty or enter enything for QlikSense");
             // The comparisons below are exact and case-sensitive. Any answer other than QlikView
             // or QlikCloud selects QlikSense.
-            mode = Hinter.ReadHintedLine(hints2, ".*", ConsoleColor.DarkGray);
+            mode = Hinter.ReadHintedLine(modeHints, ".*", ConsoleColor.DarkGray);
 
             //QlikView config
             if (mode == "QlikView")

@@ -440,11 +440,10 @@ namespace QopsModule
                     {
                         qrs.Connect(localConfig, this);
 
-                        // The variable is named sheets but holds the tags loaded from the
-                        // repository.
-                        var sheets = QsFileAdapter.Create(RootDir, Logger, localConfig.EOL, false, null).LoadTags();
+                        // Holds the tags loaded from the repository.
+                        var tags = QsFileAdapter.Create(RootDir, Logger, localConfig.EOL, false, null).LoadTags();
 
-                        var filteredTags = sheets.Where(x => senseFilters.Any(f =>
+                        var filteredTags = tags.Where(x => senseFilters.Any(f =>
                             x.Name.IsMatch(f.Name)
                             ));
 

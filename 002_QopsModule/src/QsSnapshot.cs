@@ -34,12 +34,12 @@ namespace QopsModule
                 // snapshot holds its own GenericBookmarkProperties rather than the engine's.
                 snapshot.Properties.WriteJson(jsonTextWriter);
 
-                var ConnProperties = stringBuilder.ToString();
+                var propertiesJson = stringBuilder.ToString();
 
                 var properties = new GenericBookmarkProperties();
 
                 using (var jsonTextReader =
-                    new JsonTextReader(new StringReader(ConnProperties)))
+                    new JsonTextReader(new StringReader(propertiesJson)))
                 {
                     properties.ReadJson(jsonTextReader);
                     return new QsSnapshot

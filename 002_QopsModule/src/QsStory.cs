@@ -52,10 +52,10 @@ namespace QopsModule
                 PropertiesJson = Properties.ToString();
             }
             
-            var newSheetProperties = new GenericObjectProperties();
-            newSheetProperties.ReadJson(new JsonTextReader(new StringReader(PropertiesJson)));
+            var storyProperties = new GenericObjectProperties();
+            storyProperties.ReadJson(new JsonTextReader(new StringReader(PropertiesJson)));
 
-            return newSheetProperties;
+            return storyProperties;
         }
     }
 

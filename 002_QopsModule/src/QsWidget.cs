@@ -118,9 +118,9 @@ namespace QopsModule
         {
             // This is a plain text swap of every quoted occurrence of the old type. Any other
             // string value equal to the type name changes too.
-            var widget = JsonConvert.SerializeObject(Properties).Replace($@"""{Type}""", $@"""{newType}""");
+            var json = JsonConvert.SerializeObject(Properties).Replace($@"""{Type}""", $@"""{newType}""");
             Type = newType;
-            Properties = JsonConvert.DeserializeObject<JObject>(widget);
+            Properties = JsonConvert.DeserializeObject<JObject>(json);
         }
 
         /// <summary>

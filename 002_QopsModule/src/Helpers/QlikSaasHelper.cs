@@ -188,7 +188,7 @@ namespace QopsModule.Helpers
                 
                 // This records which step is running, delete or create, so the error messages name
                 // the step that failed.
-                var v = "delete";
+                var step = "delete";
                 try
                 {
                     // An existing connection with the same name is deleted before the new one is
@@ -200,7 +200,7 @@ namespace QopsModule.Helpers
                             "DELETE");
                     }
 
-                    v = "create";
+                    step = "create";
                     MakeRequest(_serverUrl, "/api/v1/data-connections", "", "POST", JsonConvert.SerializeObject(dataConnection));
 
                     result.Add(dataConnection.GetActionResult("Done"));
@@ -213,9 +213,9 @@ namespace QopsModule.Helpers
                     Logger.LogError(wex.Message);
                     var statuscode = ((HttpWebResponse)wex.Response).StatusCode;
                     if ((int)statuscode == 403)
-                        Logger.LogError("Check if you have rights to " + v + " data connections");
+                        Logger.LogError("Check if you have rights to " + step + " data connections");
                     
-                    Logger.LogInformation("Can't " + v + ": "+ dataConnection.Name);
+                    Logger.LogInformation("Can't " + step + ": "+ dataConnection.Name);
                     result.Add(dataConnection.GetActionResult("Failed"));
 
                     Cmdlet.HookHelper.StartAfterScriptInLoop(dataConnection.GetDictionary(null, "Failed"));
@@ -224,7 +224,7 @@ namespace QopsModule.Helpers
                 {
                     Logger.LogError(e.Message);
                     Logger.LogDebug(e);
-                    Logger.LogInformation("Can't " + v + ": " + dataConnection.Name);
+                    Logger.LogInformation("Can't " + step + ": " + dataConnection.Name);
                     result.Add(dataConnection.GetActionResult("Failed"));
 
                     Cmdlet.HookHelper.StartAfterScriptInLoop(dataConnection.GetDictionary(null, "Failed"));
@@ -595,8 +595,8 @@ namespace QopsModule.Helpers
                 Logger.LogInformation(string.Format("[{0}/{1}] Getting data connection {2}", ++counter, dataConnections.Count(), info.Name));
                 // Ids are looked up by name, so if two connections share a name, the first one's
                 // id is used for both.
-                var rr = MakeRequest(_serverUrl, "/api/v1/data-connections/" + dataConnections.First(x => x.Name == info.Name).Id, "", "GET");
-                var item = JsonConvert.DeserializeObject<QlikSaasDataConnection>(rr.Body);
+                var response = MakeRequest(_serverUrl, "/api/v1/data-connections/" + dataConnections.First(x => x.Name == info.Name).Id, "", "GET");
+                var item = JsonConvert.DeserializeObject<QlikSaasDataConnection>(response.Body);
                 result.Add(item);
             }
             return result;
