@@ -79,7 +79,7 @@ namespace QopsModule.Helpers
                     Logger.LogError(wex.Message);
                     var statuscode = ((HttpWebResponse)wex.Response).StatusCode;
                     // A 403 response also gets a hint about permissions.
-                    if ((int)statuscode == 403)
+                    if (statuscode == HttpStatusCode.Forbidden)
                         Logger.LogError("Check if you have rights to create extension");
 
                     Logger.LogInformation("Can't create: " + extension.Name);
@@ -212,7 +212,7 @@ namespace QopsModule.Helpers
                     Logger.LogDebug(wex);
                     Logger.LogError(wex.Message);
                     var statuscode = ((HttpWebResponse)wex.Response).StatusCode;
-                    if ((int)statuscode == 403)
+                    if (statuscode == HttpStatusCode.Forbidden)
                         Logger.LogError("Check if you have rights to " + step + " data connections");
                     
                     Logger.LogInformation("Can't " + step + ": "+ dataConnection.Name);
@@ -367,7 +367,7 @@ namespace QopsModule.Helpers
                 var statuscode = ((HttpWebResponse)wex.Response).StatusCode;
                 // A 403 response is replaced by a permissions message. Any other WebException is
                 // rethrown.
-                if ((int)statuscode == 403)
+                if (statuscode == HttpStatusCode.Forbidden)
                     throw new Exception("Can`t remove app " + appId + ". Check if you have rights to remove it.");
                 throw wex;
             }
@@ -475,7 +475,7 @@ namespace QopsModule.Helpers
                     string r;
                     // On a 308 response, the request is repeated against the Location header with
                     // no endpoint. The body of that second response is used in place of this one.
-                    if (resp.StatusCode == (HttpStatusCode)308)
+                    if (resp.StatusCode == HttpStatusCode.PermanentRedirect)
                         r = MakeRequest(resp.Headers["Location"], "", param, method).Body;
                     else
                         r = new StreamReader(strm).ReadToEnd();
