@@ -5,7 +5,7 @@
 // it is given, and one Distribution Service, which runs the tasks: a document task reloads its
 // document through the QlikView Desktop stand-in's format. Every call but
 // GetTimeLimitedServiceKey needs a key that call handed out, in the header X-Service-Key.
-// Messages are the data contracts of 001_QMS written by DataContractSerializer.
+// Messages are the data contracts of QMS written by DataContractSerializer.
 
 using System;
 using System.Collections.Concurrent;
