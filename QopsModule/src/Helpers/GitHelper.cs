@@ -71,7 +71,13 @@ public class GitHelper
         // Porcelain lines carry a two-letter status and a space, so Substring(3) keeps only the
         // path; git quotes paths with special characters, hence the trimming.
         var result = RunScript($"git status --porcelain {QuoteArgument(AppPath)}")
-            .Select(x => x.ToString().Substring(3).TrimStart('"').TrimEnd('"'));
+            .Select(x =>
+            {
+                // A rename line holds "old -> new"; only the new path is kept.
+                var path = x.ToString().Substring(3);
+                var arrow = path.IndexOf(" -> ", StringComparison.Ordinal);
+                return (arrow >= 0 ? path.Substring(arrow + 4) : path).TrimStart('"').TrimEnd('"');
+            });
         SessionState.Path.SetLocation(CurrentLocation);
         return result;
     }
@@ -107,8 +113,6 @@ public class GitHelper
     public IEnumerable<string> LoadChangedFiles(string appId)
     {
         var dirName = new DirectoryInfo(AppPath).Name;
-        //get root dir
-        var parentDir = new DirectoryInfo(AppPath).Parent;
 
         var appHashString = QOpsHelper.GetAppHashFromQlik(appId);
 
@@ -166,8 +170,7 @@ public class GitHelper
     {
         ScriptBlock scriptBlock = ScriptBlock.Create(script);
         Logger.LogDebug($"Running script: \n{script}");
-        var scriptResult = SessionState.InvokeCommand.InvokeScript(SessionState, scriptBlock);
-        return scriptResult;
+        return SessionState.InvokeCommand.InvokeScript(SessionState, scriptBlock);
     }
 
     private static string QuoteArgument(string value)

@@ -411,12 +411,12 @@ namespace QopsModule
                 currentConfig.Filter = "*";
             Logger.LogInformation("");
 
-            var hints2 = new List<string>() { "QlikSense", "QlikCloud", "QlikView" };
+            var modeHints = new List<string>() { "QlikSense", "QlikCloud", "QlikView" };
             var mode = "";
             Logger.LogInformation("3) Set QOps working mode.Leave empty or enter enything for QlikSense");
             // The comparisons below are exact and case-sensitive. Any answer other than QlikView
             // or QlikCloud selects QlikSense.
-            mode = Hinter.ReadHintedLine(hints2, ".*", ConsoleColor.DarkGray);
+            mode = Hinter.ReadHintedLine(modeHints, ".*", ConsoleColor.DarkGray);
 
             //QlikView config
             if (mode == "QlikView")
@@ -668,7 +668,7 @@ namespace QopsModule
             if (!rewriteProfile && !string.IsNullOrEmpty(result))
             {
                 QopsConfig prevConfig = JsonConvert.DeserializeObject<QopsConfig>(result);
-                config.Profile = (prevConfig.Profile).ToLower();
+                config.Profile = (prevConfig.Profile)?.ToLower();
             }
 
             File.WriteAllText(
@@ -785,14 +785,13 @@ namespace QopsModule
 
             // Combines the repository file with the profile list, choosing by the cmdlet's
             // profile, the environment profile and newProfile.
-            var result = JsonConvert
+            return JsonConvert
                 .DeserializeObject<QopsConfig>(localConfigJs)
                 .AddProfileInfo(JsonConvert.DeserializeObject<List<QopsConfigProfile>>(globalConfigJs),
                                     Cmdlet.Profile,
                                     EnvironmentProfile,
                                     ProfilePath,
                                     newProfile);
-            return result;
         }
 
         private string GetEnvironmentProfile()
@@ -814,7 +813,7 @@ namespace QopsModule
             var profiles = QopsConfigurator.GetProfiles();
 
             string result = "";
-            if (profiles == null)
+            if (profiles == null || !profiles.Any())
             {
                 return null;
             }

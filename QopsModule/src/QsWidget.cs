@@ -58,8 +58,7 @@ namespace QopsModule
         {
             try
             {
-                var widget = CreateWidget(genericObject, sheet, app);
-                return widget;
+                return CreateWidget(genericObject, sheet, app);
             }
             catch (Exception)
             {
@@ -119,9 +118,9 @@ namespace QopsModule
         {
             // This is a plain text swap of every quoted occurrence of the old type. Any other
             // string value equal to the type name changes too.
-            var widget = JsonConvert.SerializeObject(Properties).Replace($@"""{Type}""", $@"""{newType}""");
+            var json = JsonConvert.SerializeObject(Properties).Replace($@"""{Type}""", $@"""{newType}""");
             Type = newType;
-            Properties = JsonConvert.DeserializeObject<JObject>(widget);
+            Properties = JsonConvert.DeserializeObject<JObject>(json);
         }
 
         /// <summary>
@@ -157,7 +156,7 @@ namespace QopsModule
             
             var visBaseProps = genericObject.Properties.As<VisualizationBaseProperties>();
           
-            var widget = new QSWidget
+            return new QSWidget
             {
                 Row = sheetCell != null ? sheetCell.Row : 0,
                 Column = sheetCell != null ? sheetCell.Col : 0,
@@ -170,7 +169,6 @@ namespace QopsModule
                 Children = childrenWidgets,
                 Properties = JObject.Parse(stringBuilder.ToString().Replace(app.GetAppIdentifier().AppId, "_self"))
             };
-            return widget;
         }
     }
 }
