@@ -880,8 +880,9 @@ namespace QopsModule
                 data += e.Data;
             };
             process.BeginErrorReadLine();
-            // The wait is capped at 2 seconds. A null return means no origin, or an error exit.
-            process.WaitForExit(2000);
+            // The wait also lets both output streams finish. A null return means no origin, or an
+            // error exit.
+            process.WaitForExit();
             var exitCode = process.ExitCode;
             process.Close();
             if (exitCode != 0)
