@@ -764,25 +764,25 @@ namespace QopsModule.Helpers
             {
             url = url.TrimEnd('/');
             endpoint = endpoint.TrimStart('/');
-            var request = (HttpWebRequest)WebRequest.Create(url + "/" + endpoint + "?" + param);
-            request.Method = method;
-            request.Accept = "application/json";
-
-            request.Headers.Add("Authorization", "Bearer " + _apiKey);
-            request.ContentType = "application/zip";
-            request.ContentLength = body.Length;
-            using (var requestStream = request.GetRequestStream())
-                requestStream.Write(body, 0, body.Length);
-
-            // The request body is written only once, and the same request object is retried. After
-            // the first failure the call waits about 31 seconds (the countdown runs from 30 down
-            // to 0) before the second try. The second failure is rethrown.
+            // Each try sends a new request with the body. After the first failure the call waits
+            // about 31 seconds (the countdown runs from 30 down to 0) before the second try. The
+            // second failure is rethrown.
             var tries = 2;
             var result = new RequestDto();
             for (int i = 1; i <= tries; i++)
             {
                 try
                 {
+                    var request = (HttpWebRequest)WebRequest.Create(url + "/" + endpoint + "?" + param);
+                    request.Method = method;
+                    request.Accept = "application/json";
+
+                    request.Headers.Add("Authorization", "Bearer " + _apiKey);
+                    request.ContentType = "application/zip";
+                    request.ContentLength = body.Length;
+                    using (var requestStream = request.GetRequestStream())
+                        requestStream.Write(body, 0, body.Length);
+
                     using (var resp = (HttpWebResponse)request.GetResponse())
                     {
                         var s = resp.GetResponseStream();
