@@ -90,8 +90,7 @@ namespace QopsModule
                 }
                 else
                 {
-                    // The new entry is labelled currentServer rather than the group's key.
-                    result.Add(new QlikSensePropery { server = currentServer, tags = groupedTags });
+                    result.Add(new QlikSensePropery { server = server, tags = groupedTags });
                 }
             }
             if (result.Any())
